@@ -1,0 +1,25 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeDefinitionIdentification : DefNode
+  {
+    public unsafe DefNodeDefinitionIdentification(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition) { }
+
+    // DEPRECATED
+    public override Output GetUnparsedOutput(InputUnparsed input, int sensitivity) 
+    {
+      return null;
+    }
+
+    // DEPRECATED
+    public override Output GetParsedOutput(InputParsed input, int sensitivity)
+    {
+      return null;
+    }
+
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      subtext = m_pDefinition.GetName();
+      return (0);
+    }
+  }
+}

@@ -1,0 +1,17 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeEmbedDefinitionCase : DefNode
+  {
+    public unsafe DefNodeEmbedDefinitionCase(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition) { }
+        
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      string def = GetDefinition();
+      Vault.Instance(); // Keep VaultResources.dll resources open
+      subtext = def;
+
+      if (def.Length == 0) subtext = "(None)";
+      return (0);
+    }
+  }
+}

@@ -1,0 +1,24 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeGenderTokenOrder : DefNode
+  {
+    public unsafe DefNodeGenderTokenOrder(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition) { }
+
+    // DEPRECATED
+    public override Output GetUnparsedOutput(InputUnparsed input, int sensitivity)
+    {
+      return null;
+    }
+
+    // DEPRECATED
+    public override Output GetParsedOutput(InputParsed input, int sensitivity)
+    {
+      return null;
+    }
+
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      return (0);
+    }
+  }
+}

@@ -1,0 +1,19 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeLibSchemeIdentification : DefNode
+  {
+    public unsafe DefNodeLibSchemeIdentification(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition) { }
+
+    // DEPRECATED
+    public override Output GetParsedOutput(InputParsed input, int sensitivity)
+    {
+      return null;
+    }
+    
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      Vault vault = Vault.Instance();
+      return vault.GetFileDescription(vault.GetLibSchemeResourceKey(), GetLibrary(), ref subtext);
+    }
+  }
+}

@@ -1,0 +1,13 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeLibSchemePreprocessing : DefNode
+  {
+    public unsafe DefNodeLibSchemePreprocessing(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition) { }
+
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      Vault vault = Vault.Instance();
+      return vault.GetFileDescription(vault.GetLibSchemeResourceKey(), GetLibrary(), ref subtext);
+    }
+  }
+}

@@ -1,0 +1,13 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeLibVocabNoise : DefNode
+  {
+    public unsafe DefNodeLibVocabNoise(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition) { }
+
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      Vault vault = Vault.Instance();
+      return vault.GetFileDescription(vault.GetLibVocabResourceKey(), GetLibrary(), ref subtext);
+    }
+  }
+}

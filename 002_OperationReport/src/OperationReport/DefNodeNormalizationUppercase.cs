@@ -1,0 +1,9 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeNormalizationUppercase : DefNode
+  {
+    public unsafe DefNodeNormalizationUppercase(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition)
+    {
+    }
+  }
+}

@@ -1,0 +1,13 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeSpeller : DefNode
+  {
+    public unsafe DefNodeSpeller(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition) { }
+
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      subtext = "";
+      return (0);
+    }
+  }
+}

@@ -1,0 +1,20 @@
+namespace FendeVel.BlueFusionPP
+{
+  public partial class DefNodeTokenMappingParse : DefNode
+  {
+    public unsafe DefNodeTokenMappingParse(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition)
+    { 
+    }
+
+    // DEPRECATED
+    public override Output GetParsedOutput(InputParsed input, int sensitivity)
+    {
+      return null;
+    }
+
+    public override int GetSubtext(int line, ref string subtext)
+    {
+      return(0);
+    }
+  }
+}
