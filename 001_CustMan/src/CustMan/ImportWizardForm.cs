@@ -639,7 +639,7 @@ namespace FendeVel.CustMan.Wizard
                 reader.ReadElementString("Filename");
 
                 string locale = string.Empty;
-                DefinitionType deftype = DefinitionType.Datatype;  // initialize to something
+                DefinitionType deftype = DefinitionType.DEFINITION_NONE;  // initialize to something
 
                 // qkb type
                 if (reader.Name == "QKBType")
@@ -686,7 +686,7 @@ namespace FendeVel.CustMan.Wizard
                         {
                             string content = reader.ReadString();
 
-                            if (deftype == DefinitionType.Datatype)
+                            if (deftype == DefinitionType.DEFINITION_NONE)
                             {
                                 exporteditems.Add(string.Format("Data Type: {0} - {1}", locale, content));
                             }
@@ -864,7 +864,7 @@ namespace FendeVel.CustMan.Wizard
                     {
                         item.SubItems.Add(subs.Value);
                         item.SubItems.Add(subs.Key);
-                        vault.GetFileDescription(subs.Value, out description);
+                        vault.GetFileDescription(subs.Value, ref description);
                         item.SubItems.Add(description);
                         Files.Add(subs.Value);
                     }
@@ -897,7 +897,7 @@ namespace FendeVel.CustMan.Wizard
                         foreach (KeyValuePair<string, string> defs in def.Value)
                         {
                             TreeListViewItem subitem = item.Items.Add(string.Empty);
-                            if (def.Key == DefinitionType.Datatype)
+                            if (def.Key == DefinitionType.DEFINITION_NONE)
                             {
                                 subitem.SubItems.Add("Datatype");
                             }

@@ -22,7 +22,7 @@ namespace FendeVel.CustMan
         private string mLibPhon;
 
         Dictionary<SpellerPreset, NodeSpellerPresetParams> mPresetValues = new Dictionary<SpellerPreset, NodeSpellerPresetParams>();
-        SpellerPreset mSelectedPreset = SpellerPreset.Medium;
+        SpellerPreset mSelectedPreset = SpellerPreset.SPELLER_PRESET_MEDIUM;
         private bool mCustomExists = false;
 
         public override object GetObject()
@@ -515,15 +515,15 @@ namespace FendeVel.CustMan
 
         private void SomethingInPresetChanged()
         {
-            if (mLoadComplete && mSelectedPreset != SpellerPreset.Custom)
+            if (mLoadComplete && mSelectedPreset != SpellerPreset.SPELLER_PRESET_CUSTOM)
             {
                 if (!mCustomExists)
                 {
                     // Create custom preset by saving current params
-                    GetPresetParamControls(SpellerPreset.Custom);
+                    GetPresetParamControls(SpellerPreset.SPELLER_PRESET_CUSTOM);
                     mCustomExists = true;
                 }
-                mSelectedPreset = SpellerPreset.Custom;
+                mSelectedPreset = SpellerPreset.SPELLER_PRESET_CUSTOM;
                 LoadComboBoxOpt();
             }
         }

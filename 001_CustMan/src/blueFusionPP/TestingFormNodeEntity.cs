@@ -224,7 +224,7 @@ namespace FendeVel.CustMan
             if (splitterDistance > 0)
             {
                 splitContainer1.SplitterDistance = splitterDistance; }
-            if (DefinitionType == DefinitionType.Person)
+            if (DefinitionType == DefinitionType.DEFINITION_GENDER)
             {
                 columnHeader1.Text = "Gender";
             }

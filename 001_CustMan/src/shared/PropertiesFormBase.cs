@@ -648,34 +648,34 @@ namespace FendeVel.CustMan
 			cb.BeginUpdate();
 			int selection = 0;
 
-			if (showunknown || likelihood == Likelihood.NA)
+			if (showunknown || likelihood == Likelihood.LIKELIHOOD_NONE)
 			{
 				selection = cb.Items.Add(Properties.Resources.TreeItem_None);
 				cb.SelectedIndex = selection;
 			}
 
 			selection = cb.Items.Add(Properties.Resources.Likelihood_VeryLow);
-			if (likelihood == Likelihood.VeryLow)
+			if (likelihood == Likelihood.LIKELIHOOD_VERY_LOW)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_Low);
-			if (likelihood == Likelihood.Low)
+			if (likelihood == Likelihood.LIKELIHOOD_LOW)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_Medium);
-			if (likelihood == Likelihood.Likely)
+			if (likelihood == Likelihood.LIKELIHOOD_MEDIUM)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_High);
-			if (likelihood == Likelihood.High)
+			if (likelihood == Likelihood.LIKELIHOOD_HIGH)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_VeryHigh);
-			if (likelihood == Likelihood.VeryHigh)
+			if (likelihood == Likelihood.LIKELIHOOD_VERY_HIGH)
 			{
 				cb.SelectedIndex = selection;
 			}
@@ -691,35 +691,35 @@ namespace FendeVel.CustMan
 		{
 			if (cb.SelectedItem == null)
 			{
-				return Likelihood.NA;
+				return Likelihood.LIKELIHOOD_NONE;
 			}
 			string selectedlikelihood = (string)cb.SelectedItem;
 			if (selectedlikelihood == Properties.Resources.TreeItem_None)
 			{
-				return Likelihood.NA;
+				return Likelihood.LIKELIHOOD_NONE;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_VeryLow)
 			{
-				return Likelihood.VeryLow;
+				return Likelihood.LIKELIHOOD_VERY_LOW;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_Low)
 			{
-				return Likelihood.Low;
+				return Likelihood.LIKELIHOOD_LOW;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_Medium)
 			{
-				return Likelihood.Likely;
+				return Likelihood.LIKELIHOOD_MEDIUM;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_High)
 			{
-				return Likelihood.High;
+				return Likelihood.LIKELIHOOD_HIGH;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_VeryHigh)
 			{
-				return Likelihood.VeryHigh;
+				return Likelihood.LIKELIHOOD_VERY_HIGH;
 			}
 
-			return Likelihood.NA;
+			return Likelihood.LIKELIHOOD_NONE;
 		}
 
 		/// <summary>
@@ -737,39 +737,39 @@ namespace FendeVel.CustMan
 			cb.BeginUpdate();
 			int selection = 0;
 
-			if (showunknown || likelihood == LanguageRegexLikelihood.NA)
+			if (showunknown || likelihood == LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_NONE)
 			{
 				selection = cb.Items.Add(Properties.Resources.TreeItem_None);
 				cb.SelectedIndex = selection;
 			}
 
 			selection = cb.Items.Add(Properties.Resources.Likelihood_Never);
-			if (likelihood == LanguageRegexLikelihood.Never)
+			if (likelihood == LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_NEVER)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_VeryLow);
-			if (likelihood == LanguageRegexLikelihood.VeryLow)
+			if (likelihood == LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_VERY_LOW)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_Low);
-			if (likelihood == LanguageRegexLikelihood.Low)
+			if (likelihood == LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_LOW)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_Medium);
-			if (likelihood == LanguageRegexLikelihood.Likely)
+			if (likelihood == LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_MEDIUM)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_High);
-			if (likelihood == LanguageRegexLikelihood.High)
+			if (likelihood == LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_HIGH)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Likelihood_VeryHigh);
-			if (likelihood == LanguageRegexLikelihood.VeryHigh)
+			if (likelihood == LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_VERY_HIGH)
 			{
 				cb.SelectedIndex = selection;
 			}
@@ -785,39 +785,39 @@ namespace FendeVel.CustMan
 		{
 			if (cb.SelectedItem == null)
 			{
-				return LanguageRegexLikelihood.NA;
+				return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_NONE;
 			}
 			string selectedlikelihood = (string)cb.SelectedItem;
 			if (selectedlikelihood == Properties.Resources.TreeItem_None)
 			{
-				return LanguageRegexLikelihood.NA;
+				return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_NONE;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_Never)
 			{
-				return LanguageRegexLikelihood.Never;
+				return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_NEVER;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_VeryLow)
 			{
-				return LanguageRegexLikelihood.VeryLow;
+				return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_VERY_LOW;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_Low)
 			{
-				return LanguageRegexLikelihood.Low;
+				return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_LOW;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_Medium)
 			{
-				return LanguageRegexLikelihood.Likely;
+				return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_MEDIUM;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_High)
 			{
-				return LanguageRegexLikelihood.High;
+				return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_HIGH;
 			}
 			else if (selectedlikelihood == Properties.Resources.Likelihood_VeryHigh)
 			{
-				return LanguageRegexLikelihood.VeryHigh;
+				return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_VERY_HIGH;
 			}
 
-			return LanguageRegexLikelihood.NA;
+			return LanguageRegexLikelihood.LANGUAGE_LIKELIHOOD_NONE;
 		}
 
 		/// <summary>
@@ -835,17 +835,17 @@ namespace FendeVel.CustMan
 			cb.SelectedIndex = selection;
 
 			selection = cb.Items.Add(Properties.Resources.Case_Lowercase);
-			if (ct == CaseType.Lower)
+			if (ct == CaseType.CASE_LOWER)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Case_Propercase);
-			if (ct == CaseType.Proper)
+			if (ct == CaseType.CASE_PROPER)
 			{
 				cb.SelectedIndex = selection;
 			}
 			selection = cb.Items.Add(Properties.Resources.Case_Uppercase);
-			if (ct == CaseType.Upper)
+			if (ct == CaseType.CASE_UPPER)
 			{
 				cb.SelectedIndex = selection;
 			}
@@ -861,23 +861,23 @@ namespace FendeVel.CustMan
 		{
 			if (cb.SelectedItem == null)
 			{
-				return CaseType.None;
+				return CaseType.CASE_NONE;
 			}
 			string selectedtype = (string)cb.SelectedItem;
 			if (selectedtype == Properties.Resources.Case_Lowercase)
 			{
-				return CaseType.Lower;
+				return CaseType.CASE_LOWER;
 			}
 			else if (selectedtype == Properties.Resources.Case_Propercase)
 			{
-				return CaseType.Proper;
+				return CaseType.CASE_PROPER;
 			}
 			else if (selectedtype == Properties.Resources.Case_Uppercase)
 			{
-				return CaseType.Upper;
+				return CaseType.CASE_UPPER;
 			}
 
-			return CaseType.None;
+			return CaseType.CASE_NONE;
 		}
 
 		/// <summary>
@@ -967,11 +967,11 @@ namespace FendeVel.CustMan
 			ComboBox cb,
 			InputLength il)
 		{
-			if (il == InputLength.InputIsFirstChar)
+			if (il == InputLength.PARSE_INPUT_LENGTH_SHORT)
 			{
 				cb.SelectedIndex = 0;
 			}
-			else if (il == InputLength.InputIsParsedChar)
+			else if (il == InputLength.PARSE_INPUT_LENGTH_AUTO)
 			{
 				cb.SelectedIndex = 1;
 			}
@@ -990,13 +990,13 @@ namespace FendeVel.CustMan
 		{
 			if (cb.SelectedIndex == 0)
 			{
-				return InputLength.InputIsFirstChar;
+				return InputLength.PARSE_INPUT_LENGTH_SHORT;
 			}
 			else if (cb.SelectedIndex == 1)
 			{
-				return InputLength.InputIsParsedChar;
+				return InputLength.PARSE_INPUT_LENGTH_AUTO;
 			}
-			return InputLength.EntireString;
+			return InputLength.PARSE_INPUT_LENGTH_LONG;
 		}
 		#endregion
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace FendeVel.BlueFusionPP
@@ -108,6 +109,160 @@ namespace FendeVel.BlueFusionPP
 
 			fs.WriteLine("</Node>");
 		}
+
+		// The engine object behind m_pNode: its geometry, colours, links and the node kind's settings.
+		public unsafe BFPP.NodeData Data()
+			{ return BFPP.Native.From<BFPP.NodeData>(m_pNode); }
+
+		// A setting of the node kind; settings are strings: flags "1"/"0", numbers, enum names, rows of tab-separated fields.
+		protected string GetSetting(string name)
+			{ return Data().Get(name); }
+		protected void SetSetting(string name, string value)
+			{ Data().Set(name, value); }
+		protected bool GetFlag(string name)
+			{ return GetSetting(name) == "1"; }
+		protected void SetFlag(string name, bool flag)
+			{ SetSetting(name, flag ? "1" : "0"); }
+		protected double GetNumber(string name, double unset)
+			{ string v = GetSetting(name); return v.Length == 0 ? unset : double.Parse(v, System.Globalization.CultureInfo.InvariantCulture); }
+		protected void SetNumber(string name, double number)
+			{ SetSetting(name, number.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
+		protected List<string[]> GetRows(string name)
+		{
+			List<string[]> rows = new List<string[]>();
+			foreach (string row in GetSetting(name).Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+				rows.Add(row.Split('\t'));
+			return rows;
+		}
+		protected void SetRows(string name, List<string[]> rows)
+		{
+			List<string> lines = new List<string>();
+			foreach (string[] row in rows)
+				lines.Add(string.Join("\t", row));
+			SetSetting(name, string.Join("\n", lines.ToArray()));
+		}
+
+		public string GetTitle()
+			{ return Data().Title; }
+		public void SetTitle(string title)
+			{ Data().Title = title; Changed(); }
+		public string GetComment()
+			{ return Data().Comment; }
+		public void SetComment(string contents)
+			{ Data().Comment = contents; Changed(); }
+		public BFPP.NodeType GetNodeType()
+			{ return Data().Type; }
+		public int GetXCoord()
+			{ return Data().X; }
+		public int GetYCoord()
+			{ return Data().Y; }
+		public uint GetWidth()
+			{ return Data().Width; }
+		public uint GetHeight()
+			{ return Data().Height; }
+		public void SetWidth(uint width)
+			{ Data().Width = width; Changed(); }
+		public void SetHeight(uint height)
+			{ Data().Height = height; Changed(); }
+		public uint GetBackgroundColor()
+			{ return Data().Background; }
+		public uint GetBorderColor()
+			{ return Data().Border; }
+		public void SetBackgroundColor(uint argb)
+			{ Data().Background = argb; Changed(); }
+		public void SetBorderColor(uint argb)
+			{ Data().Border = argb; Changed(); }
+
+		// Moving a group (not resizing it) moves its nodes with it.
+		public void SetXCoord(int x, bool resize)
+		{
+			BFPP.NodeData d = Data();
+			foreach (BFPP.NodeData n in resize ? new List<BFPP.NodeData>() : d.Nodes)
+				n.X += x - d.X;
+			d.X = x; Changed();
+		}
+		public void SetYCoord(int y, bool resize)
+		{
+			BFPP.NodeData d = Data();
+			foreach (BFPP.NodeData n in resize ? new List<BFPP.NodeData>() : d.Nodes)
+				n.Y += y - d.Y;
+			d.Y = y; Changed();
+		}
+
+		private void Changed()
+		{
+			if (Data().Owner != null)
+				Data().Owner.Changed();
+		}
+
+		// The nodes linked into this one.
+		public List<DefNode> GetInconnects()
+		{
+			List<DefNode> list = new List<DefNode>();
+			foreach (BFPP.NodeData n in Data().Inconnects)
+				list.Add(m_pDefinition.Wrap(n));
+			return list;
+		}
+
+		// The library file that the node uses, for a node that takes one; a pattern node's library is its grammar.
+		public bool CanTakeLibrary()
+		{
+			string t = GetNodeType().ToString();
+			return t.StartsWith("NODE_LIB_") || t == "NODE_SPELLER" || (t.StartsWith("NODE_PATTERN_") && t != "NODE_PATTERN_EXTRACTION_SUMMARY");
+		}
+		public string GetLibrary()
+			{ return GetSetting("library"); }
+		public void SetLibrary(string file)
+			{ SetSetting("library", file); }
+		public string GetGrammar()
+			{ return GetLibrary(); }
+		public void LibraryFiles(List<string> libfiles)
+		{
+			foreach (string value in Data().Settings.Values)
+				if (Vault.Folder(value).Length > 0)
+					libfiles.Add(value);
+		}
+
+		// Valid when each library file it names is in the QKB, a node that takes a library names one,
+		// and a definition that it calls is in its locale or a locale that it inherits from.
+		public bool GetValid(ref string errorMsg)
+		{
+			errorMsg = string.Empty;
+			List<string> libfiles = new List<string>();
+			LibraryFiles(libfiles);
+			if (CanTakeLibrary() && libfiles.Count == 0)
+				errorMsg = "No library file is selected.";
+			string path = string.Empty, name = string.Empty;
+			foreach (string file in libfiles)
+				if (Vault.Instance().GetInfoFromShortFilename(file, ref path, ref name) != 0)
+					errorMsg = "The library file " + file + " is not in the QKB.";
+			string called = GetSetting("definition");
+			if (called.Length > 0 && m_pDefinition.GetLocale().Resolve(m_pDefinition.Data().Datatype, called) == null)
+				errorMsg = "The definition " + called + " is not in the locale.";
+			return errorMsg.Length == 0;
+		}
+
+		public virtual string GetInsertTitle()
+			{ return DefaultTitle(GetNodeTypeAsString(), m_pDefinition.GetDefinitionTypeAsString()); }
+
+		public static string DefaultBorderColor(string nodetype, string definitiontype)
+			{ return BFPP.Node.GetDefault("border", NodeTypeStringToEnum(nodetype), Definition.DefinitionTypeStringToEnum(definitiontype), "FF000000"); }
+		public static void DefaultBorderColor(string nodetype, string definitiontype, string color)
+			{ BFPP.Node.SetDefault("border", NodeTypeStringToEnum(nodetype), Definition.DefinitionTypeStringToEnum(definitiontype), color); }
+		public static string DefaultBackgroundColor(string nodetype, string definitiontype)
+			{ return BFPP.Node.GetDefault("background", NodeTypeStringToEnum(nodetype), Definition.DefinitionTypeStringToEnum(definitiontype), "FFFFFFFF"); }
+		public static void DefaultBackgroundColor(string nodetype, string definitiontype, string color)
+			{ BFPP.Node.SetDefault("background", NodeTypeStringToEnum(nodetype), Definition.DefinitionTypeStringToEnum(definitiontype), color); }
+
+		// Unless the diagram sets one, the title is made of the node type's words: "BFPP::NODE_LIB_CHOP" gives "Lib Chop".
+		public static string DefaultTitle(string nodetype, string definitiontype)
+		{
+			BFPP.NodeType type = NodeTypeStringToEnum(nodetype);
+			string title = System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToTitleCase(type.ToString().Substring(type.ToString().IndexOf('_') + 1).Replace('_', ' ').ToLower());
+			return BFPP.Node.GetDefault("title", type, Definition.DefinitionTypeStringToEnum(definitiontype), title);
+		}
+		public static void DefaultTitle(string nodetype, string definitiontype, string title)
+			{ BFPP.Node.SetDefault("title", NodeTypeStringToEnum(nodetype), Definition.DefinitionTypeStringToEnum(definitiontype), title); }
 
 		public static BFPP.NodeType NodeTypeStringToEnum(string nodetypestring)
 		{

@@ -9,5 +9,11 @@ namespace FendeVel.BlueFusionPP
     {
       return null;
     }
+
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      subtext = "";
+      return (0);
+    }
   }
 }

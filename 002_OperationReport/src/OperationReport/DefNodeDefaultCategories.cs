@@ -3,5 +3,11 @@ namespace FendeVel.BlueFusionPP
   public partial class DefNodeDefaultCategories : DefNode
   {
     public unsafe DefNodeDefaultCategories(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition) { }
+
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      subtext = "";
+      return (0);
+    }
   }
 }

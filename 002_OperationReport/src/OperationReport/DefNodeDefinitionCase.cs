@@ -1,3 +1,5 @@
+using System;
+
 namespace FendeVel.BlueFusionPP
 {
   public partial class DefNodeDefinitionCase : DefNode
@@ -21,6 +23,36 @@ namespace FendeVel.BlueFusionPP
       subtext = m_pDefinition.GetName();
       return (0);
     }
-  
+
+    public bool GetSurface()
+    {
+      return GetFlag("surface");
+    }
+
+    public void SetSurface(bool surface)
+    {
+      SetFlag("surface", surface);
+    }
+
+    public bool GetUnicode()
+    {
+      return GetFlag("unicode");
+    }
+
+    public void SetUnicode(bool unicode)
+    {
+      SetFlag("unicode", unicode);
+    }
+
+    public CaseType GetOutputCase()
+    {
+      string outputcase = GetSetting("outputcase");
+      return outputcase.Length == 0 ? CaseType.CASE_NONE : (CaseType)Enum.Parse(typeof(CaseType), outputcase);
+    }
+
+    public void SetOutputCase(CaseType caseType)
+    {
+      SetSetting("outputcase", caseType.ToString());
+    }
   }
 }

@@ -21,5 +21,12 @@ namespace FendeVel.BlueFusionPP
       subtext = m_pDefinition.GetName();
       return (0);
     }
+
+    // The gender values (name, description, default) kept in the setting "gendervalues".
+    public unsafe ParameterEntityValues GetGenderValues()
+    {
+      BFPP.ParameterEntityValuesData values = new BFPP.ParameterEntityValuesData(Data(), "gendervalues");
+      return new ParameterEntityValues((BFPP.ParameterEntityValues*)values.Ptr());
+    }
   }
 }

@@ -21,5 +21,15 @@ namespace FendeVel.BlueFusionPP
       subtext = m_pDefinition.GetName();
       return (0);
     }
+
+    public bool GetWeightScoreBySensitivity()
+    {
+      return GetFlag("weightscorebysensitivity");
+    }
+
+    public void SetWeightScoreBySensitivity(bool weightScoreBySens)
+    {
+      SetFlag("weightscorebysensitivity", weightScoreBySens);
+    }
   }
 }

@@ -13,5 +13,11 @@ namespace FendeVel.BlueFusionPP
       if (def.Length == 0) subtext = "(None)";
       return (0);
     }
+
+    // The name of the embedded case definition (DefNode.GetDefinition() is the definition that holds the node).
+    public new string GetDefinition()
+    {
+      return GetSetting("definition");
+    }
   }
 }

@@ -19,5 +19,10 @@ namespace FendeVel.BlueFusionPP
       if (def.Length == 0) subtext = "(None)";
       return (0);
     }
+
+    public string GetEmbeddedDefinition()
+    {
+      return GetSetting("definition");
+    }
   }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace FendeVel.BlueFusionPP
 {
   public partial class DefNodeLibSchemePreprocessing : DefNode
@@ -8,6 +10,44 @@ namespace FendeVel.BlueFusionPP
     {
       Vault vault = Vault.Instance();
       return vault.GetFileDescription(vault.GetLibSchemeResourceKey(), GetLibrary(), ref subtext);
+    }
+
+    public bool GetElementFlag()
+    {
+      return GetFlag("elementflag");
+    }
+
+    public void SetElementFlag(bool element)
+    {
+      SetFlag("elementflag", element);
+    }
+
+    public bool GetCaseSensFlag()
+    {
+      return GetFlag("casesensflag");
+    }
+
+    public void SetCaseSensFlag(bool caseSens)
+    {
+      SetFlag("casesensflag", caseSens);
+    }
+
+    // The output case matters where the definition's output keeps its case: in standardization and case definitions.
+    public bool UseOutputCase()
+    {
+      DefinitionType type = m_pDefinition.GetDefinitionType();
+      return type == DefinitionType.DEFINITION_STANDARDIZATION || type == DefinitionType.DEFINITION_CASE;
+    }
+
+    public CaseType GetOutputCase()
+    {
+      string outputcase = GetSetting("outputcase");
+      return outputcase.Length == 0 ? CaseType.CASE_NONE : (CaseType)Enum.Parse(typeof(CaseType), outputcase);
+    }
+
+    public void SetOutputCase(CaseType ct)
+    {
+      SetSetting("outputcase", ct.ToString());
     }
   }
 }

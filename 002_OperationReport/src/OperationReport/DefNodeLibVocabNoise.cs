@@ -9,5 +9,18 @@ namespace FendeVel.BlueFusionPP
       Vault vault = Vault.Instance();
       return vault.GetFileDescription(vault.GetLibVocabResourceKey(), GetLibrary(), ref subtext);
     }
+
+    public void GetSensitivity(ref int sensitivitylow, ref int sensitivityhigh)
+    {
+      sensitivitylow = (int)GetNumber("sensitivitylow", Constants.SENSITIVITY_MIN);
+      sensitivityhigh = (int)GetNumber("sensitivityhigh", Constants.SENSITIVITY_MAX);
+    }
+
+    public void Set(string fileshort, int sensitivitylow, int sensitivityhigh)
+    {
+      SetLibrary(fileshort);
+      SetNumber("sensitivitylow", sensitivitylow);
+      SetNumber("sensitivityhigh", sensitivityhigh);
+    }
   }
 }

@@ -5,5 +5,11 @@ namespace FendeVel.BlueFusionPP
     public unsafe DefNodeNormalizationTrim(BFPP.Node* pNode, Definition pDefinition) : base(pNode, pDefinition)
     {
     }
+
+    public override int GetSubtext(int line, ref string subtext) 
+    {
+      subtext = "";
+      return (0);
+    }
   }
 }

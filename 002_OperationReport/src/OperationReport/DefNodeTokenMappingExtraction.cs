@@ -10,5 +10,25 @@ namespace FendeVel.BlueFusionPP
     {
       return (0);
     }
+
+    public string GetSeparator()
+    {
+      return GetSetting("separator");
+    }
+
+    public void SetSeparator(string separator)
+    {
+      SetSetting("separator", separator);
+    }
+
+    public string GetDefaultToken()
+    {
+      return GetSetting("defaulttoken");
+    }
+
+    public void SetDefaultToken(string deftok)
+    {
+      SetSetting("defaulttoken", deftok);
+    }
   }
 }

@@ -9,7 +9,7 @@ namespace FendeVel.BlueFusionPP
   {
     unsafe protected BFPP.Node* m_pGroup;
     
-    public unsafe Group(BFPP.Node* pGroup, Definition pDefinition) : base(null, pDefinition) 
+    public unsafe Group(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) 
     {
       m_pGroup = pGroup;
     }
@@ -52,6 +52,108 @@ namespace FendeVel.BlueFusionPP
       List<DefNode> nodes = GetNodes();
       for(int i = 0; i < nodes.Count; i++)
         nodes[i].AppendToReport(fs, testinput);      
+    }
+
+    // The group's nodes, in order.
+    public List<DefNode> GetNodes()
+    {
+      List<DefNode> list = new List<DefNode>();
+      List<BFPP.NodeData> members = Data().Nodes;
+      for (int i = 0; i < members.Count; i++)
+      {
+        DefNode node = m_pDefinition.Wrap(members[i]);
+        node.SetGroup(this, i);
+        list.Add(node);
+      }
+      return list;
+    }
+
+    // The node type that the group holds: the one named like the group, else that of its first node.
+    private string ContainedType()
+    {
+      string type = GetNodeType().ToString().Replace("GROUP_", "NODE_");
+      if (Enum.IsDefined(typeof(BFPP.NodeType), type))
+        return "BFPP::" + type;
+      return Data().Nodes.Count > 0 ? "BFPP::" + Data().Nodes[0].Type : "";
+    }
+
+    public string GetContainedTypeTitle()
+    {
+      string type = ContainedType();
+      return type.Length == 0 ? "" : DefaultTitle(type, m_pDefinition.GetDefinitionTypeAsString());
+    }
+
+    public bool GetCanAddNode()
+    {
+      return ContainedType().Length > 0;
+    }
+
+    // A group keeps at least one node.
+    public bool GetCanRemoveNode()
+    {
+      return Data().Nodes.Count > 1;
+    }
+
+    public virtual bool GetCanMoveUp(DefNode node)
+    {
+      return GetNodes().IndexOf(node) > 0;
+    }
+
+    public virtual bool GetCanMoveDown(DefNode node)
+    {
+      List<DefNode> nodes = GetNodes();
+      return nodes.IndexOf(node) >= 0 && nodes.IndexOf(node) < nodes.Count - 1;
+    }
+
+    // Inserts a new node of the contained type after node, or first when node is null.
+    public DefNode AddNode(DefNode node)
+    {
+      string type = ContainedType(), deftype = m_pDefinition.GetDefinitionTypeAsString();
+      if (type.Length == 0)
+        return null;
+      BFPP.NodeData n = new BFPP.NodeData { Type = NodeTypeStringToEnum(type), Owner = Data().Owner, Title = DefaultTitle(type, deftype),
+        Width = (uint)DefaultWidth(type, deftype), Height = (uint)DefaultHeight(type, deftype) };
+      Data().Nodes.Insert(node == null ? 0 : Data().Nodes.IndexOf(node.Data()) + 1, n);
+      Data().Owner.Changed();
+      return m_pDefinition.Wrap(n);
+    }
+
+    public void RemoveNode(DefNode node)
+    {
+      Data().Nodes.Remove(node.Data());
+      foreach (BFPP.NodeData n in Data().Owner.AllNodes())
+        n.Inconnects.Remove(node.Data());
+      Data().Owner.Changed();
+    }
+
+    public void MoveUp(DefNode node)
+    {
+      Move(node, -1);
+    }
+
+    public void MoveDown(DefNode node)
+    {
+      Move(node, 1);
+    }
+
+    private void Move(DefNode node, int by)
+    {
+      List<BFPP.NodeData> nodes = Data().Nodes;
+      int i = nodes.IndexOf(node.Data());
+      nodes.RemoveAt(i);
+      nodes.Insert(i + by, node.Data());
+      Data().Owner.Changed();
+    }
+
+    // Whether the group takes part when the definition runs.
+    public bool GetUsed()
+    {
+      return GetSetting("used") != "0";
+    }
+
+    public void SetUsed(bool used)
+    {
+      SetFlag("used", used);
     }
 
     #region Padding Methods
@@ -129,6 +231,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupTokenMatch : Group
   {
+    public unsafe GroupTokenMatch(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public override Boolean Used()
     {
@@ -138,6 +242,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupTokenMatchCat : Group
   {    
+    public unsafe GroupTokenMatchCat(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public override Boolean Used()
     {
@@ -147,6 +253,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupTokenStandardization : Group
   {
+    public unsafe GroupTokenStandardization(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public override Boolean Used()
     {
@@ -156,6 +264,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupExtraction : Group
   {
+    public unsafe GroupExtraction(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public override Boolean Used()
     {
@@ -172,6 +282,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupTokenGender : Group
   {
+    public unsafe GroupTokenGender(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public override Boolean Used()
     {
@@ -181,6 +293,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupLibRegexKnownPattern : Group
   {
+    public unsafe GroupLibRegexKnownPattern(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -190,6 +304,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupLibRegexGuess : Group
   {
+    public unsafe GroupLibRegexGuess(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -199,6 +315,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupLibSchemeExtraction : Group
   {
+    public unsafe GroupLibSchemeExtraction(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -208,6 +326,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupLibSchemeIdentification : Group
   {
+    public unsafe GroupLibSchemeIdentification(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -217,6 +337,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupLibSchemeKnownWord : Group
   {
+    public unsafe GroupLibSchemeKnownWord(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -226,6 +348,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupLibSchemeLanguage : Group
   {
+    public unsafe GroupLibSchemeLanguage(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -235,6 +359,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupPatternIdentification : Group
   {
+    public unsafe GroupPatternIdentification(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -244,6 +370,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupPatternExtraction : Group
   {
+    public unsafe GroupPatternExtraction(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -268,6 +396,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupWordAnalysis : Group
   {
+    public unsafe GroupWordAnalysis(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public override Boolean Used()
     {
@@ -283,6 +413,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupPatternGuessLocale : Group
   {
+    public unsafe GroupPatternGuessLocale(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -292,6 +424,8 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupPatternParse : Group
   {
+    public unsafe GroupPatternParse(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
@@ -301,10 +435,107 @@ namespace FendeVel.BlueFusionPP
 
   public partial class GroupCategorization : Group
   {
+    public unsafe GroupCategorization(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
     // DEPRECATED
     public override Output GetParsedOutput(InputParsed input, int sensitivity)
     {
       return null;
     }
+  }
+
+  public partial class GroupLibChop : Group
+  {
+    public unsafe GroupLibChop(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibPhonetics : Group
+  {
+    public unsafe GroupLibPhonetics(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibRegexCategorization : Group
+  {
+    public unsafe GroupLibRegexCategorization(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibRegexMatch : Group
+  {
+    public unsafe GroupLibRegexMatch(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibRegexNormalization : Group
+  {
+    public unsafe GroupLibRegexNormalization(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+
+    public bool GetRemoveEmptyWords()
+    {
+      return GetFlag("removeemptywords");
+    }
+
+    public void SetRemoveEmptyWords(bool removeEmptyWords)
+    {
+      SetFlag("removeemptywords", removeEmptyWords);
+    }
+  }
+
+  public partial class GroupLibRegexPostprocessing : Group
+  {
+    public unsafe GroupLibRegexPostprocessing(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibRegexPreprocessing : Group
+  {
+    public unsafe GroupLibRegexPreprocessing(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibRegexTransform : Group
+  {
+    public unsafe GroupLibRegexTransform(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibSchemeMatch : Group
+  {
+    public unsafe GroupLibSchemeMatch(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibSchemePreprocessing : Group
+  {
+    public unsafe GroupLibSchemePreprocessing(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibVocab : Group
+  {
+    public unsafe GroupLibVocab(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupLibVocabNoise : Group
+  {
+    public unsafe GroupLibVocabNoise(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupNormalization : Group
+  {
+    public unsafe GroupNormalization(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupNormalizationMatch : Group
+  {
+    public unsafe GroupNormalizationMatch(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupNormalizationStandardization : Group
+  {
+    public unsafe GroupNormalizationStandardization(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupSpeller : Group
+  {
+    public unsafe GroupSpeller(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
+  }
+
+  public partial class GroupTokenCombRule : Group
+  {
+    public unsafe GroupTokenCombRule(BFPP.Node* pGroup, Definition pDefinition) : base(pGroup, pDefinition) { }
   }
 }

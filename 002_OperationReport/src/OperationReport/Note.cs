@@ -4,7 +4,7 @@ namespace FendeVel.BlueFusionPP
   {
     unsafe private BFPP.Note* m_pNote;
     
-    public unsafe Note(BFPP.Note* pNote, Definition pDefinition) : base(null, pDefinition) 
+    public unsafe Note(BFPP.Note* pNote, Definition pDefinition) : base((BFPP.Node*)pNote, pDefinition) 
     {
       m_pNote = pNote;
     }

@@ -175,7 +175,7 @@ namespace FendeVel.CustMan
 
                 args.DefinitionName = defName;
                 bool isExtractionDefn = ((EmbedType)comboBoxEmbedDefnType.SelectedItem) == EmbedType.Extraction;
-                args.DefinitionType = isExtractionDefn ? DefinitionType.Extraction : DefinitionType.Parsing;
+                args.DefinitionType = isExtractionDefn ? DefinitionType.DEFINITION_EXTRACTION : DefinitionType.DEFINITION_PARSE;
                 args.BaseLocale = node.GetDefinition().GetLocale();
 
                 OnEditDefinition(args);

@@ -347,15 +347,15 @@ namespace FendeVel.CustMan
 
 				foreach (FendeVel.BlueFusionPP.Datatype type in types)
 				{
-                    List<FendeVel.BlueFusionPP.Parsedef> defs = lc.GetParsedefinitions(type, false, true);
+                    List<FendeVel.BlueFusionPP.Definition> defs = lc.GetDefinitions(type, FendeVel.BlueFusionPP.DefinitionType.DEFINITION_PARSE, false);
 
-					foreach (FendeVel.BlueFusionPP.Parsedef de in defs)
+					foreach (FendeVel.BlueFusionPP.Definition de in defs)
 					{
 						string reason = string.Empty;
-						if (!de.IsValid(ref reason))
+						if (!de.GetValid(ref reason))
 						{
 							string name = string.Format("Data Type = {0}   Definition = {1} : {2}\r\n",
-								type.Name, de.ClassName, reason);
+								type.GetName(), de.GetName(), reason);
 							definitions += name;
 							error = true;
 						}

@@ -562,13 +562,13 @@ namespace FendeVel.CustMan
 			VaultFileFilter vfFilterSetting = (VaultFileFilter)filterSetting;
 			switch (vfFilterSetting)
 			{
-				case VaultFileFilter.locale_and_parent_locales:
+				case VaultFileFilter.LocaleUp:
 					radioButtonLocaleUp.Checked = true;
 					break;
-				case VaultFileFilter.locale_only:
+				case VaultFileFilter.LocaleOnly:
 					radioButtonLocaleOnly.Checked = true;
 					break;
-				case VaultFileFilter.all:
+				case VaultFileFilter.NoFilter:
 					radioButtonAll.Checked = true;
 					break;
 				default:
@@ -656,11 +656,11 @@ namespace FendeVel.CustMan
 				SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LoadOnStartup, SettingDictionary.StartupMode.active.ToString());
 
 			// File filter
-			VaultFileFilter vfFilterSetting = VaultFileFilter.locale_only;
+			VaultFileFilter vfFilterSetting = VaultFileFilter.LocaleOnly;
 			if (radioButtonLocaleUp.Checked)
-				vfFilterSetting = VaultFileFilter.locale_and_parent_locales;
+				vfFilterSetting = VaultFileFilter.LocaleUp;
 			if (radioButtonLocaleOnly.Checked)
-				vfFilterSetting = VaultFileFilter.locale_only;
+				vfFilterSetting = VaultFileFilter.LocaleOnly;
 			if (radioButtonAll.Checked)
 				vfFilterSetting = VaultFileFilter.all;
 			if (!SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.QKBFilesFilter, ((int)vfFilterSetting).ToString()))

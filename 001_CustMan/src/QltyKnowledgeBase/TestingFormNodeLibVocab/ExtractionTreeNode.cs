@@ -53,15 +53,15 @@ namespace FendeVel.CustMan
 
                 switch (run.status)
                 {
-                    case OutputExtractionPatternWordRunStatus.extraction_pw_run_language:
+                    case OutputExtractionPatternWordRunStatus.WORD_RUN_NOT_CONSIDERED:
                         brush = Brushes.Red;
                         font = nodeFont;
                         break;
-                    case OutputExtractionPatternWordRunStatus.extraction_pw_run_regular:
+                    case OutputExtractionPatternWordRunStatus.WORD_RUN_CONSIDERED:
                         brush = Brushes.Black;
                         font = nodeFont;
                         break;
-                    case OutputExtractionPatternWordRunStatus.extraction_pw_run_stop:
+                    case OutputExtractionPatternWordRunStatus.WORD_RUN_DISCARDED:
                         brush = Brushes.Black;
                         font = strikeoutFont;
                         break;

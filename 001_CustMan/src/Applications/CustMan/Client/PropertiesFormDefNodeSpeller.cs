@@ -96,7 +96,7 @@ namespace FendeVel.CustMan
 				mPresetValues[l] = p;
 			}
 			mSelectedPreset = node.SelectedPreset();
-			mCustomExists = node.PresetIsDefined(SpellerPreset.Custom);
+			mCustomExists = node.PresetIsDefined(SpellerPreset.SPELLER_PRESET_CUSTOM);
 			mLibPhon = node.LibraryPhoneticModel();
 		}
 
@@ -145,7 +145,7 @@ namespace FendeVel.CustMan
 
 			foreach (SpellerPreset presetType in Enum.GetValues(typeof(SpellerPreset)))
 			{
-				if (presetType == SpellerPreset.Custom && mCustomExists == false) { continue; }
+				if (presetType == SpellerPreset.SPELLER_PRESET_CUSTOM && mCustomExists == false) { continue; }
 
 				node.SetPresetValues(presetType, mPresetValues[presetType]);
 			}
@@ -202,7 +202,7 @@ namespace FendeVel.CustMan
 
 
 		#region Advanced Code
-		private SpellerPreset mSelectedPreset = SpellerPreset.Medium;
+		private SpellerPreset mSelectedPreset = SpellerPreset.SPELLER_PRESET_MEDIUM;
 		private string mLibPhon = string.Empty;
 
 		///<summary>
@@ -235,9 +235,9 @@ namespace FendeVel.CustMan
 		/// <param name="level">spelling preset level</param>
 		private void textBoxOpt_SetValue(SpellerPreset level)
 		{
-			if (level == SpellerPreset.High) { textBoxOpt.Text = Resources.SpellerPreset_High; return; }
-			if (level == SpellerPreset.Medium) { textBoxOpt.Text = Resources.SpellerPreset_Medium; return; }
-			if (level == SpellerPreset.Low) { textBoxOpt.Text = Resources.SpellerPreset_Low; return; }
+			if (level == SpellerPreset.SPELLER_PRESET_HIGH) { textBoxOpt.Text = Resources.SpellerPreset_High; return; }
+			if (level == SpellerPreset.SPELLER_PRESET_MEDIUM) { textBoxOpt.Text = Resources.SpellerPreset_Medium; return; }
+			if (level == SpellerPreset.SPELLER_PRESET_LOW) { textBoxOpt.Text = Resources.SpellerPreset_Low; return; }
 
 			textBoxOpt.Text = Resources.SpellerPreset_Custom;
 		}

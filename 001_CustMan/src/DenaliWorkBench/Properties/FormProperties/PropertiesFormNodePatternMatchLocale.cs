@@ -259,13 +259,13 @@ namespace FendeVel.CustMan
             this.radioButtonElement.Checked = node.GetElementFlag();
             this.radioButtonPhrase.Checked = !node.GetElementFlag();
 
-            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.VeryLikelyScore));
-            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.LikelyScore));
-            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.SomewhatLikelyScore));
-            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.MaybeScore));
-            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.SomewhatUnlikelyScore));
-            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.UnlikelyScore));
-            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.VeryUnlikelyScore));
+            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.LOCALE_PATTERN_LIKELIHOOD_ALWAYS));
+            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.LOCALE_PATTERN_LIKELIHOOD_VERY_HIGH));
+            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.LOCALE_PATTERN_LIKELIHOOD_HIGH));
+            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.LOCALE_PATTERN_LIKELIHOOD_MEDIUM));
+            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.LOCALE_PATTERN_LIKELIHOOD_LOW));
+            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.LOCALE_PATTERN_LIKELIHOOD_VERY_LOW));
+            this.comboBoxLikelihood.Items.Add(Program.GetEnumDescription(LocalePatternLikelihood.LOCALE_PATTERN_LIKELIHOOD_NEVER));
 
             this.comboBoxLikelihood.SelectedItem = Program.GetEnumDescription(node.GetLikelihood());
             this.checkBoxStopFlag.Checked = node.GetStopFlag();

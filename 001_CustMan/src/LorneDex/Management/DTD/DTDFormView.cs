@@ -975,7 +975,7 @@ namespace FendeVel.CustMan
         private void FillLocales(BlueFusionPP.Locale locale)
         {
             // if NOT ancestor mode, and !=type 2, just be done.
-            if (!this.toolStripButtonShowHideAncestors.Checked && locale.GetLocaleType() != BlueFusionPP.LocaleType.Secondary)
+            if (!this.toolStripButtonShowHideAncestors.Checked && locale.GetLocaleType() != BlueFusionPP.LocaleType.LOCALE_COUNTRY)
             {
                 return;
             }
@@ -1012,16 +1012,16 @@ namespace FendeVel.CustMan
 
                 try
                 {
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.AlternatePattern, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.Category, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.CFormat, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.Classification, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.Grep, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.Parse, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.Replacement, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.Standardization, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.Vardef, dtnode);
-                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.INMacro, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_ANALYSIS, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_GENDER, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_CASE, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_IDENTIFICATION, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_EXTRACTION, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_PARSE, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_MATCH, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_STANDARDIZATION, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_GUESS_LANGUAGE, dtnode);
+                    this.FillDataTypeDefinitions(locale, datatype, BlueFusionPP.DefinitionType.DEFINITION_GUESS_LOCALE, dtnode);
                 }
                 catch (BlueFusionPP.BFExceptionSingle bfe)
                 {
@@ -1211,15 +1211,15 @@ namespace FendeVel.CustMan
             }
 
             BlueFusionPP.LocaleType type = locale.GetLocaleType();
-            if (BlueFusionPP.LocaleType.Root == type)
+            if (BlueFusionPP.LocaleType.LOCALE_LANGUAGE == type)
             {
                 node.ImageIndex = FendeVel.Windows.Forms.FlagIcons.GetFlagIndex(locale.GetISOName());
             }
-            else if (BlueFusionPP.LocaleType.Common == type)
+            else if (BlueFusionPP.LocaleType.LOCALE_ENCODING == type)
             {
                 node.ImageIndex = 6;
             }
-            else if (BlueFusionPP.LocaleType.Secondary == type)
+            else if (BlueFusionPP.LocaleType.LOCALE_COUNTRY == type)
             {
                 node.ImageIndex = FendeVel.Windows.Forms.FlagIcons.GetFlagIndex(locale.GetISOName());
             }
@@ -1257,7 +1257,7 @@ namespace FendeVel.CustMan
             if (null != locale)
             {
                 BlueFusionPP.LocaleType type = locale.GetLocaleType();
-                if (BlueFusionPP.LocaleType.Root == type)
+                if (BlueFusionPP.LocaleType.LOCALE_LANGUAGE == type)
                 {
                     if ("GB" == locale.GetISOName())
                     {
@@ -1268,11 +1268,11 @@ namespace FendeVel.CustMan
                         imageindex = 10;
                     }
                 }
-                else if (BlueFusionPP.LocaleType.Common == type)
+                else if (BlueFusionPP.LocaleType.LOCALE_ENCODING == type)
                 {
                     imageindex = 11;
                 }
-                else if (BlueFusionPP.LocaleType.Secondary == type)
+                else if (BlueFusionPP.LocaleType.LOCALE_COUNTRY == type)
                 {
                     imageindex = 12;
                 }
@@ -1323,7 +1323,7 @@ namespace FendeVel.CustMan
             if (null != locale)
             {
                 BlueFusionPP.LocaleType type = locale.GetLocaleType();
-                if (BlueFusionPP.LocaleType.Root == type)
+                if (BlueFusionPP.LocaleType.LOCALE_LANGUAGE == type)
                 {
                     if ("GB" == locale.GetISOName())
                     {
@@ -1334,11 +1334,11 @@ namespace FendeVel.CustMan
                         imageindex = 15;
                     }
                 }
-                else if (BlueFusionPP.LocaleType.Common == type)
+                else if (BlueFusionPP.LocaleType.LOCALE_ENCODING == type)
                 {
                     imageindex = 16;
                 }
-                else if (BlueFusionPP.LocaleType.Secondary == type)
+                else if (BlueFusionPP.LocaleType.LOCALE_COUNTRY == type)
                 {
                     imageindex = 17;
                 }

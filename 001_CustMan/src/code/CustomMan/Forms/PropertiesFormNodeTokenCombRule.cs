@@ -261,7 +261,7 @@ namespace FendeVel.CustMan
         private void buttonConditionAdd_Click(object sender, EventArgs e)
         {
             RuleConditionSelectionForm dlg = new RuleConditionSelectionForm(node.AllCategories(), node.AllTokens(),
-                                                                            string.Empty, string.Empty, Likelihood.Confirm,
+                                                                            string.Empty, string.Empty, Likelihood.LIKELIHOOD_MEDIUM,
                                                                             false);
 
             if (DialogResult.OK != dlg.ShowDialog(this))

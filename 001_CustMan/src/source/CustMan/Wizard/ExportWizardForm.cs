@@ -638,7 +638,7 @@ namespace FendeVel.CustMan.Wizard {
 				Node localenode = new Node(locale.GetDescription());
 				localenode.Tag = locale;		// easier when removing data types from the list
 				localenode.CheckStates = NodeCheckStates.Unchecked;
-				if(locale.GetLocaleType()==LocaleType.Iso) {
+				if(locale.GetLocaleType()==LocaleType.LOCALE_COUNTRY) {
 					localenode.ImageIndex = FlagIcons.GetFlagIndex(locale.GetISOName());
 				} else {
 					localenode.ImageIndex = 4;
@@ -655,11 +655,11 @@ namespace FendeVel.CustMan.Wizard {
 						datatypenode.ImageIndex = 9;
 					else {
 						LocaleType type = loc.GetLocaleType();
-						if(type==LocaleType.Core)
+						if(type==LocaleType.LOCALE_LANGUAGE)
 							datatypenode.ImageIndex = 10;
-						else if(type==LocaleType.Shared)
+						else if(type==LocaleType.LOCALE_ENCODING)
 							datatypenode.ImageIndex = 11;
-						else if(type==LocaleType.Iso)
+						else if(type==LocaleType.LOCALE_COUNTRY)
 							datatypenode.ImageIndex = 12;
 						else
 							datatypenode.ImageIndex = 9;
@@ -667,16 +667,16 @@ namespace FendeVel.CustMan.Wizard {
 					treeViewItems.InsertSorted(localenode, datatypenode);
 
 					// Add definitions (tree below datatype)
-					LoadDefinitions(locale, datatype, DefinitionType.ContextMask, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.Customization, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.Parse, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.CopyConvert, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.TokenizeDict, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.TokenizeGraph, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.Matching, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.Frequency, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.Standardize, datatypenode);
-					LoadDefinitions(locale, datatype, DefinitionType.Profile, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_GENDER, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_GUESS_LANGUAGE, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_PARSE, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_CASE, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_EXTRACTION, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_IDENTIFICATION, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_MATCH, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_GUESS_LOCALE, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_STANDARDIZATION, datatypenode);
+					LoadDefinitions(locale, datatype, DefinitionType.DEFINITION_ANALYSIS, datatypenode);
 				}
 
 				// Expand locales
@@ -716,11 +716,11 @@ namespace FendeVel.CustMan.Wizard {
 				int imageindex = 14;
 				if(loc!=null) {
 					LocaleType type = loc.GetLocaleType();
-					if(type==LocaleType.Core)
+					if(type==LocaleType.LOCALE_LANGUAGE)
 						imageindex = 15;
-					else if(type==LocaleType.Shared)
+					else if(type==LocaleType.LOCALE_ENCODING)
 						imageindex = 16;
-					else if(type==LocaleType.Iso)
+					else if(type==LocaleType.LOCALE_COUNTRY)
 						imageindex = 17;
 				}
 				node.ImageIndex = imageindex;
@@ -891,7 +891,7 @@ namespace FendeVel.CustMan.Wizard {
 				foreach(KeyValuePair<DefinitionType, StringCollection> typerow in localerow.Value) {
 					foreach(string defrow in typerow.Value) {
 						TreeListViewItem def = locale.Items.Add(string.Empty);
-						if(typerow.Key==DefinitionType.Datatype)
+						if(typerow.Key==DefinitionType.DEFINITION_NONE)
 							def.SubItems.Add("Data Type");
 						else
 							def.SubItems.Add(Program.GetEnumDescription(typerow.Key));

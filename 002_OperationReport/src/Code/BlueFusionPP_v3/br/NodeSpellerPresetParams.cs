@@ -22,5 +22,18 @@ namespace FendeVel.BlueFusionPP
 		{
 			this.passes = new List<NodeSpellerPassParams>();
 		}
+		public unsafe void FromSTL(BFPP.NodeSpellerPresetParams* stl)
+		{
+			this.maxSuggWord = stl->maxSuggWord;
+			this.maxSuggTotal = stl->maxSuggTotal;
+			this.minScore = stl->minScore;
+			this.unknownScore = stl->unknownScore;
+			this.freqWeight = stl->freqWeight;
+			this.minWordLength = stl->minWordLength;
+			this.correctNumWords = stl->correctNumWords != 0;
+			this.passes.Clear();
+			for (int i = 0; i < stl->passCount; i++)
+				this.passes.Add(new NodeSpellerPassParams(stl->passes + i));
+		}
 	}
 }

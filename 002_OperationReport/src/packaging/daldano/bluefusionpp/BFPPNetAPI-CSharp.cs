@@ -227,6 +227,15 @@ namespace FendeVel.BlueFusionPP
 
 	public class BFExceptionSingle : Exception
 	{
+		public BFExceptionSingle()
+		{
+		}
+
+		public BFExceptionSingle(string message) : base(message)
+		{
+			this.message = message;
+		}
+
 		public string GetMessage()
 		{
 			return this.message;
@@ -237,6 +246,13 @@ namespace FendeVel.BlueFusionPP
 
 	public class BFExceptionUsedByOther : BFExceptionSingle
 	{
+		public BFExceptionUsedByOther(string message, string localeIsoCode, DefinitionType type, string name) : base(message)
+		{
+			this.localeIsoCode = localeIsoCode;
+			this.type = type;
+			this.name = name;
+		}
+
 		public string GetUsedBy()
 		{
 			return this.localeIsoCode + " " + this.type.ToString() + " " + this.name;
@@ -251,6 +267,14 @@ namespace FendeVel.BlueFusionPP
 
 	public class BFExceptionMultiple : Exception
 	{
+		public BFExceptionMultiple(string message, List<string> errors, bool onlyWarnings) : base(message)
+		{
+			this.message = message;
+			this.errors = new StringCollection();
+			this.errors.AddRange(errors.ToArray());
+			this.onlyWarnings = onlyWarnings;
+		}
+
 		public string GetMessage()
 		{
 			return this.message;
@@ -276,7 +300,7 @@ namespace FendeVel.BlueFusionPP
 
 	public partial class Token
 	{
-		public unsafe Token(FendeVel.BlueFusionPP.BFPP.Token* pToken, Datatype pDatatype)
+		public unsafe Token(BFPP.Token* pToken, Datatype pDatatype)
 		{
 			this.m_pToken = pToken;
 			this.m_pDatatype = pDatatype;
@@ -313,6 +337,11 @@ namespace FendeVel.BlueFusionPP
 			return this.m_pDatatype;
 		}
 
+		public unsafe string GetName()
+		{
+			return BFPP.Native.From<BFPP.TokenData>(this.m_pToken).Name;
+		}
+
 		public unsafe BFPP.Token* GetPtr()
 		{
 			return this.m_pToken;
@@ -324,7 +353,7 @@ namespace FendeVel.BlueFusionPP
 	}
 	public partial class Datatype
 	{
-		public unsafe Datatype(FendeVel.BlueFusionPP.BFPP.Datatype* pDatatype, Locale pLocale)
+		public unsafe Datatype(BFPP.Datatype* pDatatype, Locale pLocale)
 		{
 			this.m_pDatatype = pDatatype;
 			this.m_pLocale = pLocale;
@@ -363,6 +392,62 @@ namespace FendeVel.BlueFusionPP
 			return this.m_pLocale;
 		}
 
+		private unsafe BFPP.DatatypeData Data()
+		{
+			return BFPP.Native.From<BFPP.DatatypeData>(this.m_pDatatype);
+		}
+
+		public string GetName()
+		{
+			return this.Data().Name;
+		}
+
+		public string GetComment()
+		{
+			return this.Data().Comment;
+		}
+
+		public void SetComment(string contents)
+		{
+			this.Data().Comment = contents;
+			this.Data().Dirty = true;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool GetDirty()
+		{
+			return this.Data().Dirty;
+		}
+
+		public void SetDirty([MarshalAs(UnmanagedType.U1)] bool dirty)
+		{
+			this.Data().Dirty = dirty;
+		}
+
+		public unsafe List<Token> GetTokens()
+		{
+			List<Token> list = new List<Token>();
+			foreach (BFPP.TokenData t in this.Data().Tokens)
+			{
+				list.Add(new Token((BFPP.Token*)t.Ptr(), this));
+			}
+			return list;
+		}
+
+		// A data type can be removed while no other data type's definition calls one of its definitions.
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool CanBeRemoved()
+		{
+			foreach (BFPP.DefinitionData d in this.m_pLocale.Data().Definitions)
+			{
+				if (d.Datatype == this.GetName() && this.m_pLocale.UsedBy(d, this.GetName()) != null)
+				{
+					return false;
+				}
+			}
+			return !this.m_pLocale.GetIsReadOnly();
+		}
+
 		public unsafe BFPP.Datatype* GetPtr()
 		{
 			return this.m_pDatatype;
@@ -393,6 +478,17 @@ namespace FendeVel.BlueFusionPP
 			}
 		}
 
+		// The engine refuses an input longer than Constants.MAX_CHARS_STRING characters.
+		public unsafe void SetText(string testinput)
+		{
+			if (testinput.Length > Constants.MAX_CHARS_STRING)
+			{
+				throw new BFExceptionSingle("The input is longer than " + Constants.MAX_CHARS_STRING + " characters.");
+			}
+			this.Destroy();
+			this.m_pInput = (std.NodeHandle*)GCHandle.ToIntPtr(GCHandle.Alloc(testinput));
+		}
+
 		public unsafe std.NodeHandle* m_pInput;
 	}
 
@@ -410,6 +506,13 @@ namespace FendeVel.BlueFusionPP
 				Module1.edp(this.m_pInput, 1U);
 				this.m_pInput = null;
 			}
+		}
+
+		// The input as tokens: each token with its text.
+		public unsafe void SetTokenStringMap(Dictionary<string, string> tokenmapping)
+		{
+			this.Destroy();
+			this.m_pInput = (std.NodeHandleGo*)GCHandle.ToIntPtr(GCHandle.Alloc(tokenmapping));
 		}
 
 		public unsafe std.NodeHandleGo* m_pInput;
@@ -683,6 +786,15 @@ namespace FendeVel.BlueFusionPP
 			return this.m_pNode.GetType();
 		}
 
+		public unsafe void Destroy()
+		{
+			if (this.m_pOutput != null)
+			{
+				GCHandle.FromIntPtr((IntPtr)this.m_pOutput).Free();
+				this.m_pOutput = null;
+			}
+		}
+
 		protected unsafe BFPP.Output* m_pOutput;
 
 		protected DefNode m_pNode;
@@ -760,46 +872,46 @@ namespace FendeVel.BlueFusionPP
 			this.monitorthread.DoWork += this.monitorthread_DoWork;
 		}
 
-		public List<VaultFile> GetChopTables(Locale locale, Vault.VaultFileFilter vff)
+		public List<VaultFile> GetChopTables(Locale locale, VaultFileFilter vff)
 		{
 			this.GetQKBFiles(8, ref this.chopTablesCache);
 			return this.FilterLocale(this.chopTablesCache, locale, vff);
 		}
 
-		public List<VaultFile> GetRegexlibs(Locale locale, Vault.VaultFileFilter vff)
+		public List<VaultFile> GetRegexlibs(Locale locale, VaultFileFilter vff)
 		{
 			this.GetQKBFiles(11, ref this.regexlibsCache);
 			return this.FilterLocale(this.regexlibsCache, locale, vff);
 		}
 
-		public List<VaultFile> GetGrammars(Locale locale, Vault.VaultFileFilter vff)
+		public List<VaultFile> GetGrammars(Locale locale, VaultFileFilter vff)
 		{
 			this.GetQKBFiles(9, ref this.grammarsCache);
 			return this.FilterLocale(this.grammarsCache, locale, vff);
 		}
 
-		public List<VaultFile> GetPhonetx(Locale locale, Vault.VaultFileFilter vff)
+		public List<VaultFile> GetPhonetx(Locale locale, VaultFileFilter vff)
 		{
 			this.GetQKBFiles(10, ref this.phonetxCache);
 			return this.FilterLocale(this.phonetxCache, locale, vff);
 		}
 
-		public List<VaultFile> GetSchemes(Locale locale, Vault.VaultFileFilter vff)
+		public List<VaultFile> GetSchemes(Locale locale, VaultFileFilter vff)
 		{
 			this.GetQKBFiles(12, ref this.schemesCache);
 			return this.FilterLocale(this.schemesCache, locale, vff);
 		}
 
-		public List<VaultFile> GetVocabs(Locale locale, Vault.VaultFileFilter vff)
+		public List<VaultFile> GetVocabs(Locale locale, VaultFileFilter vff)
 		{
 			this.GetQKBFiles(13, ref this.vocabsCache);
 			return this.FilterLocale(this.vocabsCache, locale, vff);
 		}
 
-		public List<VaultFile> FilterLocale(List<VaultFile> fileList, Locale locale, Vault.VaultFileFilter vff)
+		public List<VaultFile> FilterLocale(List<VaultFile> fileList, Locale locale, VaultFileFilter vff)
 		{
 			List<VaultFile> result;
-			if (vff == Vault.VaultFileFilter.NoFilter)
+			if (vff == VaultFileFilter.NoFilter)
 			{
 				result = fileList;
 			}
@@ -809,14 +921,14 @@ namespace FendeVel.BlueFusionPP
 				foreach (VaultFile vaultFile in fileList)
 				{
 					string localeISO = vaultFile.LocaleISO;
-					if (vff == Vault.VaultFileFilter.LocaleOnly)
+					if (vff == VaultFileFilter.LocaleOnly)
 					{
 						if (locale.GetISOName() == localeISO)
 						{
 							list.Add(vaultFile);
 						}
 					}
-					else if (vff == Vault.VaultFileFilter.LibraryOnly && locale.InLibraryLocales(localeISO))
+					else if (vff == VaultFileFilter.LocaleUp && locale.InLibraryLocales(localeISO))
 					{
 						list.Add(vaultFile);
 					}
@@ -1044,6 +1156,115 @@ namespace FendeVel.BlueFusionPP
 			Vault.OnChanged(o, e2);
 		}
 
+		private static string[] folders = { "chopinfo", "grammar", "phonetx", "regexlib", "scheme", "vocab" };
+
+		private static string[] endings = { ".chp", ".gmr", ".phx", ".rgx", ".sch", ".vcb" };
+
+		public void Create(string qkbpath, string workingpath)
+		{
+			this.Release();
+			this.qkbpath = qkbpath;
+			this.fsw = new FileSystemWatcher(qkbpath);
+			this.fsw.IncludeSubdirectories = true;
+			this.fsw.Changed += Vault.OnChanged;
+			this.fsw.Created += Vault.OnChanged;
+			this.fsw.Deleted += Vault.OnChanged;
+			this.fsw.Renamed += Vault.OnRenamed;
+			this.fsw.EnableRaisingEvents = true;
+			this.Refresh();
+		}
+
+		public void Release()
+		{
+			if (this.fsw != null)
+			{
+				this.fsw.Dispose();
+				this.fsw = null;
+			}
+			this.qkbpath = string.Empty;
+		}
+
+		public int GetLibChopResourceKey() { return 8; }
+
+		public int GetPatternResourceKey() { return 9; }
+
+		public int GetLibPhoneticsResourceKey() { return 10; }
+
+		public int GetLibRegexResourceKey() { return 11; }
+
+		public int GetLibSchemeResourceKey() { return 12; }
+
+		public int GetLibVocabResourceKey() { return 13; }
+
+		// The QKB subfolder of the library files with the ending of file; empty for another file.
+		public static string Folder(string file)
+		{
+			int i = Array.IndexOf(Vault.endings, System.IO.Path.GetExtension(file).ToLower());
+			return i < 0 ? string.Empty : Vault.folders[i];
+		}
+
+		public static LibraryType LibraryTypeOf(string file)
+		{
+			return (LibraryType)Array.IndexOf(Vault.folders, Vault.Folder(file));
+		}
+
+		private void GetQKBFiles(int type, ref List<VaultFile> cache)
+		{
+			List<VaultFile> files = new List<VaultFile>();
+			string folder = System.IO.Path.Combine(this.qkbpath, Vault.folders[type - 8]);
+			if (this.qkbpath.Length > 0 && Directory.Exists(folder))
+			{
+				foreach (string path in Directory.GetFiles(folder, "*" + Vault.endings[type - 8]))
+				{
+					Dictionary<string, string> header = BFPP.Engine.ReadLibrary(path, null);
+					VaultFile vf = new VaultFile();
+					vf.Name = header["name"];
+					vf.Path = path;
+					vf.Type = type;
+					vf.ShortFile = System.IO.Path.GetFileName(path);
+					vf.LocaleISO = header["locale"];
+					files.Add(vf);
+				}
+			}
+			Vault.mut.WaitOne();
+			cache = files;
+			Vault.mut.ReleaseMutex();
+		}
+
+		public void GetFileDetails(VaultFile vfi, ref string ctime, ref string mtime, ref string desc, ref string author)
+		{
+			ctime = File.GetCreationTime(vfi.Path).ToString();
+			mtime = File.GetLastWriteTime(vfi.Path).ToString();
+			Dictionary<string, string> header = BFPP.Engine.ReadLibrary(vfi.Path, null);
+			desc = header["name"];
+			author = header["author"];
+		}
+
+		// Tells the Changed subscribers of a library file that changed, once a second at most for each file.
+		private void monitorthread_DoWork(object sender, DoWorkEventArgs e)
+		{
+			FileSystemEventArgs args = (FileSystemEventArgs)e.Argument;
+			VaultFile vf = new VaultFile();
+			vf.Path = args.FullPath;
+			vf.ShortFile = System.IO.Path.GetFileName(args.FullPath);
+			vf.Type = 8 + Array.IndexOf(Vault.folders, Vault.Folder(vf.ShortFile));
+			DateTime last;
+			DateTime now = DateTime.Now;
+			if (vf.Type < 8 || (this.lastnotified.TryGetValue(vf.Path, out last) && (now - last).TotalSeconds < 1.0))
+			{
+				return;
+			}
+			this.lastnotified[vf.Path] = now;
+			this.Refresh();
+			this.GetFileDescription(vf.Type, vf.ShortFile, ref vf.Name);
+			if (this.Changed != null)
+			{
+				this.Changed(vf, args.ChangeType, now);
+			}
+		}
+
+		private string qkbpath = string.Empty;
+
 		private unsafe VaultInstance* pVault;
 
 		public BackgroundWorker monitorthread;
@@ -1068,7 +1289,7 @@ namespace FendeVel.BlueFusionPP
 
 		private List<VaultFile> vocabsCache;
 
-		public Vault.VaultFileEventHandler Changed;
+		public VaultFileEventHandler Changed;
 
 		public bool ChangedEventEnabled;
 	}
@@ -1090,6 +1311,47 @@ namespace FendeVel.BlueFusionPP
 		public static uint MAX_LEVELS = 10U;
 
 		private unsafe BFPP.ParameterParseOptimization* m_ppo;
+
+		private unsafe BFPP.ParameterParseOptimizationData Data()
+		{
+			return BFPP.Native.From<BFPP.ParameterParseOptimizationData>(this.m_ppo);
+		}
+
+		public ResourceLimit GetResources()
+		{
+			string resources = this.Data().Resources;
+			return resources.Length == 0 ? ResourceLimit.PARSE_RESOURCE_LIMIT_MEDIUM : (ResourceLimit)Enum.Parse(typeof(ResourceLimit), resources);
+		}
+
+		public void SetResources(ResourceLimit resourceLimit)
+		{
+			this.Data().Resources = resourceLimit.ToString();
+			this.Data().Write();
+		}
+
+		public uint GetLevels()
+		{
+			string levels = this.Data().Levels;
+			return levels.Length == 0 ? ParameterParseOptimization.MIN_LEVELS : uint.Parse(levels);
+		}
+
+		public void SetLevels(uint scoreLevel)
+		{
+			this.Data().Levels = scoreLevel.ToString();
+			this.Data().Write();
+		}
+
+		public InputLength GetInputLength()
+		{
+			string length = this.Data().InputLength;
+			return length.Length == 0 ? InputLength.PARSE_INPUT_LENGTH_AUTO : (InputLength)Enum.Parse(typeof(InputLength), length);
+		}
+
+		public void SetInputLength(InputLength inputLength)
+		{
+			this.Data().InputLength = inputLength.ToString();
+			this.Data().Write();
+		}
 	}
 
 	public class ParameterEntityTriple
@@ -1105,6 +1367,36 @@ namespace FendeVel.BlueFusionPP
 		}
 
 		private unsafe BFPP.ParameterEntityTriple* m_pet;
+
+		private unsafe BFPP.ParameterEntityTripleData Data()
+		{
+			return BFPP.Native.From<BFPP.ParameterEntityTripleData>(this.m_pet);
+		}
+
+		public string GetName()
+		{
+			return this.Data().Name;
+		}
+
+		public string GetDescription()
+		{
+			return this.Data().Description;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool GetDefault()
+		{
+			return this.Data().Default;
+		}
+
+		public void Set(string name, string description, [MarshalAs(UnmanagedType.U1)] bool isDefault)
+		{
+			BFPP.ParameterEntityTripleData data = this.Data();
+			data.Name = name;
+			data.Description = description;
+			data.Default = isDefault;
+			data.Owner.Write();
+		}
 	}
 
 	public class ParameterEntityValues
@@ -1120,6 +1412,35 @@ namespace FendeVel.BlueFusionPP
 		}
 
 		private unsafe BFPP.ParameterEntityValues* m_pev;
+
+		private unsafe BFPP.ParameterEntityValuesData Data()
+		{
+			return BFPP.Native.From<BFPP.ParameterEntityValuesData>(this.m_pev);
+		}
+
+		public unsafe List<ParameterEntityTriple> GetList()
+		{
+			List<ParameterEntityTriple> list = new List<ParameterEntityTriple>();
+			foreach (BFPP.ParameterEntityTripleData t in this.Data().Triples)
+			{
+				list.Add(new ParameterEntityTriple((BFPP.ParameterEntityTriple*)t.Ptr()));
+			}
+			return list;
+		}
+
+		// The new triple is written with the others when it is Set.
+		public unsafe ParameterEntityTriple Add()
+		{
+			BFPP.ParameterEntityTripleData t = new BFPP.ParameterEntityTripleData { Owner = this.Data() };
+			this.Data().Triples.Add(t);
+			return new ParameterEntityTriple((BFPP.ParameterEntityTriple*)t.Ptr());
+		}
+
+		public unsafe void Remove(ParameterEntityTriple gv)
+		{
+			this.Data().Triples.Remove(BFPP.Native.From<BFPP.ParameterEntityTripleData>(gv.GetPtr()));
+			this.Data().Write();
+		}
 	}
 
 	public class CategoryLikelihood
@@ -1229,6 +1550,38 @@ namespace FendeVel.BlueFusionPP
 		}
 
 		private unsafe BFPP.StartEndPair* m_sep;
+
+		private unsafe BFPP.StartEndPairData Data()
+		{
+			return BFPP.Native.From<BFPP.StartEndPairData>(this.m_sep);
+		}
+
+		public uint GetLow()
+		{
+			return this.Data().Low;
+		}
+
+		public uint GetHigh()
+		{
+			return this.Data().High;
+		}
+
+		public uint GetStart()
+		{
+			return this.Data().Start;
+		}
+
+		public uint GetEnd()
+		{
+			return this.Data().End;
+		}
+
+		public void Set(uint start, uint end)
+		{
+			this.Data().Start = start;
+			this.Data().End = end;
+			this.Data().Write();
+		}
 	}
 
 	public class CategoryValue

@@ -50,12 +50,12 @@ namespace FendeVel.CustMan
             this.qkbname = SettingDictionary.QKBNameFromPath(path);
 
             Vault vault = FendeVel.BlueFusionPP.Vault.Instance();
-            this.choptablefiles = vault.GetChopTables(null, VaultFileFilter.QKB);
-            this.grammarfiles = vault.GetGrammars(null, VaultFileFilter.QKB);
-            this.phoneticsfiles = vault.GetPhonetx(null, VaultFileFilter.QKB);
-            this.regexfiles = vault.GetRegexlibs(null, VaultFileFilter.QKB);
-            this.schemefiles = vault.GetSchemes(null, VaultFileFilter.QKB);
-            this.vocabfiles = vault.GetVocabs(null, VaultFileFilter.QKB);
+            this.choptablefiles = vault.GetChopTables(null, VaultFileFilter.NoFilter);
+            this.grammarfiles = vault.GetGrammars(null, VaultFileFilter.NoFilter);
+            this.phoneticsfiles = vault.GetPhonetx(null, VaultFileFilter.NoFilter);
+            this.regexfiles = vault.GetRegexlibs(null, VaultFileFilter.NoFilter);
+            this.schemefiles = vault.GetSchemes(null, VaultFileFilter.NoFilter);
+            this.vocabfiles = vault.GetVocabs(null, VaultFileFilter.NoFilter);
         }
 
         public void Clear()

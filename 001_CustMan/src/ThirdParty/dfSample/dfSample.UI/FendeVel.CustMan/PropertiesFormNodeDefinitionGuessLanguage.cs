@@ -52,19 +52,19 @@ namespace FendeVel.CustMan
 			node.SetUseBookendsFlag(checkBoxBookends.Checked);
 			node.SetWindowSize(numericUpDownWindow.SafeValue);
 			if (trackBarScoringBias.Value == 0)
-			{ node.SetScoringBias(ScoringBias.RegexOnly); }
+			{ node.SetScoringBias(ScoringBias.SCORING_BIAS_REGEX_ONLY); }
 			if (trackBarScoringBias.Value == 1)
-			{ node.SetScoringBias(ScoringBias.RegexMostly); }
+			{ node.SetScoringBias(ScoringBias.SCORING_BIAS_REGEX_MOST); }
 			if (trackBarScoringBias.Value == 2)
-			{ node.SetScoringBias(ScoringBias.RegexSlightly); }
+			{ node.SetScoringBias(ScoringBias.SCORING_BIAS_REGEX_SLIGHT); }
 			if (trackBarScoringBias.Value == 3)
-			{ node.SetScoringBias(ScoringBias.Equal); }
+			{ node.SetScoringBias(ScoringBias.SCORING_BIAS_EQUAL); }
 			if (trackBarScoringBias.Value == 4)
-			{ node.SetScoringBias(ScoringBias.SchemeSlightly); }
+			{ node.SetScoringBias(ScoringBias.SCORING_BIAS_SCHEME_SLIGHT); }
 			if (trackBarScoringBias.Value == 5)
-			{ node.SetScoringBias(ScoringBias.SchemeMostly); }
+			{ node.SetScoringBias(ScoringBias.SCORING_BIAS_SCHEME_MOST); }
 			if (trackBarScoringBias.Value == 6)
-			{ node.SetScoringBias(ScoringBias.SchemeOnly); }
+			{ node.SetScoringBias(ScoringBias.SCORING_BIAS_SCHEME_ONLY); }
 			OnObjectChanged(node);
 		}
 
@@ -74,13 +74,13 @@ namespace FendeVel.CustMan
 		private void LoadScoringBiasSlider()
 		{
 			ScoringBias bias = node.GetScoringBias();
-			if (bias == ScoringBias.RegexOnly) { trackBarScoringBias.Value = 0; }
-			if (bias == ScoringBias.RegexMostly) { trackBarScoringBias.Value = 1; }
-			if (bias == ScoringBias.RegexSlightly) { trackBarScoringBias.Value = 2; }
-			if (bias == ScoringBias.Equal) { trackBarScoringBias.Value = 3; }
-			if (bias == ScoringBias.SchemeSlightly) { trackBarScoringBias.Value = 4; }
-			if (bias == ScoringBias.SchemeMostly) { trackBarScoringBias.Value = 5; }
-			if (bias == ScoringBias.SchemeOnly) { trackBarScoringBias.Value = 6; }
+			if (bias == ScoringBias.SCORING_BIAS_REGEX_ONLY) { trackBarScoringBias.Value = 0; }
+			if (bias == ScoringBias.SCORING_BIAS_REGEX_MOST) { trackBarScoringBias.Value = 1; }
+			if (bias == ScoringBias.SCORING_BIAS_REGEX_SLIGHT) { trackBarScoringBias.Value = 2; }
+			if (bias == ScoringBias.SCORING_BIAS_EQUAL) { trackBarScoringBias.Value = 3; }
+			if (bias == ScoringBias.SCORING_BIAS_SCHEME_SLIGHT) { trackBarScoringBias.Value = 4; }
+			if (bias == ScoringBias.SCORING_BIAS_SCHEME_MOST) { trackBarScoringBias.Value = 5; }
+			if (bias == ScoringBias.SCORING_BIAS_SCHEME_ONLY) { trackBarScoringBias.Value = 6; }
 		}
 
 		#endregion
