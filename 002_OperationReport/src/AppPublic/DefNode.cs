@@ -128,19 +128,9 @@ namespace FendeVel.BlueFusionPP
 		protected void SetNumber(string name, double number)
 			{ SetSetting(name, number.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 		protected List<string[]> GetRows(string name)
-		{
-			List<string[]> rows = new List<string[]>();
-			foreach (string row in GetSetting(name).Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
-				rows.Add(row.Split('\t'));
-			return rows;
-		}
+			{ return BFPP.Rows.Read(GetSetting(name)); }
 		protected void SetRows(string name, List<string[]> rows)
-		{
-			List<string> lines = new List<string>();
-			foreach (string[] row in rows)
-				lines.Add(string.Join("\t", row));
-			SetSetting(name, string.Join("\n", lines.ToArray()));
-		}
+			{ SetSetting(name, BFPP.Rows.Write(rows)); }
 
 		public string GetTitle()
 			{ return Data().Title; }
