@@ -160,14 +160,14 @@ namespace FendeVel.CustMan
             DialogResult result = DialogResult.Yes;
             if (!dontWarn)
             {
-                result = PopupMessageBox.YesNoQuestionDontShow(Properties.Resources.Speller_EditingPhonModel, out dontWarn);
+                result = PopupMessageBox.YesNoQuestionDontShow(Properties.Resources.Speller_EditingPhonModel, ref dontWarn);
             }
             if (result != DialogResult.Yes) return;
 
             SettingDictionary.WriteRegistryBool(SettingDictionary.Section.Application, SettingDictionary.SettingKey.DontWarnEditingSpellerPhonModel, dontWarn);
 
             string libPath = GetSelectedLibPath(comboBoxSchemePhon);
-            ExternalTools.LaunchToolApplication(ExternalTools.ToolApplication.SchemeBuilderEditor, libPath);
+            new ExternalTools().LaunchToolApplication(ExternalTools.ToolApplication.SchemeBuilderEditor, libPath);
         }
 
         private void comboBoxSchemePhon_SelectedIndexChanged(object sender, EventArgs e)

@@ -26,19 +26,23 @@ namespace FendeVel.BlueFusionPP
     }
   }
 
-  // A definition that uses a library file, in a loaded locale.
+  // A node of a definition that uses a library file, in a loaded locale.
   public class UserOfFileLoaded
   {
     protected string m_locale, m_datatype, m_name;
     protected DefinitionType m_type;
+    protected unsafe BFPP.Node* m_pNode;
 
-    public UserOfFileLoaded(string locale, string datatype, DefinitionType type, string name)
+    public unsafe UserOfFileLoaded(string locale, string datatype, DefinitionType type, string name, BFPP.Node* pNode)
     {
       m_locale = locale;
       m_datatype = datatype;
       m_type = type;
       m_name = name;
+      m_pNode = pNode;
     }
+
+    public unsafe BFPP.Node* GetPtr() { return m_pNode; }
 
     public string GetLocaleName() { return m_locale; }
     public string GetDatatypeName() { return m_datatype; }
@@ -46,10 +50,10 @@ namespace FendeVel.BlueFusionPP
     public string GetDefinitionName() { return m_name; }
   }
 
-  // A definition that uses a library file, in a locale that is not loaded.
+  // A node of a definition that uses a library file, in a locale that is not loaded.
   public class UserOfFileNotLoaded : UserOfFileLoaded
   {
-    public UserOfFileNotLoaded(string locale, string datatype, DefinitionType type, string name) : base(locale, datatype, type, name) { }
+    public unsafe UserOfFileNotLoaded(string locale, string datatype, DefinitionType type, string name, BFPP.Node* pNode) : base(locale, datatype, type, name, pNode) { }
   }
 
   public class Locale

@@ -152,14 +152,20 @@ namespace FendeVel.BlueFusionPP
 
     private static bool Uses(BFPP.DefinitionData d, string shortFile)
     {
+      return User(d, shortFile) != null;
+    }
+
+    // The first node of the definition that uses the library file.
+    private static BFPP.NodeData User(BFPP.DefinitionData d, string shortFile)
+    {
       foreach (BFPP.NodeData n in d.AllNodes())
         foreach (string value in n.Settings.Values)
           if (string.Compare(value, shortFile, true) == 0)
-            return true;
-      return false;
+            return n;
+      return null;
     }
 
-    public void UsageOfLibrary(string shortFile, string localeISO, bool all, ref List<UserOfFileLoaded> usersLoaded, ref List<UserOfFileNotLoaded> usersNotLoaded)
+    public unsafe void UsageOfLibrary(string shortFile, string localeISO, bool all, ref List<UserOfFileLoaded> usersLoaded, ref List<UserOfFileNotLoaded> usersNotLoaded)
     {
       usersLoaded = new List<UserOfFileLoaded>();
       usersNotLoaded = new List<UserOfFileNotLoaded>();
@@ -171,10 +177,11 @@ namespace FendeVel.BlueFusionPP
         foreach (BFPP.DefinitionData d in l.Definitions)
           if (Uses(d, shortFile) && (all || localeISO == l.Iso || l.Libraries.Contains(localeISO)))
           {
+            BFPP.Node* node = (BFPP.Node*)User(d, shortFile).Ptr();
             if (loaded)
-              usersLoaded.Add(new UserOfFileLoaded(l.Description, d.Datatype, (DefinitionType)d.Type, d.Name));
+              usersLoaded.Add(new UserOfFileLoaded(l.Description, d.Datatype, (DefinitionType)d.Type, d.Name, node));
             else
-              usersNotLoaded.Add(new UserOfFileNotLoaded(l.Description, d.Datatype, (DefinitionType)d.Type, d.Name));
+              usersNotLoaded.Add(new UserOfFileNotLoaded(l.Description, d.Datatype, (DefinitionType)d.Type, d.Name, node));
           }
       }
     }

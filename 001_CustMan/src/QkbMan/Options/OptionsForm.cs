@@ -662,7 +662,7 @@ namespace FendeVel.CustMan
 			if (radioButtonLocaleOnly.Checked)
 				vfFilterSetting = VaultFileFilter.LocaleOnly;
 			if (radioButtonAll.Checked)
-				vfFilterSetting = VaultFileFilter.all;
+				vfFilterSetting = VaultFileFilter.NoFilter;
 			if (!SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.QKBFilesFilter, ((int)vfFilterSetting).ToString()))
 				PopupMessageBox.Warning(String.Format(Resources.OptionsForm_FailedSave, SettingDictionary.SettingKey.QKBFilesFilter.ToString()));
 

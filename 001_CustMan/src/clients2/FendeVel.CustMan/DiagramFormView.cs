@@ -19,10 +19,6 @@ using Unity.DotNetCurVerLib;
 
 namespace FendeVel.CustMan
 {
-	public delegate void SelectedEventHandler(object o);
-	
-	public delegate void ObjectChangedEventHandler(Object o);
-
 	public partial class DiagramFormView : Form
 	{
 		private const string PercentSign = "%";		

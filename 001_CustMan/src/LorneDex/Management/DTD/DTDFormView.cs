@@ -11,6 +11,7 @@ using System.IO;
 namespace FendeVel.CustMan
 {
     public delegate void SelectedEventHandler(object selected);
+    public delegate void CancelSelectedEventHandler(object selected, CancelEventArgs e);
 
     public class DTDFormView : Form
     {

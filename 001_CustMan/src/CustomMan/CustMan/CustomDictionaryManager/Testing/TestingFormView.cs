@@ -1051,10 +1051,10 @@ namespace FendeVel.CustMan
                 }
 
                 // Get the output
-                Output output = activetestingnode.GetParsedOutput(parsed, isense);
+                Output parsedoutput = activetestingnode.GetParsedOutput(parsed, isense);
                 parsed.Destroy();
 
-                return output;
+                return parsedoutput;
             }
             catch (BFExceptionSingle be)
             {

@@ -92,7 +92,7 @@ namespace FendeVel.CustMan
             // - chop tables
             TreeNode tn;
             TreeNode chopgroup = new TreeNode(FendeVel.CustMan.Properties.Resources.DTDTree_Group_ChopTables);
-            chopgroup.Tag = this.qkbpath.TrimEnd(new char[] { '\\' }) + "\\chopinfo";
+            chopgroup.Tag = System.IO.Path.Combine(this.qkbpath, "chopinfo");
             chopgroup.ImageIndex = 0; chopgroup.SelectedImageIndex = chopgroup.ImageIndex;
             treeView1.Nodes.Add(chopgroup);
             foreach (VaultFile vfi in this.choptablefiles)
@@ -108,7 +108,7 @@ namespace FendeVel.CustMan
 
             // - grammars
             TreeNode grammargroup = new TreeNode(FendeVel.CustMan.Properties.Resources.DTDTree_Group_Grammars);
-            grammargroup.Tag = this.qkbpath.TrimEnd(new char[] { '\\' }) + "\\grammar";
+            grammargroup.Tag = System.IO.Path.Combine(this.qkbpath, "grammar");
             grammargroup.ImageIndex = 1; grammargroup.SelectedImageIndex = grammargroup.ImageIndex;
             treeView1.Nodes.Add(grammargroup);
             foreach (VaultFile vfi in this.grammarfiles)
@@ -124,7 +124,7 @@ namespace FendeVel.CustMan
 
             // - phonetics
             TreeNode phoneticsgroup = new TreeNode(FendeVel.CustMan.Properties.Resources.DTDTree_Group_Phonetics);
-            phoneticsgroup.Tag = this.qkbpath.TrimEnd(new char[] { '\\' }) + "\\phonetx";
+            phoneticsgroup.Tag = System.IO.Path.Combine(this.qkbpath, "phonetx");
             phoneticsgroup.ImageIndex = 2; phoneticsgroup.SelectedImageIndex = phoneticsgroup.ImageIndex;
             treeView1.Nodes.Add(phoneticsgroup);
             foreach (VaultFile vfi in this.phoneticsfiles)
@@ -140,7 +140,7 @@ namespace FendeVel.CustMan
 
             // - regex
             TreeNode regexgroup = new TreeNode(FendeVel.CustMan.Properties.Resources.DTDTree_Group_Regex);
-            regexgroup.Tag = this.qkbpath.TrimEnd(new char[] { '\\' }) + "\\regexlib";
+            regexgroup.Tag = System.IO.Path.Combine(this.qkbpath, "regexlib");
             regexgroup.ImageIndex = 3; regexgroup.SelectedImageIndex = regexgroup.ImageIndex;
             treeView1.Nodes.Add(regexgroup);
             foreach (VaultFile vfi in this.regexfiles)
@@ -156,7 +156,7 @@ namespace FendeVel.CustMan
 
             // - schemes
             TreeNode schemegroup = new TreeNode(FendeVel.CustMan.Properties.Resources.DTDTree_Group_Schemes);
-            schemegroup.Tag = this.qkbpath.TrimEnd(new char[] { '\\' }) + "\\scheme";
+            schemegroup.Tag = System.IO.Path.Combine(this.qkbpath, "scheme");
             schemegroup.ImageIndex = 4; schemegroup.SelectedImageIndex = schemegroup.ImageIndex;
             treeView1.Nodes.Add(schemegroup);
             foreach (VaultFile vfi in this.schemefiles)
@@ -172,7 +172,7 @@ namespace FendeVel.CustMan
 
             // - vocabs
             TreeNode vocabgroup = new TreeNode(FendeVel.CustMan.Properties.Resources.DTDTree_Group_Vocabularies);
-            vocabgroup.Tag = this.qkbpath.TrimEnd(new char[] { '\\' }) + "\\vocab";
+            vocabgroup.Tag = System.IO.Path.Combine(this.qkbpath, "vocab");
             vocabgroup.ImageIndex = 5; vocabgroup.SelectedImageIndex = vocabgroup.ImageIndex;
             treeView1.Nodes.Add(vocabgroup);
             foreach (VaultFile vfi in this.vocabfiles)
@@ -269,29 +269,29 @@ namespace FendeVel.CustMan
                 ToolStripItem menu = this.contextMenuStrip1.Items[0];
                 menu.Tag = vfi;
 
-                switch (vfi.Type)
+                switch ((PropertiesFormBase.VaultFileType)(vfi.Type - Vault.Instance().GetLibChopResourceKey()))
                 {
-                    case VaultFileType.Phonetics:
+                    case PropertiesFormBase.VaultFileType.Phonetics:
                         menu.Text = Properties.Resources.FilesView_EditPhonetics;
                         menu.Image = Properties.Resources.PhonetXEditor_16;
                         break;
-                    case VaultFileType.ChopTable:
+                    case PropertiesFormBase.VaultFileType.ChopTable:
                         menu.Text = Properties.Resources.FilesView_EditChop;
                         menu.Image = Properties.Resources.ChopTableEditor_16;
                         break;
-                    case VaultFileType.Regex:
+                    case PropertiesFormBase.VaultFileType.Regexlib:
                         menu.Text = Properties.Resources.FilesView_EditRegex;
                         menu.Image = Properties.Resources.RegexlibEditor_16;
                         break;
-                    case VaultFileType.Grammar:
+                    case PropertiesFormBase.VaultFileType.Grammar:
                         menu.Text = Properties.Resources.FilesView_EditGrammar;
                         menu.Image = Properties.Resources.GrammarEditor_16;
                         break;
-                    case VaultFileType.Scheme:
+                    case PropertiesFormBase.VaultFileType.Scheme:
                         menu.Text = Properties.Resources.FilesView_EditScheme;
                         menu.Image = Properties.Resources.SchemeBuilder_16;
                         break;
-                    case VaultFileType.Vocab:
+                    case PropertiesFormBase.VaultFileType.Vocab:
                         menu.Text = Properties.Resources.FilesView_EditVocab;
                         menu.Image = Properties.Resources.VocabularyEditor_16;
                         break;
@@ -315,7 +315,7 @@ namespace FendeVel.CustMan
             VaultFile vfi = (VaultFile)menu.Tag;
             if (vfi == null) return;
 
-            this.OpenFindUsageForm(vfi, FindForm.FindOperation.Find);
+            this.OpenFindUsageForm(vfi, FendeVel.CustMan.FindForm.FindOperation.Find);
         }
 
         public void OpenFindUsageForm(VaultFile vfi, FindForm.FindOperation op)
@@ -326,7 +326,7 @@ namespace FendeVel.CustMan
             ff.NavigateToNode += new ObjectChangedEventHandler(BaseNavigateToNode);
             ff.FormClosed += new FormClosedEventHandler(OnFindUsageFormClosed);
 
-            if (op == FindForm.FindOperation.Changed) { ff.TopMost = true; ff.Show(); } // needs to be topmost when finding usage when file is saved
+            if (op == FendeVel.CustMan.FindForm.FindOperation.Changed) { ff.TopMost = true; ff.Show(); } // needs to be topmost when finding usage when file is saved
             else ff.Show(this);
 
             findusageforms.Add(ff);
@@ -391,7 +391,7 @@ namespace FendeVel.CustMan
                 delete = (dr == System.Windows.Forms.DialogResult.Yes);
                 if (dr == System.Windows.Forms.DialogResult.No)
                 {
-                    this.OpenFindUsageForm(vfi, FindForm.FindOperation.Find);
+                    this.OpenFindUsageForm(vfi, FendeVel.CustMan.FindForm.FindOperation.Find);
                     this.Cursor = Cursors.Default; 
                     return;
                 }
