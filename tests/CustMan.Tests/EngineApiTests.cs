@@ -138,6 +138,22 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
+		public void NewDatatypesAndDefinitionsAreAddedUnlessTheirNameIsTaken()
+		{
+			Locale enusa = sample.Enusa();
+			Datatype phone = enusa.AddDatatype("Phone", new List<string> { "Area Code", "Number" });
+			Assert.Equal(new[] { "Area Code", "Number" }, phone.GetTokens().Select(t => t.GetName()).ToArray());
+			Assert.Throws<BFExceptionSingle>(() => enusa.AddDatatype("Phone", new List<string>()));
+
+			Definition parse = enusa.AddDefinition(phone, DefinitionType.DEFINITION_PARSE, "Phone");
+			Assert.Contains(parse, enusa.GetDefinitions(phone, DefinitionType.DEFINITION_PARSE, false));
+			Assert.IsType<DefNodeDefinitionParse>(parse.GetNodes().Single());
+			Assert.Throws<BFExceptionSingle>(() => enusa.AddDefinition(phone, DefinitionType.DEFINITION_PARSE, "Phone"));
+			Assert.Throws<BFExceptionSingle>(() => enusa.AddDefinition(phone, DefinitionType.DEFINITION_MATCH, ""));
+			Assert.True(enusa.GetDirty());
+		}
+
+		[Fact]
 		public void ADefinitionThatAnotherCallsCannotBeRemoved()
 		{
 			Locale enusa = sample.Enusa();

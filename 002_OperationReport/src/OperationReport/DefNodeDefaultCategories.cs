@@ -9,5 +9,17 @@ namespace FendeVel.BlueFusionPP
       subtext = "";
       return (0);
     }
+
+    // The categories given to words that have none; unset, WORD.
+    public string GetCategories()
+    {
+      string categories = GetSetting("categories");
+      return categories.Length == 0 ? "WORD" : categories;
+    }
+
+    public void SetCategories(string categories)
+    {
+      SetSetting("categories", categories);
+    }
   }
 }

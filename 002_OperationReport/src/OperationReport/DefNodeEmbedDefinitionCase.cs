@@ -19,5 +19,10 @@ namespace FendeVel.BlueFusionPP
     {
       return GetSetting("definition");
     }
+
+    public void SetDefinition(string definition)
+    {
+      SetSetting("definition", definition);
+    }
   }
 }

@@ -24,5 +24,10 @@ namespace FendeVel.BlueFusionPP
     {
       return GetSetting("definition");
     }
+
+    public void SetEmbeddedDefinition(string definition)
+    {
+      SetSetting("definition", definition);
+    }
   }
 }

@@ -16,5 +16,17 @@ namespace FendeVel.BlueFusionPP
     {
       return (0);
     }
+
+    // What is put between the joined parts; unset, a space.
+    public string GetSeparator()
+    {
+      string separator = GetSetting("separator");
+      return separator.Length == 0 ? " " : separator;
+    }
+
+    public void SetSeparator(string separator)
+    {
+      SetSetting("separator", separator);
+    }
   }
 }

@@ -21,5 +21,10 @@ namespace FendeVel.BlueFusionPP
       Vault vault = Vault.Instance();
       return vault.GetFileDescription(vault.GetLibSchemeResourceKey(), GetLibrary(), ref subtext);
     }
+
+    public bool GetElementFlag() { return GetFlag("elementflag"); }
+    public void SetElementFlag(bool element) { SetFlag("elementflag", element); }
+    public bool GetCaseSensFlag() { return GetFlag("casesensflag"); }
+    public void SetCaseSensFlag(bool caseSens) { SetFlag("casesensflag", caseSens); }
   }
 }

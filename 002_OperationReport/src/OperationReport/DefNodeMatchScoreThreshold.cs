@@ -8,5 +8,16 @@ namespace FendeVel.BlueFusionPP
     {
       return (0);
     }
+
+    // The lowest score (0 to 100) that counts as a match; unset, 80.
+    public uint GetThreshold()
+    {
+      return (uint)GetNumber("threshold", 80);
+    }
+
+    public void SetThreshold(uint threshold)
+    {
+      SetNumber("threshold", threshold);
+    }
   }
 }

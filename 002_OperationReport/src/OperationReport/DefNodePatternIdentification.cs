@@ -20,5 +20,9 @@ namespace FendeVel.BlueFusionPP
     {
       return 1;
     }
+
+    public string GetRootCategory() { return GetSetting("rootcategory"); }
+    public void SetRootCategory(string rootCategory) { SetSetting("rootcategory", rootCategory); }
+    public AbbrevDescDictionary AllCategoriesFromGrammar(string grammar) { return DefNodePatternExtraction.CategoriesOf(new System.Collections.Generic.List<string> { grammar }); }
   }
 }

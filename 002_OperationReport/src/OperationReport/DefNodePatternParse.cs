@@ -15,5 +15,9 @@ namespace FendeVel.BlueFusionPP
       Vault vault = Vault.Instance();
       return vault.GetFileDescription(vault.GetPatternResourceKey(), GetGrammar(), ref subtext);
     }
+
+    public string GetRootCategory() { return GetSetting("rootcategory"); }
+    public void SetRootCategory(string rootCategory) { SetSetting("rootcategory", rootCategory); }
+    public AbbrevDescDictionary AllCategoriesFromGrammar(string grammar) { return DefNodePatternExtraction.CategoriesOf(new System.Collections.Generic.List<string> { grammar }); }
   }
 }

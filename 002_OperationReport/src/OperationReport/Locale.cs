@@ -238,6 +238,44 @@ namespace FendeVel.BlueFusionPP
       m_pLocale.Dirty = true;
     }
 
+    // A new data type of this locale with the given tokens (blank ones left out).
+    public unsafe Datatype AddDatatype(string name, List<string> tokens)
+    {
+      CheckWritable();
+      if (name.Trim().Length == 0)
+        throw new BFExceptionSingle("A data type needs a name.");
+      if (FindDatatype(name) != null)
+        throw new BFExceptionSingle("The data type " + name + " exists already.");
+      BFPP.DatatypeData data = new BFPP.DatatypeData { Name = name, Locale = m_pLocale, Dirty = true };
+      foreach (string token in tokens)
+        if (token.Trim().Length > 0)
+          data.Tokens.Add(new BFPP.TokenData { Name = token.Trim() });
+      m_pLocale.Datatypes.Add(data);
+      m_pLocale.Dirty = true;
+      return new Datatype((BFPP.Datatype*)data.Ptr(), this);
+    }
+
+    // A new definition of the data type in this locale; it starts with its definition node at the default position.
+    public Definition AddDefinition(Datatype datatype, DefinitionType type, string name)
+    {
+      CheckWritable();
+      if (name.Trim().Length == 0)
+        throw new BFExceptionSingle("A definition needs a name.");
+      if (datatype == null || type == DefinitionType.DEFINITION_NONE)
+        throw new BFExceptionSingle("A definition needs a data type and a definition type.");
+      if (FindDefinition(type, name) != null)
+        throw new BFExceptionSingle("The definition " + name + " exists already.");
+      BFPP.DefinitionData data = new BFPP.DefinitionData { Name = name, Type = (BFPP.DefinitionType)type, Datatype = datatype.GetName(), Locale = m_pLocale };
+      string nodetype = "BFPP::NODE_" + type.ToString(), deftype = "BFPP::" + type.ToString();
+      data.Nodes.Add(new BFPP.NodeData { Type = DefNode.NodeTypeStringToEnum(nodetype), Owner = data, Title = name,
+        X = DefNode.DefaultLeftSpacing(nodetype, deftype), Y = DefNode.DefaultTopSpacing(nodetype, deftype),
+        Width = (uint)DefNode.DefaultWidth(nodetype, deftype), Height = (uint)DefNode.DefaultHeight(nodetype, deftype),
+        Border = Convert.ToUInt32(DefNode.DefaultBorderColor(nodetype, deftype), 16), Background = Convert.ToUInt32(DefNode.DefaultBackgroundColor(nodetype, deftype), 16) });
+      m_pLocale.Definitions.Add(data);
+      data.Changed();
+      return Wrap(data);
+    }
+
     // A copy of the data type and its tokens in this locale, named prefix + name + suffix.
     public unsafe Datatype CopyDatatypeShallow(Datatype old, string prefix, string suffix)
     {

@@ -489,6 +489,12 @@ namespace FendeVel.BlueFusionPP
 			this.m_pInput = (std.NodeHandle*)GCHandle.ToIntPtr(GCHandle.Alloc(testinput));
 		}
 
+		// The text that SetText gave ("" before).
+		internal unsafe string GetText()
+		{
+			return this.m_pInput == null ? string.Empty : (string)GCHandle.FromIntPtr((IntPtr)this.m_pInput).Target;
+		}
+
 		public unsafe std.NodeHandle* m_pInput;
 	}
 
@@ -513,6 +519,12 @@ namespace FendeVel.BlueFusionPP
 		{
 			this.Destroy();
 			this.m_pInput = (std.NodeHandleGo*)GCHandle.ToIntPtr(GCHandle.Alloc(tokenmapping));
+		}
+
+		// The token-to-text mapping that SetTokenStringMap gave (empty before).
+		internal unsafe Dictionary<string, string> GetTokenStringMap()
+		{
+			return this.m_pInput == null ? new Dictionary<string, string>() : (Dictionary<string, string>)GCHandle.FromIntPtr((IntPtr)this.m_pInput).Target;
 		}
 
 		public unsafe std.NodeHandleGo* m_pInput;
