@@ -101,8 +101,9 @@ namespace FendeVel.BlueFusionPP
       return CategoriesOf(new List<string> { library });
     }
 
-    // The categories of library files: a grammar row's first field, a vocabulary row's second field (word, category).
-    internal static AbbrevDescDictionary CategoriesOf(List<string> libraries)
+    // The categories of library files: a grammar row's first field (and, with patternWords, the words of its pattern),
+    // a vocabulary row's second field (word, category).
+    internal static AbbrevDescDictionary CategoriesOf(List<string> libraries, bool patternWords = false)
     {
       AbbrevDescDictionary categories = new AbbrevDescDictionary();
       foreach (string library in libraries)
@@ -114,8 +115,14 @@ namespace FendeVel.BlueFusionPP
         BFPP.Engine.ReadLibrary(path, rows);
         int field = Vault.LibraryTypeOf(library) == LibraryType.LIB_GRAMMAR ? 0 : 1;
         foreach (string[] row in rows)
-          if (row.Length > field && row[field].Length > 0 && categories.GetAbbreviation(row[field]) == null)
-            categories.Add(new AbbrevDesc(row[field], row[field]));
+        {
+          List<string> found = new List<string> { row.Length > field ? row[field] : "" };
+          if (patternWords && field == 0 && row.Length > 1)
+            found.AddRange(row[1].Split(' '));
+          foreach (string category in found)
+            if (category.Length > 0 && categories.GetAbbreviation(category) == null)
+              categories.Add(new AbbrevDesc(category, category));
+        }
       }
       return categories;
     }
@@ -132,6 +139,12 @@ namespace FendeVel.BlueFusionPP
             node.Get("extraction") == "1" ? DefinitionType.DEFINITION_EXTRACTION : DefinitionType.DEFINITION_PARSE, true))
             if (called.GetName() == node.Get("definition"))
               nodes.AddRange(called.Data().AllNodes());
+      return LibrariesOf(nodes, type);
+    }
+
+    // The library files of a kind that the nodes use.
+    internal static List<string> LibrariesOf(List<BFPP.NodeData> nodes, LibraryType type)
+    {
       List<string> libraries = new List<string>();
       foreach (BFPP.NodeData node in nodes)
         foreach (string value in node.Settings.Values)

@@ -179,6 +179,38 @@ namespace FendeVel.BlueFusionPP
       m_pDefinition.Changed();
     }
 
+    // The categories of the library files that the nodes use (and those of the definition it tokenizes with): the grammars'
+    // row heads and pattern words, the vocabularies' categories.
+    public AbbrevDescDictionary AllCategories()
+    {
+      List<string> libraries = DefNodePatternExtraction.LibrariesOf(this, LibraryType.LIB_GRAMMAR);
+      libraries.AddRange(DefNodePatternExtraction.LibrariesOf(this, LibraryType.LIB_VOCAB));
+      return DefNodePatternExtraction.CategoriesOf(libraries, true);
+    }
+
+    // The entities (identities) that the outputs of the nodes score: the root categories of the identification patterns'
+    // grammars, the gender values and the gender categories that the token gender groups' vocabularies give.
+    public AbbrevDescDictionary AllEntities()
+    {
+      List<BFPP.NodeData> identification = new List<BFPP.NodeData>(), gender = new List<BFPP.NodeData>();
+      List<AbbrevDesc> found = new List<AbbrevDesc>();
+      foreach (BFPP.NodeData n in m_pDefinition.AllNodes())
+        if (n.Type == BFPP.NodeType.NODE_PATTERN_IDENTIFICATION)
+          identification.Add(n);
+        else if (n.Type == BFPP.NodeType.GROUP_TOKEN_GENDER)
+          gender.AddRange(n.Nodes);
+        else if (n.Type == BFPP.NodeType.NODE_DEFINITION_GENDER)
+          foreach (ParameterEntityTriple value in ((DefNodeDefinitionGender)Wrap(n)).GetGenderValues().GetList())
+            found.Add(new AbbrevDesc(value.GetName(), value.GetDescription()));
+      found.AddRange(DefNodePatternExtraction.CategoriesOf(DefNodePatternExtraction.LibrariesOf(identification, LibraryType.LIB_GRAMMAR)));
+      found.AddRange(DefNodePatternExtraction.CategoriesOf(DefNodePatternExtraction.LibrariesOf(gender, LibraryType.LIB_VOCAB)));
+      AbbrevDescDictionary entities = new AbbrevDescDictionary();
+      foreach (AbbrevDesc entity in found)
+        if (entity.Abbreviation.Length > 0 && entities.GetAbbreviation(entity.Abbreviation) == null)
+          entities.Add(entity);
+      return entities;
+    }
+
     public void AppendToReport(StreamWriter sw, string test)
     {
       sw.WriteLine("<Definition name=\"" + GetName() + "\" type=\"" + GetDefinitionTypeAsString() + "\">");

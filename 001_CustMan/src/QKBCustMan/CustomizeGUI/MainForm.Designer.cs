@@ -1156,6 +1156,8 @@ namespace FendeVel.CustMan
 			return toolStripStatusLabel2.Text;
 		}
 
+		private delegate void SetStatusCallback(string status);
+
 		/// <summary>
         /// This method is meant to be called by all threads.  It may be safely called
         /// from any thread and will cause the main thread to display the string argument 

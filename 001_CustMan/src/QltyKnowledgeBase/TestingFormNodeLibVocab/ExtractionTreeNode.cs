@@ -38,6 +38,8 @@ namespace FendeVel.CustMan
 
             SizeF stringSize = new SizeF();
             Font strikeoutFont = new Font(nodeFont, FontStyle.Strikeout);
+            StringFormat format = new StringFormat(StringFormat.GenericDefault);
+            format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;   // the spaces between the runs
             PointF point = new PointF(e.Bounds.Left, e.Bounds.Top);
             RectangleF stringRect = new RectangleF();
             Brush brush = Brushes.Black;
@@ -67,7 +69,7 @@ namespace FendeVel.CustMan
                         break;
                 }
 
-                stringSize = e.Graphics.MeasureString(text, font);
+                stringSize = e.Graphics.MeasureString(text, font, point, format);
                 stringRect.Location = point;
                 stringRect.Size = stringSize;
                 point.X = stringRect.Right;
