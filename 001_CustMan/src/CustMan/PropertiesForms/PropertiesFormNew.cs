@@ -57,15 +57,14 @@ namespace FendeVel.CustMan
 			ApplyProperties();
 			if (!isnew)
 			{
+				// closes the modal popup
 				this.ParentForm.DialogResult = DialogResult.OK;
-				this.ParentForm.Close();
 			}
 		}
 
 		public override void ClickCancelButton()
 		{
 			this.ParentForm.DialogResult = DialogResult.Cancel;
-			this.ParentForm.Close();
 		}
 
 		private void OnClickButtonOK(object sender, EventArgs e)
