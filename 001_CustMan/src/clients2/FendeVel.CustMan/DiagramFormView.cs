@@ -698,7 +698,7 @@ namespace FendeVel.CustMan
 			if (text == String.Empty)
 			{
 				this.errorProvider1.SetError(
-					this.toolStripComboBoxZoom.ComboBox,
+					this.diaCtrlEx1,
 					Resources.ZoomFactor_Required);
 				this.toolStripComboBoxZoom.SelectAll();
 				return false;
@@ -717,7 +717,7 @@ namespace FendeVel.CustMan
 			catch (Exception)
 			{
 				this.errorProvider1.SetError(
-					this.toolStripComboBoxZoom.ComboBox,
+					this.diaCtrlEx1,
 					Resources.ZoomFactor_Format);
 				this.toolStripComboBoxZoom.SelectAll();
 				return false;
@@ -727,7 +727,7 @@ namespace FendeVel.CustMan
 			if (pvalue <= 0.0)
 			{
 				this.errorProvider1.SetError(
-					this.toolStripComboBoxZoom.ComboBox,
+					this.diaCtrlEx1,
 					Resources.ZoomFactor_GTZero);
 				this.toolStripComboBoxZoom.SelectAll();
 				return false;
@@ -737,13 +737,13 @@ namespace FendeVel.CustMan
 			if (pvalue > 500.0)
 			{
 				this.errorProvider1.SetError(
-					this.toolStripComboBoxZoom.ComboBox,
+					this.diaCtrlEx1,
 					Resources.ZoomFactor_LTE500);
 				this.toolStripComboBoxZoom.SelectAll();
 				return false;
 			}
 
-			this.errorProvider1.SetError(this.toolStripComboBoxZoom.ComboBox,
+			this.errorProvider1.SetError(this.diaCtrlEx1,
 				String.Empty);
 
 			value = pvalue / 100.00;

@@ -1629,7 +1629,7 @@ namespace FendeVel.CustMan
             }
             else
             {
-                ClearTestingForm(errorProvider1.GetError(toolStripComboBoxSensitivity.ComboBox));
+                ClearTestingForm(errorProvider1.GetError(panelTestOutput));
             }
         }
 
@@ -1642,7 +1642,7 @@ namespace FendeVel.CustMan
             }
             else
             {
-                ClearTestingForm(errorProvider1.GetError(toolStripComboBoxSensitivity.ComboBox));
+                ClearTestingForm(errorProvider1.GetError(panelTestOutput));
             }
         }
 
@@ -1671,7 +1671,7 @@ namespace FendeVel.CustMan
 
             if (trimval == string.Empty)
             {
-                errorProvider1.SetError(toolStripComboBoxSensitivity.ComboBox,
+                errorProvider1.SetError(panelTestOutput,
                     string.Format(Properties.Resources.TestView_Sensitivity_Required, 
                         Constants.SENSITIVITY_MIN, Constants.SENSITIVITY_MAX));
                 return false;
@@ -1687,7 +1687,7 @@ namespace FendeVel.CustMan
             }
             catch (Exception)
             {
-                errorProvider1.SetError(toolStripComboBoxSensitivity.ComboBox,
+                errorProvider1.SetError(panelTestOutput,
                      string.Format(Properties.Resources.TestView_Sensitivity_Format,
                         Constants.SENSITIVITY_MIN, Constants.SENSITIVITY_MAX));
                 return false;
@@ -1695,18 +1695,18 @@ namespace FendeVel.CustMan
 
             if (sense < Constants.SENSITIVITY_MIN)
             {
-                errorProvider1.SetError(toolStripComboBoxSensitivity.ComboBox,
+                errorProvider1.SetError(panelTestOutput,
                     string.Format(Properties.Resources.TestView_Sensitivity_GTMin, Constants.SENSITIVITY_MIN));
                 return false;
             }
             else if (sense > Constants.SENSITIVITY_MAX)
             {
-                errorProvider1.SetError(toolStripComboBoxSensitivity.ComboBox,
+                errorProvider1.SetError(panelTestOutput,
                     string.Format(Properties.Resources.TestView_Sensitivity_LTEMax, Constants.SENSITIVITY_MAX));
                 return false;
             }
 
-            errorProvider1.SetError(toolStripComboBoxSensitivity.ComboBox, string.Empty);
+            errorProvider1.SetError(panelTestOutput, string.Empty);
             value = sense;
             cleaned = sense.ToString();
             return true;
