@@ -23,7 +23,7 @@
 //   NODE_LIB_SCHEME_LANGUAGE               each word found in the scheme scores 1 for its standard (a language)
 //   NODE_LIB_VOCAB                         gives each word its categories (and likelihoods) from the vocabulary
 //   NODE_LIB_VOCAB_NOISE                   drops the words that the vocabulary has as NOISE
-//   NODE_DEFAULT_CATEGORIES                a word without a category gets WORD
+//   NODE_DEFAULT_CATEGORIES                a word without a category gets the setting categories (WORD when unset)
 //   NODE_NUMBER_CHECK                      a word of digits gets NUMBER
 //   NODE_DEFAULT_CASING                    each word not marked known gets its first letter upper, the rest lower
 //   NODE_LIB_PHONETICS                     applies its pattern/replacement rows, in order, to each word
@@ -51,7 +51,7 @@
 //                                          (setting positions at the sensitivity, else (sensitivity - 45) / 5),
 //                                          joined by $; one code per token combination rule, else one
 //   NODE_MATCH_SCORE_THRESHOLD             score = percent of words that have a token; passed when >= setting
-//                                          threshold (50 when unset)
+//                                          threshold (80 when unset)
 //   NODE_GENDER_TOKEN_ORDER                passes the input on
 //   NODE_DEFINITION_EMBEDDED_TOKENIZE      runs the called definition (setting "definition"); its tokens become
 //                                          the words
@@ -345,7 +345,9 @@ namespace BFPP
 					r.Rules = 1;
 					break;
 				case NodeType.NODE_DEFAULT_CATEGORIES:
-					o.Words.FindAll(w => w.Cats.Count == 0).ForEach(w => w.Add("WORD", "MEDIUM"));
+					List<Word> none = o.Words.FindAll(w => w.Cats.Count == 0);
+					foreach (string cat in (n.Get("categories").Length > 0 ? n.Get("categories") : "WORD").Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries))
+						none.ForEach(w => w.Add(cat, "MEDIUM"));
 					break;
 				case NodeType.NODE_NUMBER_CHECK:
 					o.Words.FindAll(w => Regex.IsMatch(w.Text, "^[0-9]+$")).ForEach(w => w.Add("NUMBER", "HIGH"));
@@ -801,7 +803,7 @@ namespace BFPP
 			string code = string.Join("$", parts.ToArray());
 			int withtoken = o.Words.FindAll(w => w.Token.Length > 0).Count;
 			double score = o.Words.Count == 0 ? 0 : Math.Round(100.0 * withtoken / o.Words.Count);
-			double threshold = 50;
+			double threshold = 80;
 			if (n.Get("threshold").Length > 0)
 				threshold = double.Parse(n.Get("threshold"), CultureInfo.InvariantCulture);
 			List<bool> rules = o.CombRules.Count > 0 ? o.CombRules : new List<bool> { true };

@@ -204,6 +204,7 @@ namespace CustMan.Tests
 			Assert.True(group.GetCanRemoveNode());
 			group.MoveUp(added);
 			Assert.Equal(0, group.GetNodes().IndexOf(added));
+			Assert.Equal(new[] { added }, first.GetInconnects());
 			group.RemoveNode(added);
 			Assert.DoesNotContain(added, group.GetNodes());
 			Assert.Equal(first, group.GetNodes()[0]);

@@ -527,15 +527,15 @@ namespace FendeVel.CustMan.Wizard
 
                 // read working folder
                 string workingpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Environment, SettingDictionary.SettingKey.WorkingPath);
-                if (!workingpath.EndsWith(@"\"))
-                    workingpath += @"\";
+                if (!workingpath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    workingpath += Path.DirectorySeparatorChar;
 
                 // change to working folder
                 string prevfolder = Directory.GetCurrentDirectory();
                 Directory.SetCurrentDirectory(workingpath);
 
                 // make tempidrectory to work in
-                string thisfolder = DateTime.Now.ToString("yyMMddHHmmss") + "\\";
+                string thisfolder = DateTime.Now.ToString("yyMMddHHmmss") + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(thisfolder);
                 Directory.SetCurrentDirectory(thisfolder);
 
@@ -596,8 +596,8 @@ namespace FendeVel.CustMan.Wizard
         private static void ExtractArchive(ZipFile zip, string folder)
         {
             string basepath = Path.GetFullPath(folder);
-            if (!basepath.EndsWith(@"\"))
-                basepath += @"\";
+            if (!basepath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                basepath += Path.DirectorySeparatorChar;
 
             foreach (ZipEntry entry in zip)
             {
@@ -753,15 +753,15 @@ namespace FendeVel.CustMan.Wizard
             {
                 // read working folder
                 string workingpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Environment, SettingDictionary.SettingKey.WorkingPath);
-                if (!workingpath.EndsWith(@"\"))
-                    workingpath += @"\";
+                if (!workingpath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    workingpath += Path.DirectorySeparatorChar;
 
                 // change to working folder
                 string prevfolder = Directory.GetCurrentDirectory();
                 Directory.SetCurrentDirectory(workingpath);
 
                 // make tempidrectory to work in
-                string thisfolder = DateTime.Now.ToString("yyMMddHHmmss") + "\\";
+                string thisfolder = DateTime.Now.ToString("yyMMddHHmmss") + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(thisfolder);
                 Directory.SetCurrentDirectory(thisfolder);
 

@@ -144,14 +144,13 @@ namespace FendeVel.CustMan
         public override void ClickOKButton()
         {
             ApplyProperties();
+            // setting the result closes the modal popup (closing it again finds no parent form)
             this.ParentForm.DialogResult = DialogResult.OK;
-            this.ParentForm.Close();
         }
 
         public override void ClickCancelButton()
         {
             this.ParentForm.DialogResult = DialogResult.Cancel;
-            this.ParentForm.Close();
         }
 
         private void buttonOpenSchemePhon_Click(object sender, EventArgs e)

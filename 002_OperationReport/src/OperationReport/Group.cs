@@ -114,7 +114,7 @@ namespace FendeVel.BlueFusionPP
       BFPP.NodeData n = new BFPP.NodeData { Type = NodeTypeStringToEnum(type), Owner = Data().Owner, Title = DefaultTitle(type, deftype),
         Width = (uint)DefaultWidth(type, deftype), Height = (uint)DefaultHeight(type, deftype) };
       Data().Nodes.Insert(node == null ? 0 : Data().Nodes.IndexOf(node.Data()) + 1, n);
-      Data().Owner.Changed();
+      Relink();
       return m_pDefinition.Wrap(n);
     }
 
@@ -123,7 +123,7 @@ namespace FendeVel.BlueFusionPP
       Data().Nodes.Remove(node.Data());
       foreach (BFPP.NodeData n in Data().Owner.AllNodes())
         n.Inconnects.Remove(node.Data());
-      Data().Owner.Changed();
+      Relink();
     }
 
     public void MoveUp(DefNode node)
@@ -142,6 +142,19 @@ namespace FendeVel.BlueFusionPP
       int i = nodes.IndexOf(node.Data());
       nodes.RemoveAt(i);
       nodes.Insert(i + by, node.Data());
+      Relink();
+    }
+
+    // The group's nodes stay a chain, each linked from the one before it.
+    private void Relink()
+    {
+      List<BFPP.NodeData> nodes = Data().Nodes;
+      for (int i = 0; i < nodes.Count; i++)
+      {
+        nodes[i].Inconnects.Clear();
+        if (i > 0)
+          nodes[i].Inconnects.Add(nodes[i - 1]);
+      }
       Data().Owner.Changed();
     }
 

@@ -370,16 +370,16 @@ namespace FendeVel.CustMan
 		private void CheckForVault40Upgrade(string qkb)
 		{
 			string val = qkb.TrimEnd(new char[] { '\\' });
-			string u40 = val + "\\upgrade.40";
+			string u40 = Path.Combine(val, "upgrade.40");
 			if (File.Exists(u40))
 			{
 				return;
 			}
 
-			string v40 = val + "\\qltykb.db";
+			string v40 = Path.Combine(val, "qltykb.db");
 			if (!File.Exists(v40))
 			{
-				v40 = val + "\\qltykb.xml";
+				v40 = Path.Combine(val, "qltykb.xml");
 				if (!File.Exists(v40))
 				{
 					return;
@@ -393,7 +393,7 @@ namespace FendeVel.CustMan
 				return;
 			}
 
-			string args = string.Format("-s \"{0}\" -t \"{1}\" -l \"{2}\\convert.log\"", v40, val, val);
+			string args = string.Format("-s \"{0}\" -t \"{1}\" -l \"{2}\"", v40, val, Path.Combine(val, "convert.log"));
 			ExternalTools launch = new ExternalTools();
 			int ret = launch.LaunchToolApplicationSynch(FendeVel.CustMan.ExternalTools.ToolApplication.Dfv40Convert, args);
 
@@ -406,7 +406,7 @@ namespace FendeVel.CustMan
 			}
 			else
 			{
-                PopupMessageBox.Warning("An error occurred during the meta data conversion.\r\nSee " + val + "\\convert.log for details.");
+                PopupMessageBox.Warning("An error occurred during the meta data conversion.\r\nSee " + Path.Combine(val, "convert.log") + " for details.");
 			}
 		}
 
@@ -1591,7 +1591,7 @@ namespace FendeVel.CustMan
 			string htmlfile = "";
 			string htmlname = "qltykb1000.html";
 
-			string metapath = qkbpath + "\\inst.meta";
+			string metapath = Path.Combine(qkbpath, "inst.meta");
 			if (File.Exists(metapath))
 			{
 				try
@@ -1609,7 +1609,6 @@ namespace FendeVel.CustMan
 									htmlfile = line.Substring(eqat + 1);
 									htmlfile = htmlfile.Trim();
 									htmlfile = htmlfile.TrimEnd(new char[] { '\\', '/' });
-									htmlfile += "\\";
 								}
 							}
 							else if (line.StartsWith("HELP_NAME", StringComparison.CurrentCultureIgnoreCase))
@@ -1624,7 +1623,7 @@ namespace FendeVel.CustMan
 						}
 						if (!string.IsNullOrEmpty(htmlfile))
 						{
-							htmlfile += htmlname;
+							htmlfile = Path.Combine(qkbpath, htmlfile, htmlname);
 						}
 					}
 				}
@@ -1638,10 +1637,10 @@ namespace FendeVel.CustMan
 			
 			if (string.IsNullOrEmpty(htmlfile))
 			{
-				htmlfile = qkbpath + "\\doc\\html\\qltykb1000.html";
+				htmlfile = Path.Combine(qkbpath, "doc", "html", "qltykb1000.html");
 				if (!File.Exists(htmlfile))
 				{
-					htmlfile = qkbpath + "\\Help\\QKB\\qltykb1000.html";
+					htmlfile = Path.Combine(qkbpath, "Help", "QKB", "qltykb1000.html");
 					if (!File.Exists(htmlfile))
 					{
 						string failedhtm = string.Format(Properties.Resources.Failed_HTMLFile,htmlfile);

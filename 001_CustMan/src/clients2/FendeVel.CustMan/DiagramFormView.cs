@@ -1688,29 +1688,30 @@ namespace FendeVel.CustMan
 		{
 			ToolStripMenuItem tsFileMenu = (ToolStripMenuItem)sender;
 			String LibToEditName = tsFileMenu.Tag.ToString();
+			String kind = LibToEditName + ".";	// the vault's path ends in the file's extension
 			ExternalTools t = new ExternalTools();
 
-			if (LibToEditName.Contains(".chp."))
+			if (kind.Contains(".chp."))
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.ChopTableEditor, LibToEditName);
 			}
-			else if (LibToEditName.Contains(".gmr."))
+			else if (kind.Contains(".gmr."))
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.GrammarEditor, LibToEditName);
 			}
-			else if (LibToEditName.Contains(".vcb."))
+			else if (kind.Contains(".vcb."))
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.VocabularyEditor, LibToEditName);
 			}
-			else if (LibToEditName.Contains(".rgx."))  // RGX
+			else if (kind.Contains(".rgx."))  // RGX
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.RegexLibEditor, LibToEditName);
 			}
-			else if (LibToEditName.Contains(".phx."))  // PHX
+			else if (kind.Contains(".phx."))  // PHX
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.PhoneticsEditor, LibToEditName);
 			}
-			else if (LibToEditName.Contains(".sch.")) // SCH
+			else if (kind.Contains(".sch.")) // SCH
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.SchemeBuilderEditor, LibToEditName);
 			}

@@ -1003,8 +1003,8 @@ namespace FendeVel.CustMan.Wizard {
 
 				// Setup temporary directory
 				string workingpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Environment, SettingDictionary.SettingKey.WorkingPath);
-				if(!workingpath.EndsWith("\\"))
-					workingpath += "\\";
+				if(!workingpath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+					workingpath += Path.DirectorySeparatorChar;
 			
 				// Save current dir
 				string savecurrentdirectory = Directory.GetCurrentDirectory();
@@ -1013,7 +1013,7 @@ namespace FendeVel.CustMan.Wizard {
 				Directory.SetCurrentDirectory(workingpath);
 			
 				// Create export directory
-				string exportdir = DateTime.Now.ToString("yyMMddHHmmss") + "\\";
+				string exportdir = DateTime.Now.ToString("yyMMddHHmmss") + Path.DirectorySeparatorChar;
 				Directory.CreateDirectory(exportdir);
 
 				// Export
