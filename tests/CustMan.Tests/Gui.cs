@@ -20,7 +20,9 @@ namespace CustMan.Tests
 
 		static Gui()
 		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "custman-tests-" + Process.GetCurrentProcess().Id));
+			string home = Path.Combine(Path.GetTempPath(), "custman-tests-" + Process.GetCurrentProcess().Id);
+			Environment.SetEnvironmentVariable("HOME", home);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
 		}
 
 		public Gui()

@@ -1245,8 +1245,9 @@ namespace FendeVel.BlueFusionPP
 
 		public void GetFileDetails(VaultFile vfi, ref string ctime, ref string mtime, ref string desc, ref string author)
 		{
-			ctime = File.GetCreationTime(vfi.Path).ToString();
-			mtime = File.GetLastWriteTime(vfi.Path).ToString();
+			// the times are seconds since 1970 (UTC), as the Files view reads them (DFHelpers.SecondsToDateTime)
+			ctime = ((long)(File.GetCreationTimeUtc(vfi.Path) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds).ToString();
+			mtime = ((long)(File.GetLastWriteTimeUtc(vfi.Path) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds).ToString();
 			Dictionary<string, string> header = BFPP.Engine.ReadLibrary(vfi.Path, null);
 			desc = header["name"];
 			author = header["author"];
