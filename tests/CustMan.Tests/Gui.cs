@@ -64,18 +64,22 @@ namespace CustMan.Tests
 			answer = DialogResult.None;
 		}
 
-		// Answers the modal dialog that is open, if any.
+		// Answers the modal dialog that is open, if any; one that no test answers is cancelled after 5 seconds.
 		private void Answer()
 		{
-			if (answer == DialogResult.None)
-				return;
+			Form open = null;
 			foreach (Form f in Application.OpenForms)
 				if (f.Modal && f != Form)
-				{
-					f.DialogResult = answer;
-					return;
-				}
+					open = f;
+			if (open != stray)
+				strayWatch.Restart();
+			stray = open;
+			if (open != null && (answer != DialogResult.None || strayWatch.ElapsedMilliseconds > 5000))
+				open.DialogResult = answer != DialogResult.None ? answer : DialogResult.Cancel;
 		}
+
+		private Form stray;
+		private readonly Stopwatch strayWatch = new Stopwatch();
 
 		public void Dispose()
 		{
