@@ -27,6 +27,10 @@ namespace CustMan.Tests
 
 		public Gui()
 		{
+			// Each start begins with the default docking of the windows.
+			string docking = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".config/FendeVel/Customize/docking.xml");
+			if (File.Exists(docking))
+				File.Delete(docking);
 			SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LoadOnStartup, "last");
 			SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath, Sample.Path);
 			SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.Locales, "ENUSA");
