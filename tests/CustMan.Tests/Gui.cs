@@ -27,6 +27,8 @@ namespace CustMan.Tests
 
 		public Gui()
 		{
+			// The main window's background work reports back through the WinForms context of the test's thread.
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			// Each start begins with the default docking of the windows.
 			string docking = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".config/FendeVel/Customize/docking.xml");
 			if (File.Exists(docking))
