@@ -42,6 +42,12 @@ namespace CustMan.Tests
 			Form = new MainForm(string.Empty);
 			Form.Show();
 			Pump(() => Qkb.InstanceExists() && Qkb.Instance(false).HasLoadedLocales() && Field<DTDFormView>("dtdview").Controls.Count > 0 && !Field<System.Windows.Forms.Timer>("timerStartup").Enabled);
+			if (!Qkb.Instance(false).HasLoadedLocales())
+			{
+				string log = ViewJobTests.Get<TextBox>(Field<ErrorLogFormView>("errorlogview"), "textBoxLog").Text;
+				Dispose();
+				throw new Exception("MainForm did not load the sample QKB: " + log);
+			}
 		}
 
 		// Lets the form work until the condition holds (or 20 seconds pass).
@@ -87,13 +93,17 @@ namespace CustMan.Tests
 		private Form stray;
 		private readonly Stopwatch strayWatch = new Stopwatch();
 
+		// The main window's background work ends before it closes; what the test left behind is finalized before the next start.
 		public void Dispose()
 		{
+			Pump(() => !Field<System.Windows.Forms.Timer>("timerStartup").Enabled && !Field<PropertiesFormView>("propertiesview").IsBusyLoading() && !Vault.Instance().monitorthread.IsBusy);
 			answer = DialogResult.No;
 			Form.Close();
 			Form.Dispose();
 			answerer.Dispose();
 			Sample.Dispose();
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 		}
 	}
 }

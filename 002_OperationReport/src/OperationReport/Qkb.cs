@@ -62,29 +62,36 @@ namespace FendeVel.BlueFusionPP
     // Loads the locale and the locales it inherits from.
     public Locale ActivateLocale(string lc)
     {
-      Locale locale = Load(lc);
-      if (locale == null)
-        throw new BFExceptionSingle("The locale " + lc + " is not in the QKB " + m_path + ".");
-      if (!m_activated.Contains(locale))
-        m_activated.Add(locale);
-      return locale;
+      lock (this)
+      {
+        Locale locale = Load(lc);
+        if (locale == null)
+          throw new BFExceptionSingle("The locale " + lc + " is not in the QKB " + m_path + ".");
+        if (!m_activated.Contains(locale))
+          m_activated = new List<Locale>(m_activated) { locale };
+        return locale;
+      }
     }
 
+    // The GUI's background workers read the lists while a locale loads: each change makes a new list.
     internal Locale Load(string iso)
     {
-      foreach (Locale l in m_loaded)
-        if (l.GetISOName() == iso)
-          return l;
-      foreach (BFPP.LocaleData data in m_locales)
-        if (data.Iso == iso)
-        {
-          Locale locale = new Locale(data);
-          m_loaded.Add(locale);
-          if (data.Parent.Length > 0)
-            Load(data.Parent);
-          return locale;
-        }
-      return null;
+      lock (this)
+      {
+        foreach (Locale l in m_loaded)
+          if (l.GetISOName() == iso)
+            return l;
+        foreach (BFPP.LocaleData data in m_locales)
+          if (data.Iso == iso)
+          {
+            Locale locale = new Locale(data);
+            m_loaded = new List<Locale>(m_loaded) { locale };
+            if (data.Parent.Length > 0)
+              Load(data.Parent);
+            return locale;
+          }
+        return null;
+      }
     }
 
     // withAncestors: also the locales that were loaded because a locale inherits from them.
@@ -112,8 +119,8 @@ namespace FendeVel.BlueFusionPP
 
     public void ClearLoadedLocales()
     {
-      m_loaded.Clear();
-      m_activated.Clear();
+      m_loaded = new List<Locale>();
+      m_activated = new List<Locale>();
     }
 
     // A QKB that holds definitions of an older version is converted when it is saved.
