@@ -17,6 +17,8 @@ namespace Crownwood.DotNetMagic.Docking
 	{
 		internal readonly DockingManager manager;
 		internal readonly System.Windows.Forms.TabPage page;
+		// The one host of the control, kept by the contents that a later manager makes for it: the stand-in moves the host, so a Form's Load fires once.
+		internal readonly Panel host;
 		internal WindowContent window;
 		internal FloatingForm floating;
 		internal bool visible, isFloating;
@@ -39,8 +41,11 @@ namespace Crownwood.DotNetMagic.Docking
 				form.FormBorderStyle = FormBorderStyle.None;
 			}
 			control.Dock = DockStyle.Fill;
-			if (control.Parent != null) control.Parent.Controls.Remove(control);
-			page.Controls.Add(control);
+			host = control.Parent as ContentHost ?? new ContentHost();
+			host.Dock = DockStyle.Fill;
+			if (control.Parent != host && control.Parent != null) control.Parent.Controls.Remove(control);
+			host.Controls.Add(control);
+			page.Controls.Add(host);
 			control.Visible = true;
 		}
 
@@ -67,6 +72,8 @@ namespace Crownwood.DotNetMagic.Docking
 			else if (window != null) window.SelectContent(this);
 		}
 	}
+
+	internal class ContentHost : Panel { }
 
 	public class ContentCollection : IEnumerable
 	{
@@ -176,7 +183,7 @@ namespace Crownwood.DotNetMagic.Docking
 			{
 				if (c.isFloating) continue;
 				Control home = c == shownAlone ? (Control)single : c.page;
-				if (c.Control.Parent != home) home.Controls.Add(c.Control);
+				if (c.host.Parent != home) home.Controls.Add(c.host);
 			}
 			List<System.Windows.Forms.TabPage> want = new List<System.Windows.Forms.TabPage>();
 			if (shownAlone == null) foreach (Content c in shown) want.Add(c.page);
@@ -378,9 +385,9 @@ namespace Crownwood.DotNetMagic.Docking
 				c.floating.Bounds = b;
 			}
 			c.floating.Owner = container.FindForm();
-			if (c.Control.Parent != null) c.Control.Parent.Controls.Remove(c.Control);
-			c.floating.Controls.Add(c.Control);
-			c.Control.BringToFront();
+			if (c.host.Parent != null) c.host.Parent.Controls.Remove(c.host);
+			c.floating.Controls.Add(c.host);
+			c.host.BringToFront();
 			if (c.visible) c.floating.Show();
 		}
 
@@ -391,10 +398,10 @@ namespace Crownwood.DotNetMagic.Docking
 			if (c.floating != null)
 			{
 				c.floatBounds = c.floating.Bounds;
-				c.floating.Controls.Remove(c.Control);
+				c.floating.Controls.Remove(c.host);
 				c.floating.Hide();
 			}
-			c.page.Controls.Add(c.Control);
+			c.page.Controls.Add(c.host);
 			if (c.window == null) Attach(c, Window(State.DockLeft));
 			c.window.Rebuild();
 			if (c.visible) c.window.SelectContent(c);
@@ -477,7 +484,7 @@ namespace Crownwood.DotNetMagic.Docking
 			disposing = true;
 			foreach (Content c in Contents)
 			{
-				if (c.Control.Parent != null) c.Control.Parent.Controls.Remove(c.Control);
+				if (c.host.Parent != null) c.host.Parent.Controls.Remove(c.host);
 				if (c.floating != null) { c.floating.Dispose(); c.floating = null; }
 				c.page.Dispose();
 			}

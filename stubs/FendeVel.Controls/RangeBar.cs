@@ -97,7 +97,8 @@ namespace FendeVel.Controls
 		int EndSpace { get { return doSpacing ? heightOfMark / 2 + 4 : heightOfMark / 2 + 1; } }
 		bool ScaleBefore { get { return scaleOrientation == TopBottomOrientation.Top || scaleOrientation == TopBottomOrientation.TopRight || scaleOrientation == TopBottomOrientation.Both; } }
 		bool ScaleAfter { get { return scaleOrientation == TopBottomOrientation.Bottom || scaleOrientation == TopBottomOrientation.BottomLeft || scaleOrientation == TopBottomOrientation.Both; } }
-		int BarTop { get { return (ScaleBefore ? heightOfTick + Font.Height + 2 : 2) + Math.Max(0, (heightOfMark - heightOfBar) / 2); } }
+		// A scale only below: bar and thumbs sit just above it, at the bottom, since callers put a label or line over the top.
+		int BarTop { get { return (ScaleBefore ? heightOfTick + Font.Height + 2 : Math.Max(2, (Vertical ? Width : Height) - heightOfMark - heightOfTick - Font.Height - 4)) + Math.Max(0, (heightOfMark - heightOfBar) / 2); } }
 
 		int PosOf(int value)
 		{

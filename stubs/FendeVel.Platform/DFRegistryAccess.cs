@@ -9,12 +9,18 @@ using FendeVel.Unity;
 namespace FendeVel.Platform
 {
 	// The user's settings live in one INI file: <ApplicationData>/FendeVel/usersettings.ini.
-	// An unset value reads as "". The data font is [ENVIRONMENT] DataFontName / DataFontSize.
+	// An unset value reads as "", but for [ENVIRONMENT] WorkingPath, the user's temp folder.
+	// The data font is [ENVIRONMENT] DataFontName / DataFontSize.
 	public static class DFRegistryAccess
 	{
 		public static string SettingsFile { get { return Path.Combine(IniFile.UserFolder, "usersettings.ini"); } }
 
-		public static string ReadIniFile(string section, string key) { return IniFile.Read(SettingsFile, section, key); }
+		public static string ReadIniFile(string section, string key)
+		{
+			string value = IniFile.Read(SettingsFile, section, key);
+			if (value.Length == 0 && section == "ENVIRONMENT" && key == "WorkingPath") return Path.GetTempPath();
+			return value;
+		}
 
 		public static bool WriteIniFile(string section, string key, string value) { return IniFile.Write(SettingsFile, section, key, value); }
 

@@ -2,28 +2,25 @@
 // written for this program (CustMan).
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FendeVel.Platform;
 using FendeVel.Unity.DotNetCurVer;
 
 namespace FendeVel.Windows.Forms
 {
-	// F1 opens the page that HelpFile() names, from the help folder: the configured [HELP] Path
-	// (system app configuration, then system configuration), else <program folder>/help.
+	// F1 (without KeyPreview, which each form sets for itself) shows the text of the page that HelpFile() names, from the
+	// help folder: the configured [HELP] Path (system app configuration, then system configuration), else <program folder>/help.
+	// The maker's help viewer is not had here: the page's text shows in a plain read-only window.
 	// Window placement and ListView column widths go to the user settings store (DFRegistryAccess),
 	// section FormState, keys "<form type>" and "<form type>.<list view name>.Columns".
 	public class FormEx : Form
 	{
 		const string StateSection = "FormState";
-
-		public FormEx()
-		{
-			KeyPreview = true;
-		}
 
 		protected virtual string HelpFile() { return string.Empty; }
 
@@ -36,6 +33,14 @@ namespace FendeVel.Windows.Forms
 				if (folder.Length == 0) folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help");
 				return folder;
 			}
+		}
+
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (base.ProcessCmdKey(ref msg, keyData)) return true;
+			if (keyData != Keys.F1) return false;
+			ShowHelp();
+			return true;
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e)
@@ -58,13 +63,24 @@ namespace FendeVel.Windows.Forms
 				PopupMessageBox.Warning("The help page " + page + " was not found in " + Path.GetDirectoryName(path) + ".");
 				return;
 			}
-			try
+			using (Form viewer = new Form())
 			{
-				Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error("The help page " + path + " could not be opened.", ex);
+				TextBox text = new TextBox();
+				text.Multiline = true;
+				text.ReadOnly = true;
+				text.ScrollBars = ScrollBars.Vertical;
+				text.Dock = DockStyle.Fill;
+				text.Text = WebUtility.HtmlDecode(Regex.Replace(File.ReadAllText(path), "<[^>]*>", "")).Trim();
+				viewer.Text = Path.GetFileName(path);
+				viewer.Size = new Size(600, 450);
+				Button close = new Button();
+				close.Text = "Close";
+				close.Dock = DockStyle.Bottom;
+				close.DialogResult = DialogResult.Cancel;
+				viewer.CancelButton = close;
+				viewer.Controls.Add(text);
+				viewer.Controls.Add(close);
+				viewer.ShowDialog(TopLevelControl as Form);
 			}
 		}
 

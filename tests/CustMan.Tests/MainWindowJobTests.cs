@@ -192,7 +192,6 @@ namespace CustMan.Tests
 		{
 			Environment.SetEnvironmentVariable("CUSTMAN_EXTERNALTOOL_LOG", log);
 			Directory.CreateDirectory(work);
-			SettingDictionary.WriteRegistry(SettingDictionary.Section.Environment, SettingDictionary.SettingKey.WorkingPath, work);
 			Jobs.ConfigureTools();
 		}
 
@@ -244,9 +243,10 @@ namespace CustMan.Tests
 			Jobs.Get<Button>(Jobs.Get<WizardControl>(wizard, "WizardControlField"), button).PerformClick();
 		}
 
-		// File > Export of the data type "Name" to the file.
-		private void Export(string file)
+		// File > Export of the data type "Name" to the file; the temporary package it made on the way.
+		private string Export(string file)
 		{
+			object results = null;
 			Click("exportToolStripMenuItem", DialogResult.OK, f =>
 			{
 				TreeControl items = Jobs.Get<TreeControl>(f, "treeViewItems");
@@ -256,7 +256,9 @@ namespace CustMan.Tests
 				Jobs.Get<TextBox>(f, "textBoxFilename").Text = file;
 				Press(f, "nextButton");
 				Press(f, "finishButton");
+				results = Jobs.Get<object>(f, "results");
 			});
+			return (string)results.GetType().GetField("TempZipName").GetValue(results);
 		}
 
 		[Fact]
@@ -322,7 +324,7 @@ namespace CustMan.Tests
 		public void Job07_ExportWritesAQkxWithMetadata()
 		{
 			string file = Path.Combine(work, "names.qkx");
-			Export(file);
+			Assert.StartsWith(Path.GetTempPath(), Export(file)); // no working folder is set: the user's temp folder
 			using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(file))
 			{
 				MemoryStream metadata = new MemoryStream();
@@ -369,6 +371,7 @@ namespace CustMan.Tests
 			foreach (string content in new[] { "dtdcontent", "errorlogcontent", "filescontent", "notescontent", "propertiescontent", "testcontent" })
 				Assert.True(gui.Field<Crownwood.DotNetMagic.Docking.Content>(content).Visible, content);
 			Assert.True(gui.Field<ToolStripMenuItem>("filesWindowToolStripMenuItem").Checked);
+			Assert.Equal("English (United States)", Jobs.Tree(gui.Form).Nodes[0].Text); // the Data Types window, shown alone on the way, keeps its tree
 		}
 
 		[Fact]
@@ -429,6 +432,11 @@ namespace CustMan.Tests
 			Assert.Equal(gui.Sample.Path, Log(1)[0]);
 			Gui.Pump(() => Jobs.Loaded(gui.Form));
 			Assert.NotNull(DataType("Name"));
+			File.WriteAllText(DFCurVer.SystemConfigFile, "[CUSTOMIZE]\n"); // no program for the merge tool: the warning, then the QKB comes back
+			Click("mergeToolToolStripMenuItem", DialogResult.OK);
+			Assert.Contains(messages, m => m.Contains("MergeTool"));
+			Gui.Pump(() => Jobs.Loaded(gui.Form));
+			Assert.NotNull(DataType("Name"));
 		}
 
 		[Fact]
@@ -456,11 +464,10 @@ namespace CustMan.Tests
 		[Fact]
 		public void Job18_HelpTopicsOpensTheProductHelpPage()
 		{
-			string page = Path.Combine(FendeVel.Windows.Forms.FormEx.HelpFolder, "dfU_Cstm_11000.html");
-			if (!File.Exists(page))
-				Jobs.LoggingPage(page);
-			Click("toolStripButtonHelp", DialogResult.OK);
-			Assert.Equal(page, Log(1)[0]);
+			string text = null;
+			Click("toolStripButtonHelp", DialogResult.OK, f => text = f.Controls.OfType<TextBox>().Single().Text);
+			Assert.StartsWith("Customize", text);
+			Assert.Empty(messages);
 		}
 
 		[Fact]

@@ -83,6 +83,17 @@ namespace CustMan.Tests
 			Assert.Empty(steps);
 		}
 
+		// Types into the control through the key messages that the message loop hands it; \r is the Enter key.
+		private static void Type(Control c, string text)
+		{
+			foreach (char ch in text)
+			{
+				Message down = Message.Create(c.Handle, 0x100, (IntPtr)(ch == '\r' ? Keys.Return : Keys.None), IntPtr.Zero), press = Message.Create(c.Handle, 0x102, (IntPtr)ch, IntPtr.Zero);
+				if (ch == '\r' && !c.PreProcessMessage(ref down)) c.WindowTarget.OnMessage(ref down);
+				if (!c.PreProcessMessage(ref press)) c.WindowTarget.OnMessage(ref press);
+			}
+		}
+
 		private static Action<Form> Answer(DialogResult r)
 		{
 			return f => f.DialogResult = r;
@@ -190,7 +201,7 @@ namespace CustMan.Tests
 			Assert.Equal(0, Ex.mapping.GetNodeCount());
 		}
 
-		// 24: New Data Type opens PropertiesFormDatatype in a popup; OK adds the data type to the locale and the tree
+		// 24: New Data Type opens PropertiesFormDatatype in a popup; the tokens are typed a line each; OK adds the data type to the locale and the tree
 		[Fact]
 		public void NewDataTypeAddsItToTheLocaleAndTree()
 		{
@@ -198,7 +209,7 @@ namespace CustMan.Tests
 			Click(Dtd, "toolStripButtonNewDatatype", Press("buttonOK", f =>
 			{
 				Find<TextBox>(f, "textBoxName").Text = "Phone";
-				Find<TextBox>(f, "textBoxTokens").Text = "Area Code\r\nNumber";
+				Type(Find<TextBox>(f, "textBoxTokens"), "Area Code\rNumber"); // Enter starts a new token, it does not press OK
 			}));
 			Assert.Equal("Phone *", Tree.SelectedNode.Text);
 			Datatype phone = locale.GetDatatypes(true).Single(d => d.GetName() == "Phone");

@@ -27,7 +27,7 @@ namespace FendeVel.CustMan
 		}
 
 		/// <summary>
-		/// Raised, on a worker thread, when a program that was started exits.
+		/// Raised, on a worker thread, when a program that was started exits, or when it could not be started.
 		/// </summary>
 		public event EventHandler ApplicationFinished = null;
 
@@ -54,6 +54,7 @@ namespace FendeVel.CustMan
 			if (program.Length == 0 || !File.Exists(program))
 			{
 				PopupMessageBox.Warning(string.Format(Properties.Resources.LanuchApplication_CheckPath, app, program));
+				Finished();
 				return null;
 			}
 			try
@@ -64,10 +65,7 @@ namespace FendeVel.CustMan
 				process.EnableRaisingEvents = true;
 				process.Exited += delegate(object sender, EventArgs e)
 				{
-					if (this.ApplicationFinished != null)
-					{
-						this.ApplicationFinished(this, EventArgs.Empty);
-					}
+					Finished();
 				};
 				process.Start();
 				return process;
@@ -75,7 +73,17 @@ namespace FendeVel.CustMan
 			catch (Exception ex)
 			{
 				PopupMessageBox.Error(string.Format(Properties.Resources.LaunchApplication_InvalidOperation, app, program), ex);
+				Finished();
 				return null;
+			}
+		}
+
+		private void Finished()
+		{
+			EventHandler finished = this.ApplicationFinished;
+			if (finished != null)
+			{
+				System.Threading.ThreadPool.QueueUserWorkItem(delegate { finished(this, EventArgs.Empty); });
 			}
 		}
 

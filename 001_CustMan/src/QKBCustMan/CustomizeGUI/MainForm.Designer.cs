@@ -113,6 +113,7 @@ namespace FendeVel.CustMan
 			{
 				// Initializes the components in this object
 				this.InitializeComponent();
+				this.CreateHandle();
 
 				#region Load and load and return preference variables
 				this.LoadState();
