@@ -273,7 +273,8 @@ namespace CustMan.Tests
 			List<ImportLogLocale> result;
 			sample.Qkb.Import(package, qkbtype, qkbversion, libs, new System.Collections.Specialized.StringCollection { "ENUSA" }, "Copy of ", "", out copies, out result);
 			Assert.True(result.Single().Success);
-			Assert.Equal("Copy of Address", copies["ENUSA"]["Address"]);
+			Assert.Equal("Copy of Address", result.Single().Defs[DefinitionType.DEFINITION_NONE]["Address"]);
+			Assert.Equal(libs.Keys, copies.Keys); // each library file, found in the QKB already
 			Assert.Equal(definitions.Count, AllDefinitions(enusa).Count(d => d.GetDatatype().GetName() == "Copy of Address"));
 		}
 	}

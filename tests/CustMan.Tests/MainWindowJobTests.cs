@@ -309,14 +309,17 @@ namespace CustMan.Tests
 		{
 			string file = Path.Combine(work, "names.qkx");
 			Export(file);
+			string[] libraries = null;
 			Click("importToolStripMenuItem", DialogResult.Yes, f =>
 			{
 				Jobs.Get<TextBox>(f, "textBoxFilename").Text = file;
 				Press(f, "nextButton");
+				libraries = Jobs.Get<ListView>(f, "listViewLibraryFiles").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 				Press(f, "finishButton");
 			});
 			Gui.Pump(() => DataType("Copy of Name") != null);
 			Assert.NotNull(DataType("Copy of Name"));
+			Assert.Contains("en.chp", libraries); // the library files of the package, which the QKB holds already
 			Assert.EndsWith("*", gui.Form.Text);
 		}
 

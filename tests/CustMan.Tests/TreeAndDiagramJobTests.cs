@@ -234,14 +234,17 @@ namespace CustMan.Tests
 			Assert.Equal("Address", def.GetDatatype().GetName());
 		}
 
-		// 26: Create copy of a data type (deep, after the warning) and of a definition
+		// 26: Create copy of a data type (deep, after the warning, its definitions named as copies) and of a definition
 		[Fact]
 		public void CreateCopyCopiesDataTypesDeepAndDefinitions()
 		{
 			Select(Enusa, "Address");
 			Click(Dtd, "toolStripButtonCreateCopy", Answer(DialogResult.Yes));
 			Assert.Equal(Node(Enusa, "Address").Nodes.Cast<Node>().Select(n => n.Text), Node(Enusa, "Copy of Address").Nodes.Cast<Node>().Select(n => n.Text.Replace(" *", "")));
-			Assert.Equal("Copy of Address", ((Definition)Node(Enusa, "Copy of Address", "Parse", "Address").Tag).GetDatatype().GetName());
+			Assert.Equal("Copy of Address", ((Definition)Node(Enusa, "Copy of Address", "Parse", "Copy of Address").Tag).GetDatatype().GetName());
+			Select(Enusa, "Copy of Address", "Parse", "Copy of Address");
+			Click(Dtd, "toolStripButtonDelete", Answer(DialogResult.Yes));
+			Assert.NotNull(Node(Enusa, "Address", "Parse", "Address")); // removing the copy's definition leaves the original's
 			Select(Enusa, "Name", "Match", "Name Match");
 			Click(Dtd, "toolStripMenuCreateCopy");
 			Definition copy = (Definition)Tree.SelectedNode.Tag;
@@ -434,11 +437,16 @@ namespace CustMan.Tests
 			Definition def = Open("Name", "Parse", "Name");
 			Group group = (Group)Part(def, "Normalization");
 			Context(Part(def, "Trim"), "contextMenuItemInsertNode");
-			DefNode added = group.GetNodes()[1];
+			DefNode added = group.GetNodes()[1], upper = Part(def, "Uppercase");
 			Assert.Equal(3, group.GetNodes().Count);
 			Assert.Equal(added, Shown);
+			// in its place: below Trim, above Uppercase, in the grown group, above the next group
+			Assert.True(added.GetYCoord() >= Part(def, "Trim").GetYCoord() + Part(def, "Trim").GetHeight() && upper.GetYCoord() >= added.GetYCoord() + added.GetHeight());
+			Assert.True(upper.GetYCoord() + upper.GetHeight() <= group.GetYCoord() + group.GetHeight() && group.GetYCoord() + group.GetHeight() <= Part(def, "Regex preprocessing").GetYCoord());
+			int upperY = upper.GetYCoord();
 			Context(added, "contextMenuItemMoveDown");
 			Assert.Equal(2, group.GetNodes().IndexOf(added));
+			Assert.Equal(upperY, added.GetYCoord()); // the two swap places
 			Context(added, "contextMenuItemMoveUp");
 			Assert.Equal(1, group.GetNodes().IndexOf(added));
 			Context(added, "contextMenuItemRemove");
@@ -487,10 +495,12 @@ namespace CustMan.Tests
 		{
 			Definition def = Open("Name", "Parse", "Name");
 			Group group = (Group)Part(def, "Normalization");
-			List<DefNode> before = group.GetNodes();
 			Context(group, "contextMenuItemInsertGroup");
+			DefNode first = group.GetNodes()[0];
 			Assert.Equal(3, group.GetNodes().Count);
-			Assert.Equal(group.GetNodes().Single(n => !before.Contains(n)), Shown);
+			Assert.Equal(first, Shown);
+			Assert.True(group.GetYCoord() < first.GetYCoord() && first.GetYCoord() + first.GetHeight() <= group.GetNodes()[1].GetYCoord()); // first in the group
+			Assert.True(Part(def, "Uppercase").GetYCoord() + Part(def, "Uppercase").GetHeight() <= group.GetYCoord() + group.GetHeight());
 			group = (Group)Part(def, "Normalization");
 			Context(group, "contextMenuItemCollapse");
 			Assert.False(((DIACtrlGroup)Ex.mapping.GetCtrlByDef(group)).IsExpanded());

@@ -553,8 +553,14 @@ namespace CustMan.Tests
 		[Fact] // 64
 		public void NotesWindowSavesTheCommentOfTheSelectedNode()
 		{
-			DefNode node = Select("Name", DefinitionType.DEFINITION_PARSE, "Words");
 			NotesFormView notes = gui.Field<NotesFormView>("notesview");
+			Crownwood.DotNetMagic.Controls.TreeControl tree = Jobs.Tree(gui.Form);
+			tree.SelectedNode = tree.Nodes[0].Nodes.Cast<Crownwood.DotNetMagic.Controls.Node>().First(n => n.Text == "Name");
+			Gui.Pump(() => true);
+			Get<TextBox>(notes, "textBoxContents").Text = "People's names";
+			Press(Get<Button>(notes, "buttonSave"));
+			Assert.True(Enusa.GetDirty()); // a data type's note is an unsaved change of its locale
+			DefNode node = Select("Name", DefinitionType.DEFINITION_PARSE, "Words");
 			Get<TextBox>(notes, "textBoxContents").Text = "Splits at spaces";
 			Button save = Get<Button>(notes, "buttonSave");
 			Assert.True(save.Enabled);

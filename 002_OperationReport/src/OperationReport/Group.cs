@@ -105,15 +105,26 @@ namespace FendeVel.BlueFusionPP
       return nodes.IndexOf(node) >= 0 && nodes.IndexOf(node) < nodes.Count - 1;
     }
 
-    // Inserts a new node of the contained type after node, or first when node is null.
+    // Inserts a new node of the contained type after node, or first when node is null, with the default size, in its place
+    // in the group: the later members and the nodes below the group move down, and the group grows, to make room for it.
     public DefNode AddNode(DefNode node)
     {
-      string type = ContainedType(), deftype = m_pDefinition.GetDefinitionTypeAsString();
+      string type = ContainedType(), deftype = m_pDefinition.GetDefinitionTypeAsString(), gtype = GetNodeTypeAsString();
       if (type.Length == 0)
         return null;
-      BFPP.NodeData n = new BFPP.NodeData { Type = NodeTypeStringToEnum(type), Owner = Data().Owner, Title = DefaultTitle(type, deftype),
+      BFPP.NodeData g = Data(), n = new BFPP.NodeData { Type = NodeTypeStringToEnum(type), Owner = g.Owner, Title = DefaultTitle(type, deftype),
         Width = (uint)DefaultWidth(type, deftype), Height = (uint)DefaultHeight(type, deftype) };
-      Data().Nodes.Insert(node == null ? 0 : Data().Nodes.IndexOf(node.Data()) + 1, n);
+      int at = node == null ? 0 : g.Nodes.IndexOf(node.Data()) + 1, by = (int)n.Height + DefaultBottomSpacing(type, deftype);
+      n.X = g.X + DefaultLeftPadding(gtype, deftype);
+      n.Y = at == 0 ? g.Y + DefaultTopPadding(gtype, deftype) : g.Nodes[at - 1].Y + (int)g.Nodes[at - 1].Height + DefaultBottomSpacing(type, deftype);
+      for (int i = at; i < g.Nodes.Count; i++)
+        g.Nodes[i].Y += by;
+      foreach (BFPP.NodeData below in g.Owner.AllNodes())
+        if (below.Y >= g.Y + g.Height && !g.Nodes.Contains(below))
+          below.Y += by;
+      g.Height += (uint)by;
+      g.Width = Math.Max(g.Width, n.Width + (uint)(DefaultLeftPadding(gtype, deftype) + DefaultRightPadding(gtype, deftype)));
+      g.Nodes.Insert(at, n);
       Relink();
       return m_pDefinition.Wrap(n);
     }
@@ -140,6 +151,12 @@ namespace FendeVel.BlueFusionPP
     {
       List<BFPP.NodeData> nodes = Data().Nodes;
       int i = nodes.IndexOf(node.Data());
+      BFPP.NodeData other = nodes[i + by];
+      int x = other.X, y = other.Y;
+      other.X = node.Data().X;
+      other.Y = node.Data().Y;
+      node.Data().X = x;
+      node.Data().Y = y;
       nodes.RemoveAt(i);
       nodes.Insert(i + by, node.Data());
       Relink();

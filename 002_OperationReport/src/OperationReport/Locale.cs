@@ -291,17 +291,23 @@ namespace FendeVel.BlueFusionPP
       return new Datatype((BFPP.Datatype*)copy.Ptr(), this);
     }
 
-    // The shallow copy, with a copy of each of the old data type's definitions.
+    // The shallow copy, with a copy of each of the old data type's definitions, named as CopyDefinition names a copy.
     public Datatype CopyDatatypeDeep(Datatype old, string prefix, string suffix)
     {
-      Datatype copy = CopyDatatypeShallow(old, prefix, suffix);
-      foreach (BFPP.DefinitionData d in old.GetLocale().m_pLocale.Definitions.ToArray())
+      List<BFPP.DefinitionData> defs = new List<BFPP.DefinitionData>();
+      foreach (BFPP.DefinitionData d in old.GetLocale().m_pLocale.Definitions)
         if (d.Datatype == old.GetName())
-        {
-          BFPP.DefinitionData dc = CopyDefinitionData(d, m_pLocale, d.Name);
-          dc.Datatype = copy.GetName();
-          m_pLocale.Definitions.Add(dc);
-        }
+          defs.Add(d);
+      foreach (BFPP.DefinitionData d in defs)
+        if (FindDefinition((DefinitionType)d.Type, prefix + d.Name + suffix) != null)
+          throw new BFExceptionSingle("The definition " + prefix + d.Name + suffix + " exists already.");
+      Datatype copy = CopyDatatypeShallow(old, prefix, suffix);
+      foreach (BFPP.DefinitionData d in defs)
+      {
+        BFPP.DefinitionData dc = CopyDefinitionData(d, m_pLocale, prefix + d.Name + suffix);
+        dc.Datatype = copy.GetName();
+        m_pLocale.Definitions.Add(dc);
+      }
       return copy;
     }
 
@@ -334,8 +340,8 @@ namespace FendeVel.BlueFusionPP
       return copy;
     }
 
-    // Adds a package locale's data types and definitions; a name that is taken gets prefix and is listed in copies.
-    internal void Import(BFPP.LocaleData source, string prefix, Dictionary<string, string> copies, Dictionary<DefinitionType, Dictionary<string, string>> defs)
+    // Adds a package locale's data types and definitions; a name that is taken gets prefix.
+    internal void Import(BFPP.LocaleData source, string prefix, Dictionary<DefinitionType, Dictionary<string, string>> defs)
     {
       defs[DefinitionType.DEFINITION_NONE] = new Dictionary<string, string>();
       Dictionary<string, string> renamed = new Dictionary<string, string>();
@@ -345,8 +351,6 @@ namespace FendeVel.BlueFusionPP
         while (FindDatatype(name) != null)
           name = prefix + name;
         defs[DefinitionType.DEFINITION_NONE][d.Name] = name;
-        if (name != d.Name)
-          copies[d.Name] = name;
         renamed[d.Name] = name;
         d.Name = name;
         d.Locale = m_pLocale;
@@ -360,8 +364,6 @@ namespace FendeVel.BlueFusionPP
         if (!defs.ContainsKey((DefinitionType)d.Type))
           defs[(DefinitionType)d.Type] = new Dictionary<string, string>();
         defs[(DefinitionType)d.Type][d.Name] = name;
-        if (name != d.Name)
-          copies[d.Name] = name;
         if (renamed.ContainsKey(d.Datatype))
           d.Datatype = renamed[d.Datatype];
         d.Name = name;

@@ -253,7 +253,8 @@ namespace FendeVel.BlueFusionPP
     }
 
     // Adds the package's data types and definitions to the loaded locales named in locales, and its library files to the QKB.
-    // A name that is taken already gets copyPrefix; copies lists, per locale, each such name with its new name.
+    // A data type or definition name that is taken already gets copyPrefix (result lists them); a library file whose name is
+    // taken is kept as it is. copies lists each library file of the package with, by its locale, its name in the QKB.
     public void Import(string importpath, string qkbtype, string qkbversion, Dictionary<string, LibraryType> libs, StringCollection locales,
       string copyPrefix, string p6, out Dictionary<string, Dictionary<string, string>> copies, out List<ImportLogLocale> result)
     {
@@ -263,9 +264,10 @@ namespace FendeVel.BlueFusionPP
         throw new BFExceptionSingle("The folder " + importpath + " is not a QKB package.");
       foreach (KeyValuePair<string, LibraryType> lib in libs)
       {
-        string target = Path.Combine(Path.Combine(m_path, Vault.Folder(lib.Key)), lib.Key);
+        string source = Path.Combine(Path.Combine(importpath, Vault.Folder(lib.Key)), lib.Key), target = Path.Combine(Path.Combine(m_path, Vault.Folder(lib.Key)), lib.Key);
         if (!File.Exists(target))
-          File.Copy(Path.Combine(Path.Combine(importpath, Vault.Folder(lib.Key)), lib.Key), target);
+          File.Copy(source, target);
+        copies[lib.Key] = new Dictionary<string, string> { { BFPP.Engine.ReadLibrary(source, null)["locale"], lib.Key } };
       }
       foreach (BFPP.LocaleData source in BFPP.Engine.Load(importpath))
       {
@@ -286,8 +288,7 @@ namespace FendeVel.BlueFusionPP
           log.Reason = "The locale is read-only.";
         else
         {
-          copies[source.Iso] = new Dictionary<string, string>();
-          target.Import(source, copyPrefix, copies[source.Iso], log.Defs);
+          target.Import(source, copyPrefix, log.Defs);
           log.Success = true;
         }
       }

@@ -411,6 +411,7 @@ namespace FendeVel.BlueFusionPP
 		{
 			this.Data().Comment = contents;
 			this.Data().Dirty = true;
+			this.Data().Locale.Dirty = true;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
