@@ -3,8 +3,8 @@
 //
 // A node is tested on the input run through the nodes before it (following the links back to the first node; a
 // group member has the nodes before its group in front of it). What flows is a list of words (before any chop the
-// whole input is one word); each word may carry categories (with a likelihood), a token, a pattern category and a
-// "known" mark. Each kind has one plain flow rule:
+// whole input is one word, a parsed input one word per filled token that carries the token); each word may carry
+// categories (with a likelihood), a token, a pattern category and a "known" mark. Each kind has one plain flow rule:
 //
 //   NODE_DEFINITION_<type> (start node)   passes the input on
 //   NODE_NORMALIZATION_TRIM                trims each word and collapses runs of spaces
@@ -19,6 +19,7 @@
 //   NODE_LIB_SCHEME_PREPROCESSING          replaces the phrases inside each word by their standard
 //   NODE_LIB_SCHEME_MATCH, _EXTRACTION, _IDENTIFICATION
 //                                          replaces phrases (runs of words, longest first) by their standard
+//                                          (rule = the row; extraction and identification have one rule)
 //   NODE_LIB_SCHEME_KNOWN_WORD             the same, and marks the replaced words known (their casing stays)
 //   NODE_LIB_SCHEME_LANGUAGE               each word found in the scheme scores 1 for its standard (a language)
 //   NODE_LIB_VOCAB                         gives each word its categories (and likelihoods) from the vocabulary
@@ -27,7 +28,8 @@
 //   NODE_NUMBER_CHECK                      a word of digits gets NUMBER
 //   NODE_DEFAULT_CASING                    each word not marked known gets its first letter upper, the rest lower
 //   NODE_LIB_PHONETICS                     applies its pattern/replacement rows, in order, to each word
-//   NODE_SPELLER                           a word unknown to the vocabulary becomes the closest vocabulary word
+//   NODE_SPELLER                           a word unknown to the vocabulary and to the known-words scheme (setting
+//                                          knownlist) becomes the closest of their words
 //                                          (edit distance 1, or 2 below sensitivity 95; rule = distance - 1)
 //   NODE_MATCH_ENCODING                    each word keeps its first letter and its other consonants except H W Y,
 //                                          without doubles
@@ -42,7 +44,8 @@
 //                                          category) names: setting "tokens" rows token<TAB>cat..., else the token
 //                                          whose name contains the category (GIVEN -> Given Name), else the setting
 //                                          defaulttoken, else the first token not used yet
-//   NODE_CASE_CONCATENATOR, NODE_TOKEN_CONCATENATOR   joins the words with a space into one word
+//   NODE_CASE_CONCATENATOR, NODE_TOKEN_CONCATENATOR   joins the words with a space into one word, known when all
+//                                          of them were
 //   NODE_ENTITY_SCORING                    the entities' scores in percent of all matching patterns; best = identity
 //   NODE_GUESS_SCORING                     the languages'/locales' scores in percent of all scores; best first
 //   NODE_TOKEN_COMB_RULE                   satisfied when every condition (token, category, likelihood, negate)
@@ -53,8 +56,8 @@
 //   NODE_MATCH_SCORE_THRESHOLD             score = percent of words that have a token; passed when >= setting
 //                                          threshold (80 when unset)
 //   NODE_GENDER_TOKEN_ORDER                passes the input on
-//   NODE_DEFINITION_EMBEDDED_TOKENIZE      runs the called definition (setting "definition"); its tokens become
-//                                          the words
+//   NODE_DEFINITION_EMBEDDED_TOKENIZE      runs the called definition (setting "definition") on the words without a
+//                                          token; its tokens become those words
 //   NODE_DEFINITION_EMBEDDED_CASE(_POST)   runs the called definition on each word not marked known
 //   NODE_DEFINITION_EMBEDDED_GUESS_LANGUAGE runs the called definition; its scores join the flow's scores
 //   GROUP_*                                runs its member nodes in order (none when its setting "used" is 0);
@@ -157,10 +160,9 @@ namespace BFPP
 
 	public static class Rules
 	{
-		// The test of node n on text: the flow through the nodes before it, then the node's step.
-		public static Result Test(NodeData n, string text, Env env)
+		// The test of node n on the input flow f: the flow through the nodes before it, then the node's step.
+		public static Result Test(NodeData n, Flow f, Env env)
 		{
-			Flow f = Start(text);
 			foreach (NodeData b in Before(n))
 				f = Step(b, f, env, new Result());
 			Result r = new Result { Node = n };
@@ -312,8 +314,11 @@ namespace BFPP
 				case NodeType.NODE_LIB_SCHEME_IDENTIFICATION:
 				case NodeType.NODE_LIB_SCHEME_KNOWN_WORD:
 					lib = Library(n, "library");
-					r.Rules = lib.Count;
+					bool ruled = n.Type != NodeType.NODE_LIB_SCHEME_EXTRACTION && n.Type != NodeType.NODE_LIB_SCHEME_IDENTIFICATION;
+					r.Rules = ruled ? lib.Count : 1;   // the Test window offers no Rule for extraction and identification
 					Phrases(o.Words, lib, n.Get("casesensflag") == "1", r, n.Type == NodeType.NODE_LIB_SCHEME_KNOWN_WORD);
+					if (!ruled)
+						r.Changes.ForEach(x => x.Rule = 0);
 					break;
 				case NodeType.NODE_LIB_SCHEME_LANGUAGE:
 					lib = Library(n, "library");
@@ -391,7 +396,7 @@ namespace BFPP
 					break;
 				case NodeType.NODE_CASE_CONCATENATOR:
 				case NodeType.NODE_TOKEN_CONCATENATOR:
-					o.Words = new List<Word> { new Word { Text = o.Text(), Known = true } };
+					o.Words = new List<Word> { new Word { Text = o.Text(), Known = o.Words.TrueForAll(w => w.Known) } };
 					break;
 				case NodeType.NODE_ENTITY_SCORING:
 					Percent(o.Entities, r);
@@ -582,7 +587,7 @@ namespace BFPP
 		private static void Speller(NodeData n, Flow o, Env env, Result r)
 		{
 			List<string[]> lib = Library(n, "library");
-			if (n.Get("knownlist").Length > 0 && FendeVel.BlueFusionPP.Vault.Folder(n.Get("knownlist")) == "vocab")
+			if (n.Get("knownlist").Length > 0)
 				lib.AddRange(Library(n, "knownlist"));
 			int maxdistance = env.Sensitivity >= 95 ? 1 : 2;
 			r.Rules = 2;
@@ -828,6 +833,8 @@ namespace BFPP
 						w.Text = Run(called, w.Text, env).Text();
 				return;
 			}
+			List<Word> tokened = o.Words.FindAll(w => w.Token.Length > 0 && n.Type == NodeType.NODE_DEFINITION_EMBEDDED_TOKENIZE);
+			o.Words.RemoveAll(tokened.Contains);
 			Flow c = Run(called, o.Text(), env);
 			if (n.Type == NodeType.NODE_DEFINITION_EMBEDDED_GUESS_LANGUAGE)
 			{
@@ -835,7 +842,8 @@ namespace BFPP
 				Merge(o.Guesses, c.Guesses);
 				return;
 			}
-			o.Words = c.Words.FindAll(w => w.Text.Length > 0);
+			o.Words = tokened;
+			o.Words.AddRange(c.Words.FindAll(w => w.Text.Length > 0));
 			foreach (Word w in o.Words)
 				r.Changes.Add(new Change { In = w.Token, Out = w.Text, Found = true });
 		}

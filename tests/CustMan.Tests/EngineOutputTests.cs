@@ -119,6 +119,11 @@ namespace CustMan.Tests
 			Assert.Equal("JN$SMT", pair.encoded);
 			Assert.True(pair.passed);
 			Assert.Equal("J$S", Test<OutputNodeMatchcodeLayout>(layout, "john smith", 50).GetMatchcode());
+
+			InputParsed parsed = new InputParsed();
+			parsed.SetTokenStringMap(new Dictionary<string, string> { { "Given Name", "johnson" }, { "Family Name", "william" } });
+			Assert.Equal("JNSN$WLM", ((OutputNodeMatchcodeLayout)layout.GetParsedOutput(parsed, 85)).GetMatchcode());
+			parsed.Destroy();
 		}
 
 		[Fact]

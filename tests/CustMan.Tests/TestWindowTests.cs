@@ -53,6 +53,8 @@ namespace CustMan.Tests
 			Assert.Equal(new[] { "MR | Mr", "JOHN | John", "McDonald | McDonald" }, Rows(casing, "listViewResults"));
 			Form mappings = Test("Name", "Map to tokens", "Mr John Smith");
 			Assert.Equal(new[] { "Prefix | MR", "Given Name | JOHN", "Family Name | SMITH" }, Rows(mappings, "listViewResults"));
+			Assert.Equal(new[] { "Mr John Q Smith" }, Rows(Test("Name Standard", "Proper case", "MR JOHN Q SMITH"), "listViewResults"));
+			Assert.Equal(new[] { "BOB | ROBERT | 100.00" }, Rows(Test("Individual/Organization", "Standard words", "bob smith"), "listViewResults"));
 		}
 
 		[Fact]
@@ -87,6 +89,16 @@ namespace CustMan.Tests
 			Assert.Equal(new[] { "Given + Family | Satisfied | 100.00" }, Rows(rules, "listViewResults"));
 			Form layout = Test("Name Match", "Match code layout", "Robert Smith");
 			Assert.Equal("RBRT$SMT", Get<TextBox>(layout, "textBoxResult").Text);
+		}
+
+		[Fact]
+		public void AParsedRowKeepsItsValuesWhenTheNextDefinitionHasFewerTokens()
+		{
+			DataGridView grid = Get<DataGridView>(view, "dataGridViewParsed");
+			view.Fill(PropertiesEditorTests.Def(sample.Enusa(), "Address Match"));
+			grid.Rows.Add("12", "main", "st", "cary", "nc", "27513");
+			view.Fill(PropertiesEditorTests.Def(sample.Enusa(), "Name Match"));
+			Assert.Equal(new object[] { "12", "main", "st", "cary", "nc" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
 		}
 
 		[Fact]

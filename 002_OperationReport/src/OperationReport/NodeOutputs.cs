@@ -4,23 +4,23 @@ using System.Collections.Generic;
 namespace FendeVel.BlueFusionPP
 {
   // The test outputs of the node and group kinds. A node is tested on the test input run through the nodes before it
-  // in its definition (a parsed input: its token texts joined with spaces); the engine's flow rules (BFPP.Rules, table at
-  // its top) compute the values from the input, the node's settings and its library file, and the node's Output kind
-  // holds them.
+  // in its definition (a parsed input: one word per filled token, carrying the token); the engine's flow rules (BFPP.Rules,
+  // table at its top) compute the values from the input, the node's settings and its library file, and the node's Output
+  // kind holds them.
   public abstract partial class DefNode
   {
     internal BFPP.Result Test(InputUnparsed input, int sensitivity)
     {
-      return BFPP.Rules.Test(Data(), input.GetText(), TestEnv(sensitivity));
+      return BFPP.Rules.Test(Data(), BFPP.Rules.Start(input.GetText()), TestEnv(sensitivity));
     }
 
     internal BFPP.Result Test(InputParsed input, int sensitivity)
     {
-      List<string> texts = new List<string>();
-      foreach (string text in input.GetTokenStringMap().Values)
-        if (text.Trim().Length > 0)
-          texts.Add(text.Trim());
-      return BFPP.Rules.Test(Data(), string.Join(" ", texts.ToArray()), TestEnv(sensitivity));
+      BFPP.Flow flow = new BFPP.Flow();
+      foreach (KeyValuePair<string, string> token in input.GetTokenStringMap())
+        if (token.Value.Trim().Length > 0)
+          flow.Words.Add(new BFPP.Word { Text = token.Value.Trim(), Token = token.Key });
+      return BFPP.Rules.Test(Data(), flow, TestEnv(sensitivity));
     }
 
     // Called definitions are resolved from this node's locale; a data type's tokens are found there or in a parent.

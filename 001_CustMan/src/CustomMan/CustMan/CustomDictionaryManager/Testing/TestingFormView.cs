@@ -1828,7 +1828,7 @@ namespace FendeVel.CustMan
 
             foreach (DataRow dataRow in BFNetTestingParsedData.Rows)
             {
-                dataGridViewParsed.Rows.Add(dataRow.ItemArray);
+                dataGridViewParsed.Rows.Add(new List<object>(dataRow.ItemArray).GetRange(0, Math.Min(dataRow.ItemArray.Length, dataGridViewParsed.Columns.Count)).ToArray());  // Mono throws on values beyond the columns
             }
         }
         public void UpdateUnparsedDataSource()
