@@ -19,27 +19,12 @@ namespace CustMan.Tests
 
 		private Definition Def(string name)
 		{
-			Locale enusa = sample.Enusa();
-			foreach (Datatype datatype in enusa.GetDatatypes(true))
-				foreach (DefinitionType type in Enum.GetValues(typeof(DefinitionType)))
-					foreach (Definition d in enusa.GetDefinitions(datatype, type, true))
-						if (d.GetName() == name)
-							return d;
-			throw new Exception("no definition " + name);
+			return PropertiesEditorTests.Def(sample.Enusa(), name);
 		}
 
 		private DefNode Node(string definition, string title)
 		{
-			foreach (DefNode node in Def(definition).GetNodes())
-			{
-				if (node.GetTitle() == title)
-					return node;
-				if (node is Group)
-					foreach (DefNode member in ((Group)node).GetNodes())
-						if (member.GetTitle() == title)
-							return member;
-			}
-			throw new Exception("no node " + title);
+			return PropertiesEditorTests.Node(sample.Enusa(), definition, title);
 		}
 
 		private static T Test<T>(DefNode node, string text, int sensitivity = 85) where T : Output

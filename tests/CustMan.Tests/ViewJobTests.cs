@@ -82,12 +82,7 @@ namespace CustMan.Tests
 
 		private Definition Def(string name)
 		{
-			foreach (Datatype datatype in Enusa.GetDatatypes(true))
-				foreach (DefinitionType type in Enum.GetValues(typeof(DefinitionType)))
-					foreach (Definition d in Enusa.GetDefinitions(datatype, type, true))
-						if (d.GetName() == name)
-							return d;
-			throw new Exception("no definition " + name);
+			return PropertiesEditorTests.Def(Enusa, name);
 		}
 
 		// Selects a definition in the Data Types tree and, when given, one of its nodes in the diagram.
