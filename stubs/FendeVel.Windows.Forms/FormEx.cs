@@ -13,14 +13,19 @@ using FendeVel.Unity.DotNetCurVer;
 
 namespace FendeVel.Windows.Forms
 {
-	// F1 (without KeyPreview, which each form sets for itself) shows the text of the page that HelpFile() names, from the
-	// help folder: the configured [HELP] Path (system app configuration, then system configuration), else <program folder>/help.
+	// Key preview is on, as in the maker's forms. F1 shows the text of the page that HelpFile() names, from the help folder:
+	// the configured [HELP] Path (system app configuration, then system configuration), else <program folder>/help.
 	// The maker's help viewer is not had here: the page's text shows in a plain read-only window.
 	// Window placement and ListView column widths go to the user settings store (DFRegistryAccess),
 	// section FormState, keys "<form type>" and "<form type>.<list view name>.Columns".
 	public class FormEx : Form
 	{
 		const string StateSection = "FormState";
+
+		public FormEx()
+		{
+			KeyPreview = true;
+		}
 
 		protected virtual string HelpFile() { return string.Empty; }
 
@@ -33,14 +38,6 @@ namespace FendeVel.Windows.Forms
 				if (folder.Length == 0) folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help");
 				return folder;
 			}
-		}
-
-		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-		{
-			if (base.ProcessCmdKey(ref msg, keyData)) return true;
-			if (keyData != Keys.F1) return false;
-			ShowHelp();
-			return true;
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e)

@@ -198,8 +198,12 @@ namespace CustMan.Tests
 			DefNode first = group.GetNodes()[0];
 			Assert.False(group.GetCanMoveUp(first));
 
+			Note below = group.GetDefinition().AddNote();
+			below.SetYCoord(group.GetYCoord() + (int)group.GetHeight() + 10, false);
+			int belowY = below.GetYCoord();
 			DefNode added = group.AddNode(first);
 			Assert.IsType<DefNodeLibChop>(added);
+			Assert.True(below.GetYCoord() >= belowY + added.GetHeight()); // a note below the group moves down with the nodes
 			Assert.Equal(1, group.GetNodes().IndexOf(added));
 			Assert.True(group.GetCanRemoveNode());
 			group.MoveUp(added);
@@ -208,6 +212,11 @@ namespace CustMan.Tests
 			group.RemoveNode(added);
 			Assert.DoesNotContain(added, group.GetNodes());
 			Assert.Equal(first, group.GetNodes()[0]);
+
+			Group patterns = AllDefinitions(sample.Enusa()).SelectMany(d => d.GetNodes()).OfType<GroupPatternExtraction>().First();
+			DefNode summary = patterns.GetNodes().Last();
+			Assert.IsType<DefNodePatternExtraction>(patterns.AddNode(summary)); // the type that the summary's insert title names
+			Assert.Equal(summary, patterns.GetNodes().Last()); // the summary stays last
 		}
 
 		[Fact]

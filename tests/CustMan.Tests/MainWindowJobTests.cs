@@ -381,8 +381,11 @@ namespace CustMan.Tests
 		public void Job11_ZoomInAndOutChangeTheDiagramZoom()
 		{
 			object dia = Jobs.Get<object>(gui.Field<DiagramFormView>("diagramview"), "diaCtrlEx1");
+			Control ax = Jobs.Get<Control>(dia, "axDIACtrl1");
 			double start = (double)dia.GetType().GetProperty("ZoomFactor").GetValue(dia);
-			gui.Click("zoomInToolStripMenuItem");
+			ax.Focus();
+			TreeAndDiagramJobTests.Key(ax, Keys.Control | Keys.Oemplus); // the menu's shortcut, typed while the diagram has focus
+			Gui.Pump(() => true);
 			Assert.True((double)dia.GetType().GetProperty("ZoomFactor").GetValue(dia) > start);
 			gui.Click("zoomOutToolStripMenuItem");
 			Assert.Equal(start, (double)dia.GetType().GetProperty("ZoomFactor").GetValue(dia));

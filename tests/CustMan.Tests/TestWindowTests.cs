@@ -92,13 +92,18 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void AParsedRowKeepsItsValuesWhenTheNextDefinitionHasFewerTokens()
+		public void ParsedRowsKeepTheirValuesWhenTheNextDefinitionHasOtherTokens()
 		{
 			DataGridView grid = Get<DataGridView>(view, "dataGridViewParsed");
 			view.Fill(PropertiesEditorTests.Def(sample.Enusa(), "Address Match"));
 			grid.Rows.Add("12", "main", "st", "cary", "nc", "27513");
+			grid.Rows.Add("3", "oak", "ave");
+			grid.Rows.Add("7");
+			grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0]; // where the next row is typed
 			view.Fill(PropertiesEditorTests.Def(sample.Enusa(), "Name Match"));
 			Assert.Equal(new object[] { "12", "main", "st", "cary", "nc" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+			view.Fill(PropertiesEditorTests.Def(sample.Enusa(), "Address Match"));
+			Assert.Equal(new object[] { "12", "3", "7" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
 		}
 
 		[Fact]

@@ -83,14 +83,22 @@ namespace CustMan.Tests
 			Assert.Empty(steps);
 		}
 
-		// Types into the control through the key messages that the message loop hands it; \r is the Enter key.
+		// Presses the key (with its modifiers) in the control through the key message that the message loop hands it.
+		public static void Key(Control c, Keys key)
+		{
+			Message down = Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+			if (c.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed) c.WindowTarget.OnMessage(ref down);
+		}
+
+		// Types into the focused control through the key messages that the message loop hands it; \r is the Enter key.
 		private static void Type(Control c, string text)
 		{
+			c.Focus();
 			foreach (char ch in text)
 			{
-				Message down = Message.Create(c.Handle, 0x100, (IntPtr)(ch == '\r' ? Keys.Return : Keys.None), IntPtr.Zero), press = Message.Create(c.Handle, 0x102, (IntPtr)ch, IntPtr.Zero);
-				if (ch == '\r' && !c.PreProcessMessage(ref down)) c.WindowTarget.OnMessage(ref down);
-				if (!c.PreProcessMessage(ref press)) c.WindowTarget.OnMessage(ref press);
+				Message press = Message.Create(c.Handle, 0x102, (IntPtr)ch, IntPtr.Zero);
+				if (ch == '\r') Key(c, Keys.Return);
+				if (c.PreProcessControlMessage(ref press) != PreProcessControlState.MessageProcessed) c.WindowTarget.OnMessage(ref press);
 			}
 		}
 
@@ -115,7 +123,7 @@ namespace CustMan.Tests
 			Node found = null;
 			foreach (string text in path)
 			{
-				found = nodes.Cast<Node>().FirstOrDefault(n => n.Text.Replace(" *", "") == text);
+				found = nodes.Cast<Node>().FirstOrDefault(n => n.Text.Replace("*", "") == text);
 				if (found == null) return null;
 				nodes = found.Nodes;
 			}
@@ -201,17 +209,18 @@ namespace CustMan.Tests
 			Assert.Equal(0, Ex.mapping.GetNodeCount());
 		}
 
-		// 24: New Data Type opens PropertiesFormDatatype in a popup; the tokens are typed a line each; OK adds the data type to the locale and the tree
+		// 24: New Data Type opens PropertiesFormDatatype in a popup; the tokens are typed a line each; Enter in the name (OK) adds the data type to the locale and the tree
 		[Fact]
 		public void NewDataTypeAddsItToTheLocaleAndTree()
 		{
 			Locale locale = (Locale)Select(Enusa);
-			Click(Dtd, "toolStripButtonNewDatatype", Press("buttonOK", f =>
+			Click(Dtd, "toolStripButtonNewDatatype", f =>
 			{
-				Find<TextBox>(f, "textBoxName").Text = "Phone";
+				Type(Find<TextBox>(f, "textBoxName"), "Phone");
 				Type(Find<TextBox>(f, "textBoxTokens"), "Area Code\rNumber"); // Enter starts a new token, it does not press OK
-			}));
-			Assert.Equal("Phone *", Tree.SelectedNode.Text);
+				Type(Find<TextBox>(f, "textBoxName"), "\r");
+			});
+			Assert.Equal("Phone*", Tree.SelectedNode.Text);
 			Datatype phone = locale.GetDatatypes(true).Single(d => d.GetName() == "Phone");
 			Assert.Equal(new[] { "Area Code", "Number" }, phone.GetTokens().Select(t => t.GetName()));
 			Assert.True(Dirty);
@@ -240,7 +249,7 @@ namespace CustMan.Tests
 		{
 			Select(Enusa, "Address");
 			Click(Dtd, "toolStripButtonCreateCopy", Answer(DialogResult.Yes));
-			Assert.Equal(Node(Enusa, "Address").Nodes.Cast<Node>().Select(n => n.Text), Node(Enusa, "Copy of Address").Nodes.Cast<Node>().Select(n => n.Text.Replace(" *", "")));
+			Assert.Equal(Node(Enusa, "Address").Nodes.Cast<Node>().Select(n => n.Text), Node(Enusa, "Copy of Address").Nodes.Cast<Node>().Select(n => n.Text.Replace("*", "")));
 			Assert.Equal("Copy of Address", ((Definition)Node(Enusa, "Copy of Address", "Parse", "Copy of Address").Tag).GetDatatype().GetName());
 			Select(Enusa, "Copy of Address", "Parse", "Copy of Address");
 			Click(Dtd, "toolStripButtonDelete", Answer(DialogResult.Yes));
@@ -436,19 +445,21 @@ namespace CustMan.Tests
 		{
 			Definition def = Open("Name", "Parse", "Name");
 			Group group = (Group)Part(def, "Normalization");
-			Context(Part(def, "Trim"), "contextMenuItemInsertNode");
-			DefNode added = group.GetNodes()[1], upper = Part(def, "Uppercase");
+			DefNode upper = Part(def, "Uppercase");
+			Context(upper, "contextMenuItemInsertNode");
+			DefNode added = group.GetNodes()[2];
 			Assert.Equal(3, group.GetNodes().Count);
 			Assert.Equal(added, Shown);
-			// in its place: below Trim, above Uppercase, in the grown group, above the next group
-			Assert.True(added.GetYCoord() >= Part(def, "Trim").GetYCoord() + Part(def, "Trim").GetHeight() && upper.GetYCoord() >= added.GetYCoord() + added.GetHeight());
-			Assert.True(upper.GetYCoord() + upper.GetHeight() <= group.GetYCoord() + group.GetHeight() && group.GetYCoord() + group.GetHeight() <= Part(def, "Regex preprocessing").GetYCoord());
+			Assert.IsType<DefNodeNormalizationUppercase>(added); // the type that the menu item names, not that of the group's first node
+			// in its place: below Uppercase, in the grown group, above the next group
+			Assert.True(added.GetYCoord() >= upper.GetYCoord() + upper.GetHeight());
+			Assert.True(added.GetYCoord() + added.GetHeight() <= group.GetYCoord() + group.GetHeight() && group.GetYCoord() + group.GetHeight() <= Part(def, "Regex preprocessing").GetYCoord());
 			int upperY = upper.GetYCoord();
-			Context(added, "contextMenuItemMoveDown");
-			Assert.Equal(2, group.GetNodes().IndexOf(added));
-			Assert.Equal(upperY, added.GetYCoord()); // the two swap places
 			Context(added, "contextMenuItemMoveUp");
 			Assert.Equal(1, group.GetNodes().IndexOf(added));
+			Assert.Equal(upperY, added.GetYCoord()); // the two swap places
+			Context(added, "contextMenuItemMoveDown");
+			Assert.Equal(2, group.GetNodes().IndexOf(added));
 			Context(added, "contextMenuItemRemove");
 			Assert.Equal(new[] { "Trim", "Uppercase" }, group.GetNodes().Select(n => n.GetTitle()));
 			Assert.Null(Ex.mapping.GetCtrlByDef(added));

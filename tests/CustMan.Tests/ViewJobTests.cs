@@ -486,6 +486,11 @@ namespace CustMan.Tests
 		[Fact] // 60
 		public void FindUsageListsTheDefinitionsAndNavigatesToTheNode()
 		{
+			Get<ToolStripButton>(gui.Field<DTDFormView>("dtdview"), "toolStripButtonShowHideAncestors").PerformClick(); // the tree is not built anew on the way
+			Select("Name Match", DefinitionType.DEFINITION_MATCH, "Token match");
+			Get<CheckBox>(Editor(), "checkBoxUsed").Checked = false;
+			Apply();
+			gui.Click("saveToolStripMenuItem", DialogResult.Yes); // the tree marks the definition's type, then clears the mark
 			RightClick(FileNode("en_names.phx"));
 			Get<ToolStripMenuItem>(Files, "findUsageToolStripMenuItem").PerformClick();
 			Gui.Pump(() => true);

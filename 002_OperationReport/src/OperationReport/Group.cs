@@ -105,21 +105,37 @@ namespace FendeVel.BlueFusionPP
       return nodes.IndexOf(node) >= 0 && nodes.IndexOf(node) < nodes.Count - 1;
     }
 
-    // Inserts a new node of the contained type after node, or first when node is null, with the default size, in its place
-    // in the group: the later members and the nodes below the group move down, and the group grows, to make room for it.
+    // The node type that an insert title names: the node's own, else the first whose default title it is.
+    private string InsertType(DefNode node, string deftype)
+    {
+      string title = node.GetInsertTitle();
+      if (DefaultTitle(node.GetNodeTypeAsString(), deftype) == title)
+        return node.GetNodeTypeAsString();
+      foreach (BFPP.NodeType t in Enum.GetValues(typeof(BFPP.NodeType)))
+        if (t.ToString().StartsWith("NODE_") && DefaultTitle(NodeTypeEnumToString(t), deftype) == title)
+          return NodeTypeEnumToString(t);
+      return ContainedType();
+    }
+
+    // Inserts a new node after node (before a pattern extraction summary, which stays last), of the type that its insert
+    // title names, or first when node is null, of the contained type, with the default size, in its place in the group:
+    // the later members and the nodes and notes below the group move down, and the group grows, to make room for it.
     public DefNode AddNode(DefNode node)
     {
-      string type = ContainedType(), deftype = m_pDefinition.GetDefinitionTypeAsString(), gtype = GetNodeTypeAsString();
+      string deftype = m_pDefinition.GetDefinitionTypeAsString(), gtype = GetNodeTypeAsString();
+      string type = node == null ? ContainedType() : InsertType(node, deftype);
       if (type.Length == 0)
         return null;
       BFPP.NodeData g = Data(), n = new BFPP.NodeData { Type = NodeTypeStringToEnum(type), Owner = g.Owner, Title = DefaultTitle(type, deftype),
         Width = (uint)DefaultWidth(type, deftype), Height = (uint)DefaultHeight(type, deftype) };
-      int at = node == null ? 0 : g.Nodes.IndexOf(node.Data()) + 1, by = (int)n.Height + DefaultBottomSpacing(type, deftype);
+      int at = node == null ? 0 : g.Nodes.IndexOf(node.Data()) + (node is DefNodePatternExtractionSummary ? 0 : 1), by = (int)n.Height + DefaultBottomSpacing(type, deftype);
       n.X = g.X + DefaultLeftPadding(gtype, deftype);
       n.Y = at == 0 ? g.Y + DefaultTopPadding(gtype, deftype) : g.Nodes[at - 1].Y + (int)g.Nodes[at - 1].Height + DefaultBottomSpacing(type, deftype);
       for (int i = at; i < g.Nodes.Count; i++)
         g.Nodes[i].Y += by;
-      foreach (BFPP.NodeData below in g.Owner.AllNodes())
+      List<BFPP.NodeData> all = g.Owner.AllNodes();
+      all.AddRange(g.Owner.Notes);
+      foreach (BFPP.NodeData below in all)
         if (below.Y >= g.Y + g.Height && !g.Nodes.Contains(below))
           below.Y += by;
       g.Height += (uint)by;

@@ -48,7 +48,17 @@ namespace FendeVel.CustMan
 			this.buttonOK.Enabled = error == null;
 		}
 
+		// Enter: in a box that takes lines it adds a line, elsewhere it presses OK
 		public override void ClickOKButton()
+		{
+			TextBox box = this.ActiveControl as TextBox;
+			if (box == null || !box.AcceptsReturn)
+			{
+				PressOK();
+			}
+		}
+
+		private void PressOK()
 		{
 			if (!isnew || !this.buttonOK.Enabled)
 			{
@@ -69,7 +79,7 @@ namespace FendeVel.CustMan
 
 		private void OnClickButtonOK(object sender, EventArgs e)
 		{
-			ClickOKButton();
+			PressOK();
 		}
 
 		private void OnClickButtonCancel(object sender, EventArgs e)

@@ -1278,6 +1278,7 @@ namespace FendeVel.CustMan
             }
 
             // Update the Parsed Input tab
+            dataGridViewParsed.CurrentCell = null;  // Mono loses the new row when the columns go while it holds the current cell
             dataGridViewParsed.Columns.Clear();
 
             int index;
