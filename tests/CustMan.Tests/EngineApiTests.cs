@@ -215,8 +215,10 @@ namespace CustMan.Tests
 
 			Group patterns = AllDefinitions(sample.Enusa()).SelectMany(d => d.GetNodes()).OfType<GroupPatternExtraction>().First();
 			DefNode summary = patterns.GetNodes().Last();
-			Assert.IsType<DefNodePatternExtraction>(patterns.AddNode(summary)); // the type that the summary's insert title names
-			Assert.Equal(summary, patterns.GetNodes().Last()); // the summary stays last
+			DefNode pattern = patterns.AddNode(summary);
+			Assert.IsType<DefNodePatternExtraction>(pattern); // the type that the summary's insert title names
+			Assert.Equal(summary, patterns.GetNodes().Last()); // the summary stays last and moves down
+			Assert.True(summary.GetYCoord() >= pattern.GetYCoord() + pattern.GetHeight());
 		}
 
 		[Fact]
