@@ -310,8 +310,12 @@ namespace CustMan.Tests
 			string file = Path.Combine(work, "names.qkx");
 			Export(file);
 			string[] libraries = null;
+			string broken = Path.Combine(work, "broken.qkx"), folder = Directory.GetCurrentDirectory(), after = null;
+			File.WriteAllText(broken, "not a package");
 			Click("importToolStripMenuItem", DialogResult.Yes, f =>
 			{
+				Jobs.Get<TextBox>(f, "textBoxFilename").Text = broken; // its warning, then the current folder as it was
+				after = Directory.GetCurrentDirectory();
 				Jobs.Get<TextBox>(f, "textBoxFilename").Text = file;
 				Press(f, "nextButton");
 				libraries = Jobs.Get<ListView>(f, "listViewLibraryFiles").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
@@ -320,6 +324,7 @@ namespace CustMan.Tests
 			Gui.Pump(() => DataType("Copy of Name") != null);
 			Assert.NotNull(DataType("Copy of Name"));
 			Assert.Contains("en.chp", libraries); // the library files of the package, which the QKB holds already
+			Assert.Equal(folder, after);
 			Assert.EndsWith("*", gui.Form.Text);
 		}
 

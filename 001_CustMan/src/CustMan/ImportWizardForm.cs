@@ -537,6 +537,8 @@ namespace FendeVel.CustMan.Wizard
                 // make tempidrectory to work in
                 string thisfolder = DateTime.Now.ToString("yyMMddHHmmss") + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(thisfolder);
+                try
+                {
                 Directory.SetCurrentDirectory(thisfolder);
 
                 // copy import file to working location
@@ -583,9 +585,13 @@ namespace FendeVel.CustMan.Wizard
                     }
                 }
 
+                }
+                finally
+                {
                 // teardown working directory
                 Directory.SetCurrentDirectory(prevfolder);
                 Directory.Delete(workingpath + thisfolder, true);
+                }
             }
             catch (Exception ex)
             {
@@ -763,6 +769,8 @@ namespace FendeVel.CustMan.Wizard
                 // make tempidrectory to work in
                 string thisfolder = DateTime.Now.ToString("yyMMddHHmmss") + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(thisfolder);
+                try
+                {
                 Directory.SetCurrentDirectory(thisfolder);
 
                 // copy import file to working location
@@ -818,9 +826,13 @@ namespace FendeVel.CustMan.Wizard
                     }
                 }
 
+                }
+                finally
+                {
                 // teardown working directory
                 Directory.SetCurrentDirectory(prevfolder);
                 Directory.Delete(workingpath + thisfolder, true);
+                }
             }
             catch (Exception ex)
             {
@@ -847,6 +859,7 @@ namespace FendeVel.CustMan.Wizard
             {
                 // Fail
                 PopupMessageBox.Warning("The import process was not completed successfully.");
+                Vault.Instance().ChangedEventEnabled = true;
                 return;
             }
 
