@@ -1546,7 +1546,7 @@ namespace FendeVel.CustMan
                 for (int x = 0; x < dataGridViewParsed.SelectedCells.Count; x++) 
                 {
                     DataGridViewCell dgvc = dataGridViewParsed.SelectedCells[x];
-                    selected.Add(dataGridViewParsed.Rows[dgvc.RowIndex]);
+                    if (!selected.Contains(dataGridViewParsed.Rows[dgvc.RowIndex])) { selected.Add(dataGridViewParsed.Rows[dgvc.RowIndex]); }
                 }
 
                 foreach (DataGridViewRow dgvr in selected)
