@@ -69,13 +69,20 @@ namespace FendeVel.CustMan
             {
                 DIANode prev = i.GetTailNode();
                 this.diactrl.DeleteLink(i);
-                DIALinks l2 = this.dianode.GetLinks("OutLink");
-                foreach (DIALink o in l2)
+                if (transferlinks)
                 {
-                    DIANode next = o.GetHeadNode();
-                    this.diactrl.DeleteLink(o);
-                    this.diactrl.CreateLink(prev, next);
+                    DIALinks l2 = this.dianode.GetLinks("OutLink");
+                    foreach (DIALink o in l2)
+                    {
+                        DIANode next = o.GetHeadNode();
+                        this.diactrl.CreateLink(prev, next);
+                    }
                 }
+            }
+            DIALinks l3 = this.dianode.GetLinks("OutLink");
+            foreach (DIALink o in l3)
+            {
+                this.diactrl.DeleteLink(o);
             }
             this.diactrl.DeleteNode(this.dianode);
         }
