@@ -273,7 +273,7 @@ namespace CustMan.Tests
 			Assert.Empty(Node(Enusa, "Copy of Name").Nodes.Cast<Node>());
 		}
 
-		// 28: Delete removes a definition after the question; a definition that another one uses is refused with a message
+		// 28: Delete removes a definition after the question; a definition that another one uses can't be deleted, by the button or the key
 		[Fact]
 		public void DeleteRemovesADefinitionButRefusesOneInUse()
 		{
@@ -283,10 +283,7 @@ namespace CustMan.Tests
 			Assert.Equal(Node(Enusa, "Name"), Tree.SelectedNode);
 			Select(Enusa, "Name", "Parse", "Name");
 			Assert.False(Get<ToolStripItem>(Dtd, "toolStripButtonDelete").Enabled);
-			string refusal = null;
-			Dialogs(() => Call(Dtd, typeof(DTDFormView), "OnKeyDownTree", Tree, new KeyEventArgs(Keys.Delete)),
-				Answer(DialogResult.Yes), f => { refusal = Text(f); f.DialogResult = DialogResult.OK; });
-			Assert.Contains("another definition uses it", refusal);
+			Dialogs(() => Call(Dtd, typeof(DTDFormView), "OnKeyDownTree", Tree, new KeyEventArgs(Keys.Delete)));
 			Assert.NotNull(Node(Enusa, "Name", "Parse", "Name"));
 		}
 

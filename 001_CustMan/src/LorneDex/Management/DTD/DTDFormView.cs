@@ -534,7 +534,7 @@ namespace FendeVel.CustMan
 
         private void OnKeyDownTree(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && this.toolStripButtonDelete.Enabled)
             {
                 this.OnClickToolbarButtonDelete(null, null);
             }
