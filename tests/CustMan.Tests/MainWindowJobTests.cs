@@ -424,6 +424,10 @@ namespace CustMan.Tests
 			Assert.False(Qkb.Instance(false).HasLoadedLocales());
 			Gui.Pump(() => Jobs.Loaded(gui.Form));
 			Assert.NotNull(DataType("Name"));
+			CopyNameDatatype();
+			Click("parseDefinitionQuickEditorToolStripMenuItem", DialogResult.Cancel); // Cancel in the unsaved-changes question
+			Assert.NotNull(DataType("Copy of Name"));
+			Assert.Single(Log(1));
 		}
 
 		[Fact]

@@ -312,7 +312,7 @@ namespace FendeVel.CustMan
 			}
 
 			toolStripButtonSave.PerformClick();
-			return true;
+			return !toolStripButtonSave.Enabled;
 		}
 
 		private void ChangesToSave(bool notifyuser)
@@ -1917,7 +1917,10 @@ namespace FendeVel.CustMan
 		#region External/utilities
 		private void OnClickPDQEMenuItem(object sender, EventArgs e)
 		{
-			this.CheckForUnsavedChanges(CheckUnsavedReason.PDQE);
+			if (!this.CheckForUnsavedChanges(CheckUnsavedReason.PDQE))
+			{
+				return;
+			}
 			UnloadBeforeExternalToolLaunch();
 
 			// Pass the authentication server credentials on to the launched editor
