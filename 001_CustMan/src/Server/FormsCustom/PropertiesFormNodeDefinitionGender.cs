@@ -122,11 +122,9 @@ namespace FendeVel.CustMan
                 return;
             }
 
-            ParameterEntityValues genders = node.GetGenderValues();
-            List<ParameterEntityTriple> gvlist = genders.GetList();
-            foreach (ParameterEntityTriple p in gvlist)
+            foreach (ListViewItem lvi in listViewGenderValues.Items)
             {
-                if (p.GetName() == g.Valuename)
+                if (lvi.SubItems[1].Text == g.Valuename)
                 {
                     FendeVel.Windows.Forms.PopupMessageBox.Info("A gender with this name already exists.");
                     return;
