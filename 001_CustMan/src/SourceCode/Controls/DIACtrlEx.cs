@@ -1247,7 +1247,7 @@ namespace FendeVel.CustMan
             DIALib.DIALinks dialinks = ctrlnode.DIANode.GetLinks("InLink");
             foreach (DIALib.DIALink dialink in dialinks)
             {
-                DIANode dianode = dialink.GetHeadNode();
+                DIANode dianode = dialink.GetTailNode();
                 DIACtrlObject ctrlnode2 = this.mapping.GetCtrlByDIA(dianode);
                 children.Add(ctrlnode2);
             }
