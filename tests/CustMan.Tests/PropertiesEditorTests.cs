@@ -90,6 +90,9 @@ namespace CustMan.Tests
 			sample.Qkb.Save();
 			XElement saved = XDocument.Load(Path.Combine(sample.Path, "qkb.xml")).Descendants("node").First(n => (string)n.Attribute("title") == "Score threshold");
 			Assert.Contains(saved.Elements("setting"), s => s.Value == "42");
+			DefNodeTokenMappingExtraction map = (DefNodeTokenMappingExtraction)Node(sample.Enusa(), "Address Extraction", "Map to tokens");
+			map.SetDefaultToken("Street Number"); // the sorted list puts later tokens before it
+			Assert.Equal("Street Number", Get<ComboBox>(Fill(map), "comboBoxDefTok").SelectedItem);
 		}
 
 		[Fact]

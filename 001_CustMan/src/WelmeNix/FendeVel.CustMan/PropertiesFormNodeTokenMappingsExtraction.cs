@@ -142,13 +142,17 @@ namespace FendeVel.CustMan
 			comboBoxDefTok.Items.Add (Properties.Resources.TreeItem_None);
 			List<Token> toklist = node.GetDefinition().GetDatatype().GetTokens();
 			string deftok = node.GetDefaultToken();
-			int selectindex = 0;
 			foreach( Token tok in toklist )
 			{
-				int newindex = comboBoxDefTok.Items.Add (tok.GetName());
+				comboBoxDefTok.Items.Add (tok.GetName());
+			}
+			// Indices shift while the sorted list fills, so look up the final position by name.
+			int selectindex = comboBoxDefTok.Items.IndexOf(Properties.Resources.TreeItem_None);
+			foreach( Token tok in toklist )
+			{
 				if ( tok.GetName().Equals(deftok) )
 				{
-					selectindex = newindex;
+					selectindex = comboBoxDefTok.Items.IndexOf(tok.GetName());
 				}
 			}
 			comboBoxDefTok.SelectedIndex = selectindex;
