@@ -280,7 +280,10 @@ namespace FendeVel.CustMan
                     ListViewItem listViewItem = listViewScores.Items.Add(item.Key);
                     listViewItem.SubItems.Add(item.Value.ToString());
                     listViewItem.Tag = item.Key;
-                    listViewItem.ToolTipText = entityabbrevmapping.GetAbbreviationDescription(item.Key);
+                    if (entityabbrevmapping != null)
+                    {
+                        listViewItem.ToolTipText = entityabbrevmapping.GetAbbreviationDescription(item.Key);
+                    }
                 }
 
                 listViewScores.ShowItemToolTips = true;
