@@ -388,6 +388,8 @@ namespace FendeVel.CustMan
 			VaultFileFilter vff = (VaultFileFilter)rometf;
 
 			PropertiesFormBase.mut.WaitOne();
+			try
+			{
 			Vault vault = Vault.Instance();
 
 			List<VaultFile> files = null;
@@ -436,7 +438,11 @@ namespace FendeVel.CustMan
 			}
 			
 			e.Result = args;
-			PropertiesFormBase.mut.ReleaseMutex();
+			}
+			finally
+			{
+				PropertiesFormBase.mut.ReleaseMutex();
+			}
 		}
 
 		private void OnCompletedThreadedLibraryLoad(object sender,
@@ -449,7 +455,7 @@ namespace FendeVel.CustMan
 				RunWorkerCompletedEventHandler(OnCompletedThreadedLibraryLoad);
 			workers.Remove(worker);
 
-			if (e.Result == null)
+			if (e.Error != null || e.Result == null)
 			{
 				return;
 			}
