@@ -1170,9 +1170,7 @@ namespace FendeVel.CustMan.Wizard {
 		/// <param name="e">Event arguments.</param>
 		private void WizardControlField_FinishClick(object sender, EventArgs e) {
 			try {
-				if(File.Exists(results.Filename))
-					File.Delete(results.Filename);
-				File.Copy(results.TempZipName, results.Filename);
+				File.Copy(results.TempZipName, results.Filename, true);
 				File.Delete(results.TempZipName);
 				PopupMessageBox.Info("Export process complete");
 			}
