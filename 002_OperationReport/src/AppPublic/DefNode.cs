@@ -80,18 +80,18 @@ namespace FendeVel.BlueFusionPP
 
 		public virtual unsafe void AppendToReport(StreamWriter fs, String testinput)
 		{
-			fs.WriteLine("<Node name=\"" + this.GetTitle() + "\">");
+			fs.WriteLine("<Node name=\"" + System.Security.SecurityElement.Escape(this.GetTitle()) + "\">");
 			Output o;
 			InputUnparsed input = new InputUnparsed();
 			try { input.SetText(testinput); }
 			catch (BFExceptionSingle bfse)
-				{ fs.WriteLine("<Exception>" + bfse.GetMessage() + "</Exception>"); fs.WriteLine("</Node>"); return; }
+				{ fs.WriteLine("<Exception>" + System.Security.SecurityElement.Escape(bfse.GetMessage()) + "</Exception>"); fs.WriteLine("</Node>"); return; }
 			catch (Exception e)
-				{ fs.WriteLine("<Exception>" + e.Message + "</Exception>"); fs.WriteLine("</Node>"); return; }
+				{ fs.WriteLine("<Exception>" + System.Security.SecurityElement.Escape(e.Message) + "</Exception>"); fs.WriteLine("</Node>"); return; }
 			o = null;
 			try { o = this.GetUnparsedOutput(input, 85); }
-			catch (BFExceptionSingle bfse) { fs.WriteLine("<Exception>" + bfse.GetMessage() + "</Exception>"); }
-			catch (Exception e) { fs.WriteLine("<Exception>" + e.Message + "</Exception>"); }
+			catch (BFExceptionSingle bfse) { fs.WriteLine("<Exception>" + System.Security.SecurityElement.Escape(bfse.GetMessage()) + "</Exception>"); }
+			catch (Exception e) { fs.WriteLine("<Exception>" + System.Security.SecurityElement.Escape(e.Message) + "</Exception>"); }
 
 			if (input.m_pInput != null)
 			{
