@@ -192,13 +192,21 @@ namespace FendeVel.BlueFusionPP
     internal BFExceptionUsedByOther UsedBy(BFPP.DefinitionData target, string removedDatatype)
     {
       foreach (Locale l in Qkb.Instance(false).GetLoadedLocales(true))
-        if (l == this || this.Equals(l.GetParent()))
+        if (l == this || InheritsFrom(l, this))
           foreach (BFPP.DefinitionData d in l.m_pLocale.Definitions)
             if (d != target && !(l == this && d.Datatype == removedDatatype))
               foreach (BFPP.NodeData n in d.AllNodes())
                 if (n.Get("definition") == target.Name && l.Resolve(d.Datatype, target.Name) == target)
                   return new BFExceptionUsedByOther("The definition " + target.Name + " is used by " + d.Name + ".", l.GetISOName(), (DefinitionType)d.Type, d.Name);
       return null;
+    }
+
+    private static bool InheritsFrom(Locale l, Locale ancestor)
+    {
+      for (Locale p = l.GetParent(); p != null; p = p.GetParent())
+        if (ancestor.Equals(p))
+          return true;
+      return false;
     }
 
     private void CheckWritable()
