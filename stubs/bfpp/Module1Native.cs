@@ -1,5 +1,5 @@
 // Stand-in for the native Blue Fusion engine structs (namespace BFPP) and the MSVC runtime/STL pieces (namespace std)
-// that the decompiled Module1 files (main.cs, calroTra/bfpp.cs, NameC_C_0_da341c96c439.cs) reference.
+// that the decompiled Module1 files (Module1.StlAlgorithms.cs, Module1.CheckedIterators.cs, Module1.VectorMembers.cs) reference.
 // They only need to compile: nothing in the program calls these stubs, and the structs are only handled through pointers.
 using System;
 using System.Runtime.InteropServices;

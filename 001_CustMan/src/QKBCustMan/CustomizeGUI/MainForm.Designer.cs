@@ -1,2147 +1,609 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
-using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Docking;
 using FendeVel.Windows.Forms;
-
 namespace FendeVel.CustMan
 {
-	partial class MainForm
-	{
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.IContainer components = null;
+	/// <summary>
+	/// The primary container for all child windows. This is where menu control occurs. 
+	/// </summary>
+	public partial class MainForm : FormEx
+	{	
 
-		private MenuStrip menuStrip1;
-		private ToolStripMenuItem fileToolStripMenuItem;
-		private ToolStripMenuItem helpToolStripMenuItem;
-		private StatusStrip statusStrip1;
-		private ToolStrip toolStrip1;
-		private ToolStripButton toolStripButtonReload;
-		private ToolStripButton toolStripButtonSave;
-		private ToolStripContainer toolStripContainer2;
-		private ToolStripStatusLabel toolStripStatusLabel2;
-		private ToolStripSeparator toolStripSeparator1;
-		private ToolStripSeparator toolStripSeparator6;
-		private ToolStripMenuItem toolsToolStripMenuItem;
-		private ToolStripMenuItem optionsToolStripMenuItem;
-		private ToolStripButton toolStripButtonHelp;
-		private ToolStripSeparator toolStripSeparator2;
-		private ToolStripMenuItem saveToolStripMenuItem;
-		private ToolStripMenuItem reloadToolStripMenuItem;
-		private ToolStripMenuItem importToolStripMenuItem;	
-		private ToolStripMenuItem exportToolStripMenuItem;	
-		private ToolStripMenuItem exitToolStripMenuItem;	
-		private ToolStripMenuItem externalToolsToolStripMenuItem;
-		private ToolStripSeparator toolStripSeparator4;
-		private ToolStripMenuItem helpTopicsToolStripMenuItem;
-        private ToolStripMenuItem qKBHelpToolStripMenuItem;
-		private ToolStripSeparator toolStripSeparator5;
-		private ToolStripMenuItem aboutToolStripMenuItem;
-		#region Menu: View
-		private ToolStripMenuItem viewToolStripMenuItem;
-		private ToolStripMenuItem dataTypesWindowToolStripMenuItem;
-		private ToolStripMenuItem filesWindowToolStripMenuItem;		
-		private ToolStripMenuItem propertiesWindowToolStripMenuItem;
-		private ToolStripMenuItem testWindowToolStripMenuItem;
-		private ToolStripMenuItem returnToDefaultToolStripMenuItem;
-		private Timer timerStartup;
-		private ToolStripMenuItem gridOptionsToolStripMenuItem;
-		#endregion
-		private ToolStripMenuItem parseDefinitionQuickEditorToolStripMenuItem;
-		private ToolStripMenuItem grammarEditorToolStripMenuItem;
-		private ToolStripMenuItem vocabulToolStripMenuItem;
-		private ToolStripMenuItem regexLibraryEditorToolStripMenuItem;
-		private ToolStripMenuItem phoneticsEditorToolStripMenuItem;
-		private ToolStripMenuItem chopTableEditorToolStripMenuItem;
-		private ToolStripMenuItem schemeBuilderToolStripMenuItem;
-		private ToolStripSeparator toolStripSeparator7;
-		private ToolStripMenuItem notesWindowToolStripMenuItem;
-		private ToolStripButton toolStripButtonOpen;
-		private ToolStripMenuItem openToolStripMenuItem;
-		private ToolStripProgressBar toolStripProgressBar1;
-		private ToolStripSeparator toolStripSeparator8;
-        private ToolStripMenuItem errorLogWindowToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator3;
-        private ToolStripMenuItem diffViewerToolStripMenuItem;
-        private ToolStripMenuItem mergeToolToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator10;
-        private ToolStripMenuItem zoomInToolStripMenuItem;
-        private ToolStripMenuItem zoomOutToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator9;
-
-        #region Docking Variables
-		private Crownwood.DotNetMagic.Docking.DockingManager dockingmanager = null;
-		private Crownwood.DotNetMagic.Docking.Content propertiescontent = null;
-		private Crownwood.DotNetMagic.Docking.Content testcontent = null;
-		private Crownwood.DotNetMagic.Docking.Content dtdcontent = null;
-		private Crownwood.DotNetMagic.Docking.Content filescontent = null;
-		private Crownwood.DotNetMagic.Docking.Content notescontent = null;
-        private Crownwood.DotNetMagic.Docking.Content errorlogcontent = null;
-		#endregion
-		#region Docking View Variables
-		private PropertiesFormView propertiesview = null;
-		private TestingFormView testview = null;
-		private DTDFormView dtdview = null;
-		private FilesFormView filesview = null;
-		private DiagramFormView diagramview = null;
-		private NotesFormView notesview = null;
-        private ErrorLogFormView errorlogview = null;
-		#endregion
-
-		private string cliQkbPath = "";
-		private ExternalTools externaltools = new ExternalTools();
-		private string loaderrorstring = string.Empty;
-		private int loaderrorcount = 0;
-		
-		private FendeVel.Windows.Forms.FlagIcons fi = new FendeVel.Windows.Forms.FlagIcons();
-		private bool disableFileNotifications = false;
-
-		public MainForm(string path)
+		protected override string HelpFile()
 		{
-			cliQkbPath = path;
-
-			try
-			{
-				// Initializes the components in this object
-				this.InitializeComponent();
-				this.CreateHandle();
-
-				#region Load and load and return preference variables
-				this.LoadState();
-				#endregion
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_StartingApp, ex);
-			}
-		}
-
-		public string AuthServerUserID { private get; set; }
-
-		public string AuthServerPassword { private get; set; }
-
-		/// <summary>
-		/// Completes the loading process of this object.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void OnFormLoad(object sender, EventArgs e)
-		{
-			try
-			{
-				#region Settings and configuration
-                string fileChanges = Unity.DotNetCurVer.DFCurVer.ReadSystemConfigSetting("CUSTOMIZE", "DISABLE_FILE_NOTIFICATIONS");
-                if (fileChanges.Length > 0 && Convert.ToUInt32(fileChanges) != 0)
-                {
-                    disableFileNotifications = true;
-                }
-                else
-                {
-                    disableFileNotifications = false;
-                }
-
-				ChangesToSave(false);
-				this.Text = Application.ProductName;
-				LoadDefaultArrangement();
-				LoadDockingConfig();
-				LoadUserSettings();
-				#endregion
-
-				#region QKB Startup
-				bool loadQKB = GetStartupQKB();
-
-				if (loadQKB == false)
-				{
-					this.OnCompletedThreadedQKBLoad(this, null);
-
-					if (cliQkbPath.Length > 0)
-					{
-						QkbOpen(cliQkbPath);
-					}
-
-					return;
-				}
-
-				if (!LoadQKBandVault())
-				{
-					this.OnCompletedThreadedQKBLoad(this, null);
-
-					return;
-				}
-				#endregion
-			}
-			catch (FendeVel.BlueFusionPP.BFExceptionSingle bexc)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_StartingApp, bexc);
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_StartingApp, ex);
-			}
-		}
-
-		private void OnFocusDeactivate(object sender, EventArgs e)
-		{
-			if (diagramview != null)
-			{
-				diagramview.HideTooltip();
-			}
-		}
-
-		private void OnFormClosing(object sender, FormClosingEventArgs e)
-		{
-			bool result = CheckForUnsavedChanges(CheckUnsavedReason.Close);
-
-			if (!result)
-			{
-				e.Cancel = true;
-				return;
-			}
-
-			ClearViews();
-			UnloadQKBandVault();
-
-			FendeVel.Platform.Licensing lic = new FendeVel.Platform.Licensing();
-			lic.ShutDown();
-
-			SaveUserSettings();
-			SaveDockingConfig();
-
-			// Save off the current window state
-			this.SaveState();
-		}
-
-		private enum CheckUnsavedReason
-		{
-			PDQE,
-			Open,
-			Close,
-			Reload,
-			Import
-		}
-
-		private bool CheckForUnsavedChanges(CheckUnsavedReason reason)
-		{
-			try
-			{
-				if (propertiesview.CheckUnsavedChanges() || notesview.CheckUnsavedChanges())
-				{
-					return false;
-				}
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_During_Exec, ex);
-				return false;
-			}
-		
-
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-
-			bool protect = false;
-			StringCollection dirtyLocales = new StringCollection();
-            List<FendeVel.BlueFusionPP.Locale> loadLocalesList = qkb.GetLoadedLocales(true);
-
-			foreach (FendeVel.BlueFusionPP.Locale lc in loadLocalesList)
-			{
-				string desc = lc.GetDescription();
-
-				if (lc.GetDirty() && !dirtyLocales.Contains(desc))
-				{
-					protect = true;
-					dirtyLocales.Add(desc);
-				}
-			}
-
-			StringBuilder dirty = new StringBuilder();
-			foreach (string lode in dirtyLocales)
-			{
-				dirty.Append(lode);
-				dirty.Append(Environment.NewLine);
-			}
-
-			if (!protect)
-			{
-				return true;
-			}
-
-			string message = string.Empty;
-
-			switch(reason)
-			{
-				case CheckUnsavedReason.PDQE:
-					message = Properties.Resources.QKB_DirtyLocalesUnloadForPDQE;
-					break;
-
-				case CheckUnsavedReason.Close:
-					message = Properties.Resources.QKB_DirtyLocalesClosing;
-					break;
-
-				case CheckUnsavedReason.Reload:
-					message = Properties.Resources.QKB_DirtyLocalesReloading;
-					break;
-
-				case CheckUnsavedReason.Open:
-					message = Properties.Resources.QKB_DirtyLocalesOpen;
-					break;
-
-				case CheckUnsavedReason.Import:
-					message = Properties.Resources.QKB_DirtyLocalesImport;
-					break;
-			}
-
-			DialogResult saveAnswer = PopupMessageBox.YesNoCancelQuestion(
-				string.Format(message, dirty.ToString()));
-			
-			if (saveAnswer == DialogResult.Cancel)
-			{
-				return false;
-			}
-			else if (saveAnswer == DialogResult.No)
-			{
-				return true;
-			}
-
-			toolStripButtonSave.PerformClick();
-			return !toolStripButtonSave.Enabled;
-		}
-
-		private void ChangesToSave(bool notifyuser)
-		{
-			if (notifyuser == true)
-			{
-				toolStripButtonSave.Enabled = true;
-				this.saveToolStripMenuItem.Enabled = true;
-				string text = this.Text.TrimEnd(new char[] { '*' });
-				text += '*';
-				this.Text = text;
-			}
-			else
-			{
-				toolStripButtonSave.Enabled = false;
-				this.saveToolStripMenuItem.Enabled = false;
-				string text = this.Text.TrimEnd(new char[] { '*' });
-				this.Text = text;
-			}
-		}
-
-		private bool CheckForInvalid(out string definitions)
-		{
-			definitions = string.Empty;
-			bool error = false;
-
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-            List<FendeVel.BlueFusionPP.Locale> loadLocalesList = qkb.GetLoadedLocales(true);
-
-			foreach (FendeVel.BlueFusionPP.Locale lc in loadLocalesList)
-			{
-				// Use the locale to get the datatype objects...
-                List<FendeVel.BlueFusionPP.Datatype> types = lc.GetDatatypes(true);
-
-				foreach (FendeVel.BlueFusionPP.Datatype type in types)
-				{
-                    List<FendeVel.BlueFusionPP.Definition> defs = lc.GetDefinitions(type, FendeVel.BlueFusionPP.DefinitionType.DEFINITION_PARSE, false);
-
-					foreach (FendeVel.BlueFusionPP.Definition de in defs)
-					{
-						string reason = string.Empty;
-						if (!de.GetValid(ref reason))
-						{
-							string name = string.Format("Data Type = {0}   Definition = {1} : {2}\r\n",
-								type.GetName(), de.GetName(), reason);
-							definitions += name;
-							error = true;
-						}
-					}
-				}
-			}
-
-			return error;
-		}
-
-		private void CheckForVault40Upgrade(string qkb)
-		{
-			string val = qkb.TrimEnd(new char[] { '\\' });
-			string u40 = Path.Combine(val, "upgrade.40");
-			if (File.Exists(u40))
-			{
-				return;
-			}
-
-			string v40 = Path.Combine(val, "qltykb.db");
-			if (!File.Exists(v40))
-			{
-				v40 = Path.Combine(val, "qltykb.xml");
-				if (!File.Exists(v40))
-				{
-					return;
-				}
-			}
-
-			// ask user
-			DialogResult result = PopupMessageBox.YesNoQuestion("The meta data for this Quality Knowledge Base needs to be upgraded\r\nto the latest version. This process may take several minutes.\r\nDo you want to upgrade the meta data now?");
-			if (result != DialogResult.Yes)
-			{
-				return;
-			}
-
-			string args = string.Format("-s \"{0}\" -t \"{1}\" -l \"{2}\"", v40, val, Path.Combine(val, "convert.log"));
-			ExternalTools launch = new ExternalTools();
-			int ret = launch.LaunchToolApplicationSynch(FendeVel.CustMan.ExternalTools.ToolApplication.Dfv40Convert, args);
-
-			if (ret == 0)
-			{
-				TextWriter tw = new StreamWriter(u40);
-				tw.WriteLine("version=40");
-				tw.Close();
-				PopupMessageBox.Info("Meta data conversion completed successfully");
-			}
-			else
-			{
-                PopupMessageBox.Warning("An error occurred during the meta data conversion.\r\nSee " + Path.Combine(val, "convert.log") + " for details.");
-			}
-		}
-
-		private void LoadDefaultArrangement()
-		{
-			if (null != dockingmanager)
-			{
-				dockingmanager.Dispose();
-			}
-
-			dockingmanager = new Crownwood.DotNetMagic.Docking.DockingManager(toolStripContainer2.ContentPanel, Crownwood.DotNetMagic.Common.VisualStyle.Office2003);
-
-			dockingmanager.ResizeBarColor = Color.FromKnownColor(KnownColor.ActiveBorder);
-			dockingmanager.ContentHidden += new Crownwood.DotNetMagic.Docking.DockingManager.ContentHandler(OnDockingContentHidden);
-			dockingmanager.ContentShown += new Crownwood.DotNetMagic.Docking.DockingManager.ContentHandler(OnDockingContentShown);
-
-			#region Content: Diagram
-
-			if (diagramview == null)
-			{
-				diagramview = new DiagramFormView();
-				diagramview.toolStripButtonLayout.Click += new EventHandler(RearrangeDiagramView);
-				diagramview.SelectionChanged += new SelectedEventHandler(OnSelectionChangedDiagramView);
-				diagramview.DefinitionChanged += new ObjectChangedEventHandler(OnPropertiesObjectDirty);
-				diagramview.FindUsageSearchInvalid += new EventHandler(OnDiagramViewFindUsageSearchInvalid);
-				diagramview.ShowProperties += new EventHandler(OnShowProperties);
-                diagramview.ZoomFactorChanged += new EventHandler(OnZoomFactorChanged);
-
-				diagramview.TopLevel = false;
-				diagramview.Dock = DockStyle.Fill;
-				diagramview.KeyPreview = true;
-				diagramview.Show();
-
-				toolStripContainer2.ContentPanel.Controls.Add(diagramview);
-			}
-
-			// Sets what forms goes inside of the Document area, which should always be the diagram.  Put this up here
-			// so that it is close to the top.  It shows up on top in the overview plus it is needed for sizing the 
-			// controls on the panel.
-			dockingmanager.InnerControl = diagramview;
-
-			#endregion Content: Diagram
-
-			#region Content: Testing
-			if (testview == null)
-			{
-				testview = new TestingFormView();
-			}
-
-			testcontent = dockingmanager.Contents.Add(testview, Properties.Resources.TestView_Title);
-			testcontent.FloatingSize = new Size(220, 300);
-			dockingmanager.AddContentWithState(testcontent, Crownwood.DotNetMagic.Docking.State.DockBottom);
-            #endregion
-			
-			#region Content: DTD View
-			if (dtdview == null)
-			{
-				dtdview = new DTDFormView(fi);
-				dtdview.SelectionChanged += new SelectedEventHandler(OnSelectionChangedDTDView);
-				dtdview.BeforeSelectionChanged += new CancelSelectedEventHandler(OnBeforeSelectionChangedDTDView);
-				dtdview.ObjectChanged += new ObjectChangedEventHandler(OnPropertiesObjectDirty);
-				dtdview.ShowProperties += new EventHandler(OnShowProperties);
-			}
-			dtdcontent = dockingmanager.Contents.Add(dtdview, Properties.Resources.DTDView_Title);
-			dtdcontent.FloatingSize = new Size(220, 300);
-			WindowContent wc = dockingmanager.AddContentWithState(dtdcontent, Crownwood.DotNetMagic.Docking.State.DockLeft);
-			#endregion
-			
-			#region Content: Files
-			if (filesview == null)
-			{
-				filesview = new FilesFormView();
-				filesview.NavigateToNode += new ObjectChangedEventHandler(OnFilesViewNavigateToNode);
-			}
-			filescontent = dockingmanager.Contents.Add(filesview, Properties.Resources.FilesView_Title);
-			filescontent.FloatingSize = new Size(220, 300);
-			dockingmanager.AddContentToWindowContent(filescontent, wc);
-			#endregion
-			
-			#region Content: Properties
-			if (propertiesview == null)
-			{
-				propertiesview = new PropertiesFormView();
-				propertiesview.ObjectChanged += new ObjectChangedEventHandler(OnObjectChangedPropertiesView);
-				propertiesview.DefinitionReload += new ObjectChangedEventHandler(OnDefinitionReloadPropertiesView);
-				propertiesview.AllowParsedInputChanged += new EventHandler(OnPropertiesAllowParsedInputChanged);
-				propertiesview.ObjectDirty += new ObjectChangedEventHandler(OnPropertiesObjectDirty);
-				propertiesview.EditDefinition += new SelectedEventHandler(OnEditDefinition);
-			}
-			propertiescontent = dockingmanager.Contents.Add(propertiesview, Properties.Resources.PropertiesView_Title);
-			propertiescontent.FloatingSize = new Size(220, 300);
-			dockingmanager.AddContentToWindowContent(propertiescontent, wc);
-			#endregion
-			
-			#region Content: Notes
-			if (notesview == null)
-			{
-				notesview = new NotesFormView();
-				notesview.ObjectChanged += new ObjectChangedEventHandler(OnObjectChangedNotesView);
-			}
-			notescontent = dockingmanager.Contents.Add(notesview, Properties.Resources.NotesView_Title);
-			notescontent.FloatingSize = new Size(220, 300);
-			dockingmanager.AddContentToWindowContent(notescontent, wc);
-			#endregion
-
-			#region Content: Error Log
-			if ( errorlogview == null )
-			{
-				errorlogview = new ErrorLogFormView();
-			}
-			errorlogcontent = dockingmanager.Contents.Add( errorlogview, Properties.Resources.ErrorLogView_Title);
-			errorlogcontent.FloatingSize = new Size( 220, 300 );
-			dockingmanager.AddContentToWindowContent( errorlogcontent, wc );
-			#endregion
-		}
-
-		private void OnDockingContentShown(Content c, EventArgs cea)
-		{
-			if (c.FullTitle.Contains(Properties.Resources.TestView_Title))
-			{
-				this.testWindowToolStripMenuItem.Checked = true;
-			}
-
-			if (c.FullTitle.Contains(Properties.Resources.DTDView_Title))
-			{
-				this.dataTypesWindowToolStripMenuItem.Checked = true;
-			}
-
-			if (c.FullTitle.Contains(Properties.Resources.FilesView_Title))
-			{
-				this.filesWindowToolStripMenuItem.Checked = true;
-			}
-
-			if (c.FullTitle.Contains(Properties.Resources.PropertiesView_Title))
-			{
-				this.propertiesWindowToolStripMenuItem.Checked = true;
-			}
-
-			if (c.FullTitle.Contains(Properties.Resources.NotesView_Title))
-			{
-				this.notesWindowToolStripMenuItem.Checked = true;
-			}
-			if (c.FullTitle.Contains(Properties.Resources.ErrorLogView_Title))
-			{
-				this.errorLogWindowToolStripMenuItem.Checked = true;
-			}
-		}
-
-		private void OnDockingContentHidden(Content c, EventArgs cea) 
-		{
-			if (c.FullTitle.Contains(Properties.Resources.TestView_Title))
-			{
-				this.testWindowToolStripMenuItem.Checked = false;
-			}
-
-			if (c.FullTitle.Contains(Properties.Resources.DTDView_Title))
-			{
-				this.dataTypesWindowToolStripMenuItem.Checked = false;
-			}
-
-			if (c.FullTitle.Contains(Properties.Resources.FilesView_Title))
-			{
-				this.filesWindowToolStripMenuItem.Checked = false;
-			}
-
-			if (c.FullTitle.Contains(Properties.Resources.PropertiesView_Title))
-			{
-				this.propertiesWindowToolStripMenuItem.Checked = false;
-			}
-
-			if (c.FullTitle.Contains(Properties.Resources.NotesView_Title))
-			{
-				this.notesWindowToolStripMenuItem.Checked = false;
-			}
-			if (c.FullTitle.Contains(Properties.Resources.ErrorLogView_Title))
-			{
-				this.errorLogWindowToolStripMenuItem.Checked = false;
-			}
-		}
-
-		private void UpdateViewMenu()
-		{
-			this.testWindowToolStripMenuItem.Checked = testcontent.Visible;
-			this.dataTypesWindowToolStripMenuItem.Checked = dtdcontent.Visible;
-			this.filesWindowToolStripMenuItem.Checked = filescontent.Visible;
-			this.propertiesWindowToolStripMenuItem.Checked = propertiescontent.Visible;
-			this.notesWindowToolStripMenuItem.Checked = notescontent.Visible;
-			this.errorLogWindowToolStripMenuItem.Checked = errorlogcontent.Visible;
-		}
-
-		private bool LoadDockingConfig()
-		{	
-			string docking_config = Environment.GetEnvironmentVariable(Properties.Resources.Environment_Var_APPDATA);
-			docking_config += Properties.Resources.Docking_Config_Path;
-			docking_config += Properties.Resources.Docking_Config_File;
-		
-			if (!File.Exists(docking_config))
-			{
-				return false;
-			}
-
-			try
-			{
-				if (null != dockingmanager)
-				{
-					dockingmanager.LoadConfigFromFile(docking_config);
-                }
-			}
-			catch (Exception ex)
-			{
-                PopupMessageBox.Warning("The last used docking arrangement cannot be loaded and the defautls will now be used.\n\n" + ex.Message);
-				try
-				{
-					File.Delete(docking_config);
-				}
-				catch { }
-			}
-			UpdateViewMenu();
-
-			return true;
-		}
-
-		private void SaveDockingConfig()
-		{
-			if (null == dockingmanager)
-			{
-				return;
-			}
-
-			string docking_config = Environment.GetEnvironmentVariable(Properties.Resources.Environment_Var_APPDATA);
-			docking_config += Properties.Resources.Docking_Config_Path;
-
-			// Check to see if the folder exists, create it if not
-			Directory.CreateDirectory(docking_config);
-
-			docking_config += Properties.Resources.Docking_Config_File;
-
-			bool ok = false;
-			int tries = 0;
-			System.Timers.Timer timer = new System.Timers.Timer();
-			timer.Interval = 500.0;
-			timer.AutoReset = false;
-			timer.Elapsed += delegate(Object o, System.Timers.ElapsedEventArgs uh)
-			{
-				TrySaveDockingConfig(docking_config, (tries > 3), out ok);
-			};
-
-			TrySaveDockingConfig(docking_config, false, out ok);
-			while (!ok && tries < 3)
-			{
-				tries++;
-				timer.Start();
-			}
-		}
-
-		private void TrySaveDockingConfig(string docking_config, bool dothrow, out bool ok)
-		{
-			ok = true;
-			try
-			{
-				dockingmanager.SaveConfigToFile(docking_config);
-			}
-			catch (System.IO.IOException)
-			{
-				ok = false;
-				if (dothrow)
-				{
-					throw;
-				}
-			}
-		}
-
-		private void ReturnToDefaultDocking()
-		{
-			if (null == dockingmanager) {return;}
-
-			System.Windows.Forms.DialogResult dlgresult = PopupMessageBox.YesNoQuestion(Properties.Resources.Prompt_ReturnToDefaultDocking);
-			if (dlgresult == System.Windows.Forms.DialogResult.No) { return; }
-
-			// Only kill off any saved configuration, will build a new default one at window exit
-			string docking_config = Environment.GetEnvironmentVariable(Properties.Resources.Environment_Var_APPDATA);
-			docking_config += Properties.Resources.Docking_Config_Path;
-			docking_config += Properties.Resources.Docking_Config_File;
-
-			if (File.Exists(docking_config))
-			{
-				File.Delete(docking_config);
-			}
-
-			dockingmanager.HideAllContents();
-			LoadDefaultArrangement();
-			dockingmanager.ShowAllContents();
-		}
-
-		public void UpdatePropertiesDockingWindowTitle(string title)
-		{
-			propertiescontent.FullTitle = title;
-		}
-
-		public void UpdateTestingDockingWindowTitle(string title)
-		{
-			testcontent.FullTitle = title;
-		}
-
-		public void UpdateNotesDockingWindowTitle(string title)
-		{
-			notescontent.FullTitle = title;
-		}
-
-		public void UpdateErrorLogDockingWindowTitle(string title)
-		{
-			errorlogcontent.FullTitle = title;
-		}
-
-		private bool GetStartupQKB()
-		{
-			if (cliQkbPath.Length > 0)
-			{
-				SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath, cliQkbPath);
-				return false;
-			}
-
-			string startmode = string.Empty;
-			string path = string.Empty;
-
-			// Determine startup QKB mode
-			startmode = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LoadOnStartup);
-			if (startmode == SettingDictionary.StartupMode.none.ToString())
-			{
-				return false;
-			}
-			else if (startmode == SettingDictionary.StartupMode.last.ToString() || startmode.Length == 0)
-			{
-				path = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-
-				if (path.Length == 0)
-				{
-					// Retrieve registry value
-					path = FendeVel.Unity.DotNetCurVer.DFCurVer.ReadUserAppConfigSetting("QKB", "Path");
-					if (path.Length == 0)
-					{
-						path = FendeVel.Unity.DotNetCurVer.DFCurVer.ReadSystemAppConfigSetting("QKB", "Path");
-
-						if (path.Length == 0)
-						{
-							// Do nothing but return
-							return false;
-						}
-					}
-				}
-				SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath, path);
-				return true;
-			}
-			else if (startmode == SettingDictionary.StartupMode.active.ToString())
-			{
-				// Retrieve registry value
-                path = FendeVel.Unity.DotNetCurVer.DFCurVer.ReadUserAppConfigSetting("QKB", "Path");
-				if (path.Length == 0)
-				{
-                    path = FendeVel.Unity.DotNetCurVer.DFCurVer.ReadSystemAppConfigSetting("QKB", "Path");
-
-					if (path.Length == 0)
-					{
-						// Do nothing but return
-						return false;
-					}
-				}
-				SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath, path);
-				return true;
-			}
-			return false;
-		}
-
-		private void ClearViews()
-		{
-			if (dtdview != null)
-			{
-				dtdview.Clear();
-			}
-
-			if (filesview != null)
-			{
-				filesview.Clear();
-			}
-
-			if (diagramview != null)
-			{
-				diagramview.Fill(null);
-			}
-
-			if (propertiesview != null)
-			{
-				propertiesview.Fill(null, false);
-			}
-
-			if (testview != null)
-			{
-				testview.Fill(null);
-			}
-
-			if (notesview != null)
-			{
-				notesview.Fill(null);
-			}
-
-			if (errorlogview != null)
-			{
-				errorlogview.Fill(string.Empty);
-			}
-
-			SetToolStripMenusAndButtons(false);
-			this.Text = Application.ProductName;
-		}
-
-		private bool LoadQKBandVault()
-		{
-			ClearViews();
-
-			// Give some on-screen busy indication during load...
-			this.Cursor = Cursors.AppStarting; 
-			diagramview.SetCursor(Cursors.AppStarting);
-		
-			string qkbpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-			FendeVel.BlueFusionPP.Vault vault;
-			FendeVel.BlueFusionPP.Qkb qkb;
-
-			#region initializations before we read the qkb: related to 'vault'
-			try
-			{
-				CheckForVault40Upgrade(qkbpath);
-
-				string workingpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Environment, SettingDictionary.SettingKey.WorkingPath);
-
-				vault = FendeVel.BlueFusionPP.Vault.Instance();
-				vault.ChangedEventEnabled = false;
-				vault.Create(qkbpath, workingpath);
-				if (vault.Changed == null && !disableFileNotifications)
-				{
-					vault.Changed +=new FendeVel.BlueFusionPP.VaultFileEventHandler(OnVaultFileChanged);
-				}
-
-                if (FendeVel.BlueFusionPP.Qkb.InstanceExists())
-                {
-                    qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-                    qkb.Release();
-                }
-
-				qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-				string experimental = Unity.DotNetCurVer.DFCurVer.ReadSystemConfigSetting("CUSTOMIZE", "ENABLE_EXPERIMENTAL");
-				if (experimental.Length > 0 && Convert.ToUInt32(experimental) != 0)
-				{
-					qkb.EnableExperimental(true);
-				}
-				else
-				{
-					qkb.EnableExperimental(false);
-				}
-				qkb.SetPath(qkbpath);
-
-				SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath, qkbpath);
-			}
-			catch (FendeVel.BlueFusionPP.BFExceptionSingle bexc)
-			{
-				PopupMessageBox.Error(string.Format(Properties.Resources.Failed_SetQKBPath, qkbpath), bexc);
-				this.OnCompletedThreadedQKBLoad(this, null);
-
-				return false;
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(string.Format(Properties.Resources.Failed_SetQKBPath, qkbpath), ex);
-				this.OnCompletedThreadedQKBLoad(this, null);
-
-				return false;
-			}
-			#endregion
-
-			SetStatus(Properties.Resources.Splash_InitQKB);
-            timerStartup.Enabled = true;
-            toolStripProgressBar1.Visible = true;
-
-			BackgroundWorker bw = new BackgroundWorker();
-			bw.DoWork += new DoWorkEventHandler(OnBeginThreadedQKBLoad);
-			bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnCompletedThreadedQKBLoad);
-
-			bw.RunWorkerAsync();
-			return true;
+			return "dfU_Cstm_11000.html";
 		}
 
 		/// <summary>
-		/// Assists with threading issues associated with BackgroundWorker object.  In summary:
-		/// 1) The time it takes to open the QKB is way quicker then actually drawing the .NET objects
-		///    therefore this portion must occur in the main thread (DrawDiagram() for example).
-		/// 2) The filesview.Load() method loads the Treelist .NET object, therefore it too must 
-		///    must occur after the arguments to this method are both known and occur in the main thread.
+		/// Clean up any resources being used.
 		/// </summary>
-		private void OnBeginThreadedQKBLoad(object sender, DoWorkEventArgs e)
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose( bool disposing )
 		{
-			try
+			if ( disposing && ( components != null ) ) 
 			{
-				SetStatus(Properties.Resources.Splash_LoadingFiles);
-				string qkbpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-				filesview.ThreadSafeLoad(qkbpath);
+				components.Dispose();
 			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_LoadingFilesView, ex);
-			}
-
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			qkb.ClearLoadedLocales();
-            List<FendeVel.BlueFusionPP.LocalePair> localelist = qkb.AvailableLocales();
-			StringBuilder loaderrorsb = new StringBuilder();
-
-			loaderrorcount = 0;
-			string locs = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.Locales);
-			string[] lcs = locs.Split('|');
-			foreach (string lc in lcs)
-			{
-				if (lc.Length >= 5)
-				{
-                    string ldesc = lc;
-
-					foreach(FendeVel.BlueFusionPP.LocalePair lp in localelist)
-					{
-                        if (lp.GetISOName() == lc)
-						{
-                            ldesc = lp.GetDescription();
-							break;
-						
-						}
-					}
-					try
-					{
-                        SetStatus(string.Format(Properties.Resources.Splash_LoadingLocale, ldesc));
-						FendeVel.BlueFusionPP.Locale lcobj = qkb.ActivateLocale(lc);
-
-						FendeVel.BlueFusionPP.BFExceptionMultiple errs = lcobj.GetLoadErrors();
-						string warn = Properties.Resources.LoadingLocaleErrorWarn;
-						if (errs.OnlyWarnings())
-						{
-							warn = Properties.Resources.LoadingLocaleOnlyWarn;
-						}
-
-                        System.Collections.Specialized.StringCollection errlist = errs.GetErrors();
-						if (errlist.Count > 0)
-						{
-							loaderrorsb.AppendFormat(warn, lc, string.Empty);
-							loaderrorcount++;
-                            foreach (string err in errlist)
-							{
-								loaderrorsb.AppendFormat("{0}{1}", err, System.Environment.NewLine);
-							}
-						}
-					}
-					catch (FendeVel.BlueFusionPP.BFExceptionSingle bexc)
-					{
-						loaderrorsb.AppendFormat(Properties.Resources.LoadingLocaleErrorWarn, lc, bexc.GetMessage());
-						loaderrorcount++;
-					}
-					catch (FendeVel.BlueFusionPP.BFExceptionMultiple mexc)
-					{
-                        System.Collections.Specialized.StringCollection errlist = mexc.GetErrors();
-						string warn = Properties.Resources.LoadingLocaleErrorWarn;
-
-						if (mexc.OnlyWarnings())
-						{
-							warn = Properties.Resources.LoadingLocaleOnlyWarn;
-						}
-
-						if (errlist.Count > 0)
-						{
-							loaderrorsb.AppendFormat(warn, lc, string.Empty);
-                            foreach (string err in errlist)
-							{
-								loaderrorsb.AppendFormat("{0}{1}", err, System.Environment.NewLine);
-							}
-						}
-						else
-						{
-							loaderrorsb.AppendFormat(warn, lc, mexc.Message);
-						}
-
-						loaderrorcount++;
-					}
-					catch (Exception ex)
-					{
-						loaderrorsb.AppendFormat(Properties.Resources.LoadingLocaleErrorWarn, lc, ex.Message);
-						loaderrorcount++;
-					}
-				}
-			}
-			loaderrorstring = loaderrorsb.ToString();
-
-			// Have to clear any data on the BG thread
-            List<FendeVel.BlueFusionPP.Locale> localeList = qkb.GetLoadedLocales(true);
-			{
-				foreach (FendeVel.BlueFusionPP.Locale lcobj in localeList)
-				{
-					lcobj.ClearDirtyFlags();
-				}
-			}
-			return;
+			base.Dispose( disposing );
 		}
 
-		private void OnCompletedThreadedQKBLoad(object sender, RunWorkerCompletedEventArgs e)
-		{
-            timerStartup.Enabled = false;
-            toolStripProgressBar1.Visible = false;
-            SetStatus(Properties.Resources.Splash_Ready);
-
-            FendeVel.BlueFusionPP.Vault vault = FendeVel.BlueFusionPP.Vault.Instance();
-            vault.ChangedEventEnabled = true;
-			this.Cursor = Cursors.WaitCursor; 
-			diagramview.SetCursor(Cursors.WaitCursor); 
-		
-			#region VIEW: Set up the load
-			diagramview.Fill(null);
-
-			filesview.Fill();
-			if (filesview.QKBName.Length > 0)
-			{
-				this.Text = Application.ProductName + " - " + filesview.QKBName;
-			}
-			else
-			{
-                this.Text = Application.ProductName;
-			}
-		
-			dtdview.Fill();
-			dtdview.RestoreTreeState();
-			dtdview.ReturnSelection();
-			#endregion
-
-			#region VIEW: Set up The selection state
-			if (diagramview.SetSelectedNodeBySavedContext())
-			{
-				FendeVel.BlueFusionPP.DefNode dn = diagramview.GetCurrentSelectedNode();
-				if (null != dn)
-				{
-					propertiesview.Fill(dn, false);
-					testview.Fill(dn);
-					notesview.Fill(dn);
-				}
-			}
-			#endregion
-
-			SetToolStripMenusAndButtons(true);
-
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			this.toolStripButtonReload.Enabled = (qkb.LoadedLocaleCount() != 0 ? true : false);
-			this.reloadToolStripMenuItem.Enabled = (qkb.LoadedLocaleCount() != 0 ? true : false);
-            this.exportToolStripMenuItem.Enabled = (qkb.LoadedLocaleCount() != 0 ? true : false);
-            this.importToolStripMenuItem.Enabled = (qkb.LoadedLocaleCount() != 0 ? true : false);
-
-			if (loaderrorcount > 0)
-			{
-                errorlogview.Fill(loaderrorstring);
-				if (false == this.errorLogWindowToolStripMenuItem.Checked)  
-				{
-					dockingmanager.ShowContent(errorlogcontent);
-				}
-
-				errorlogcontent.BringToFront();
-				PopupMessageBox.Warning(Properties.Resources.QKB_LoadErrors);
-			}
-			else if (qkb.LoadedLocaleCount() > 0)
-			{
-                errorlogview.Fill(Properties.Resources.QKB_OpenSuccess);
-			}
-			else
-			{
-				errorlogview.Fill(string.Empty);
-			}
-
-            this.Cursor = Cursors.Default;
-			diagramview.SetCursor(Cursors.Default);
-		}
-
-		private void UnloadQKBandVault()
-		{
-			// Destroys the Vault
-			try
-			{
-				FendeVel.BlueFusionPP.Vault vault = FendeVel.BlueFusionPP.Vault.Instance();
-				vault.Release();
-				
-				if (!disableFileNotifications)
-				{
-					vault.Changed -= new FendeVel.BlueFusionPP.VaultFileEventHandler(OnVaultFileChanged);
-				}
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_ReleasingVault, ex);
-			}
-			
-			// Destroys the Qkb
-			try
-			{
-				if (FendeVel.BlueFusionPP.Qkb.InstanceExists())
-				{
-					FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-					qkb.Release();
-				}
-			}
-			catch (FendeVel.BlueFusionPP.BFExceptionSingle bexc)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_ReleasingQKB, bexc);
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_ReleasingQKB, ex);
-			}
-		}
-
-		public void WaitWhileBusyLoading()
-		{
-			this.Cursor = Cursors.WaitCursor;
-			while (propertiesview.IsBusyLoading())
-			{
-				System.Threading.Thread.Sleep(200);
-				System.Windows.Forms.Application.DoEvents();
-			}
-			this.Cursor = Cursors.Default;
-		}
-
-        /// <summary>
-        /// This method will be called once every second. It is used only when file-loading
-        /// is taking a long time, so that the user gets some visual display of work-in-progress.
-        /// </summary>
-        private void OnTickTimerStartup(object sender, EventArgs e)
-        {
-            this.toolStripProgressBar1.PerformStep();
-            if (this.toolStripProgressBar1.Value >= this.toolStripProgressBar1.Maximum)
-            {
-                this.toolStripProgressBar1.Value = this.toolStripProgressBar1.Minimum;
-            }
-        }
-
-		#region Status Bar Methods
-        /// <summary>
-        /// This method retrieves the current text of the main window status bar.
-        /// </summary>
-		private string GetStatus()
-		{
-			return toolStripStatusLabel2.Text;
-		}
-
-		private delegate void SetStatusCallback(string status);
+		#region Windows Form Designer generated code
 
 		/// <summary>
-        /// This method is meant to be called by all threads.  It may be safely called
-        /// from any thread and will cause the main thread to display the string argument 
-        /// on the status bar.
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
 		/// </summary>
-		/// <param name="status">An arbitrary string that will be displayed in the status bar</param>
-		private void SetStatus(string status)
+		private void InitializeComponent()
 		{
-            if (InvokeRequired)
-            {
-                this.Invoke(new SetStatusCallback(SetStatus), status);
-                return;
-            }
+			this.components = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+			this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.reloadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
+			this.importToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.exportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.dataTypesWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.errorLogWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.filesWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.notesWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.propertiesWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.testWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+			this.returnToDefaultToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+			this.gridOptionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.externalToolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.parseDefinitionQuickEditorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+			this.chopTableEditorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.grammarEditorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.phoneticsEditorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.regexLibraryEditorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.schemeBuilderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.vocabulToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+			this.mergeToolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.diffViewerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator10 = new System.Windows.Forms.ToolStripSeparator();
+			this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpTopicsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.qKBHelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+			this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+			this.toolStripStatusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
+			this.toolStripProgressBar1 = new System.Windows.Forms.ToolStripProgressBar();
+			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+			this.toolStripButtonOpen = new System.Windows.Forms.ToolStripButton();
+			this.toolStripButtonSave = new System.Windows.Forms.ToolStripButton();
+			this.toolStripButtonReload = new System.Windows.Forms.ToolStripButton();
+			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+			this.toolStripButtonHelp = new System.Windows.Forms.ToolStripButton();
+			this.toolStripContainer2 = new System.Windows.Forms.ToolStripContainer();
+			this.timerStartup = new System.Windows.Forms.Timer(this.components);
+			this.zoomInToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.zoomOutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
+			this.menuStrip1.SuspendLayout();
+			this.statusStrip1.SuspendLayout();
+			this.toolStrip1.SuspendLayout();
+			this.toolStripContainer2.TopToolStripPanel.SuspendLayout();
+			this.toolStripContainer2.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// menuStrip1
+			// 
+			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem,
+            this.viewToolStripMenuItem,
+            this.toolsToolStripMenuItem,
+            this.helpToolStripMenuItem});
+			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+			this.menuStrip1.Name = "menuStrip1";
+			this.menuStrip1.Size = new System.Drawing.Size(632, 24);
+			this.menuStrip1.TabIndex = 0;
+			this.menuStrip1.Text = "menuStrip1";
+			// 
+			// fileToolStripMenuItem
+			// 
+			this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.openToolStripMenuItem,
+            this.saveToolStripMenuItem,
+            this.reloadToolStripMenuItem,
+            this.toolStripSeparator8,
+            this.importToolStripMenuItem,
+            this.exportToolStripMenuItem,
+            this.toolStripSeparator6,
+            this.exitToolStripMenuItem});
+			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+			this.fileToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
+			this.fileToolStripMenuItem.Text = "File";
+			// 
+			// openToolStripMenuItem
+			// 
+			this.openToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("openToolStripMenuItem.Image")));
+			this.openToolStripMenuItem.Name = "openToolStripMenuItem";
+			this.openToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+			this.openToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+			this.openToolStripMenuItem.Text = "Open";
+			this.openToolStripMenuItem.Click += new System.EventHandler(this.OnClickToolbarButtonOpen);
+			// 
+			// saveToolStripMenuItem
+			// 
+			this.saveToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.Save;
+			this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
+			this.saveToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+			this.saveToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+			this.saveToolStripMenuItem.Text = "Save";
+			this.saveToolStripMenuItem.Click += new System.EventHandler(this.OnClickToolbarButtonSave);
+			// 
+			// reloadToolStripMenuItem
+			// 
+			this.reloadToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.Refresh;
+			this.reloadToolStripMenuItem.Name = "reloadToolStripMenuItem";
+			this.reloadToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
+			this.reloadToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+			this.reloadToolStripMenuItem.Text = "Reload";
+			this.reloadToolStripMenuItem.Click += new System.EventHandler(this.OnClicktoolbarButtonReload);
+			// 
+			// toolStripSeparator8
+			// 
+			this.toolStripSeparator8.Name = "toolStripSeparator8";
+			this.toolStripSeparator8.Size = new System.Drawing.Size(154, 6);
+			// 
+			// importToolStripMenuItem
+			// 
+			this.importToolStripMenuItem.Name = "importToolStripMenuItem";
+			this.importToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+			this.importToolStripMenuItem.Text = "Import...";
+			this.importToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuFileImport);
+			// 
+			// exportToolStripMenuItem
+			// 
+			this.exportToolStripMenuItem.Name = "exportToolStripMenuItem";
+			this.exportToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+			this.exportToolStripMenuItem.Text = "Export...";
+			this.exportToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuFileExport);
+			// 
+			// toolStripSeparator6
+			// 
+			this.toolStripSeparator6.Name = "toolStripSeparator6";
+			this.toolStripSeparator6.Size = new System.Drawing.Size(154, 6);
+			// 
+			// exitToolStripMenuItem
+			// 
+			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+			this.exitToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+			this.exitToolStripMenuItem.Text = "Exit";
+			this.exitToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuFileExit);
+			// 
+			// viewToolStripMenuItem
+			// 
+			this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.dataTypesWindowToolStripMenuItem,
+            this.errorLogWindowToolStripMenuItem,
+            this.filesWindowToolStripMenuItem,
+            this.notesWindowToolStripMenuItem,
+            this.propertiesWindowToolStripMenuItem,
+            this.testWindowToolStripMenuItem,
+            this.toolStripSeparator3,
+            this.returnToDefaultToolStripMenuItem,
+            this.toolStripSeparator2,
+            this.zoomInToolStripMenuItem,
+            this.zoomOutToolStripMenuItem,
+            this.toolStripSeparator9,
+            this.gridOptionsToolStripMenuItem});
+			this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
+			this.viewToolStripMenuItem.Size = new System.Drawing.Size(41, 20);
+			this.viewToolStripMenuItem.Text = "View";
+			// 
+			// dataTypesWindowToolStripMenuItem
+			// 
+			this.dataTypesWindowToolStripMenuItem.Name = "dataTypesWindowToolStripMenuItem";
+			this.dataTypesWindowToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.dataTypesWindowToolStripMenuItem.Text = "Data Types Window";
+			this.dataTypesWindowToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuViewDataTypesWindow);
+			// 
+			// errorLogWindowToolStripMenuItem
+			// 
+			this.errorLogWindowToolStripMenuItem.Name = "errorLogWindowToolStripMenuItem";
+			this.errorLogWindowToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.errorLogWindowToolStripMenuItem.Text = "Error Log Window";
+			this.errorLogWindowToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuViewErrorLogWindow);
+			// 
+			// filesWindowToolStripMenuItem
+			// 
+			this.filesWindowToolStripMenuItem.Name = "filesWindowToolStripMenuItem";
+			this.filesWindowToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.filesWindowToolStripMenuItem.Text = "Files Window";
+			this.filesWindowToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuViewFilesWindow);
+			// 
+			// notesWindowToolStripMenuItem
+			// 
+			this.notesWindowToolStripMenuItem.Name = "notesWindowToolStripMenuItem";
+			this.notesWindowToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.notesWindowToolStripMenuItem.Text = "Notes Window";
+			this.notesWindowToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuViewNotesWindow);
+			// 
+			// propertiesWindowToolStripMenuItem
+			// 
+			this.propertiesWindowToolStripMenuItem.Name = "propertiesWindowToolStripMenuItem";
+			this.propertiesWindowToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.propertiesWindowToolStripMenuItem.Text = "Properties Window";
+			this.propertiesWindowToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuViewPropertiesWindow);
+			// 
+			// testWindowToolStripMenuItem
+			// 
+			this.testWindowToolStripMenuItem.Name = "testWindowToolStripMenuItem";
+			this.testWindowToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.testWindowToolStripMenuItem.Text = "Test Window";
+			this.testWindowToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuViewTestWindow);
+			// 
+			// toolStripSeparator3
+			// 
+			this.toolStripSeparator3.Name = "toolStripSeparator3";
+			this.toolStripSeparator3.Size = new System.Drawing.Size(206, 6);
+			// 
+			// returnToDefaultToolStripMenuItem
+			// 
+			this.returnToDefaultToolStripMenuItem.Name = "returnToDefaultToolStripMenuItem";
+			this.returnToDefaultToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.returnToDefaultToolStripMenuItem.Text = "Return to Default Docking";
+			this.returnToDefaultToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuViewReturnDefault);
+			// 
+			// toolStripSeparator2
+			// 
+			this.toolStripSeparator2.Name = "toolStripSeparator2";
+			this.toolStripSeparator2.Size = new System.Drawing.Size(206, 6);
+			// 
+			// gridOptionsToolStripMenuItem
+			// 
+			this.gridOptionsToolStripMenuItem.Name = "gridOptionsToolStripMenuItem";
+			this.gridOptionsToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.gridOptionsToolStripMenuItem.Text = "Grid Options...";
+			this.gridOptionsToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuViewGridOptions);
+			// 
+			// toolsToolStripMenuItem
+			// 
+			this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.externalToolsToolStripMenuItem,
+            this.toolStripSeparator4,
+            this.mergeToolToolStripMenuItem,
+            this.diffViewerToolStripMenuItem,
+            this.toolStripSeparator10,
+            this.optionsToolStripMenuItem});
+			this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
+			this.toolsToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+			this.toolsToolStripMenuItem.Text = "Tools";
+			// 
+			// externalToolsToolStripMenuItem
+			// 
+			this.externalToolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.parseDefinitionQuickEditorToolStripMenuItem,
+            this.toolStripSeparator7,
+            this.chopTableEditorToolStripMenuItem,
+            this.grammarEditorToolStripMenuItem,
+            this.phoneticsEditorToolStripMenuItem,
+            this.regexLibraryEditorToolStripMenuItem,
+            this.schemeBuilderToolStripMenuItem,
+            this.vocabulToolStripMenuItem});
+			this.externalToolsToolStripMenuItem.Name = "externalToolsToolStripMenuItem";
+			this.externalToolsToolStripMenuItem.Size = new System.Drawing.Size(242, 22);
+			this.externalToolsToolStripMenuItem.Text = "Other QKB Editors";
+			// 
+			// parseDefinitionQuickEditorToolStripMenuItem
+			// 
+			this.parseDefinitionQuickEditorToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.ParseTool_16;
+			this.parseDefinitionQuickEditorToolStripMenuItem.Name = "parseDefinitionQuickEditorToolStripMenuItem";
+			this.parseDefinitionQuickEditorToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+			this.parseDefinitionQuickEditorToolStripMenuItem.Text = "Parse Definition Quick Editor";
+			this.parseDefinitionQuickEditorToolStripMenuItem.Click += new System.EventHandler(this.OnClickPDQEMenuItem);
+			// 
+			// toolStripSeparator7
+			// 
+			this.toolStripSeparator7.Name = "toolStripSeparator7";
+			this.toolStripSeparator7.Size = new System.Drawing.Size(217, 6);
+			// 
+			// chopTableEditorToolStripMenuItem
+			// 
+			this.chopTableEditorToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.ChopTableEditor_16;
+			this.chopTableEditorToolStripMenuItem.Name = "chopTableEditorToolStripMenuItem";
+			this.chopTableEditorToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+			this.chopTableEditorToolStripMenuItem.Text = "Chop Table Editor";
+			this.chopTableEditorToolStripMenuItem.Click += new System.EventHandler(this.OnClickChopTableEditorMenuItem);
+			// 
+			// grammarEditorToolStripMenuItem
+			// 
+			this.grammarEditorToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.GrammarEditor_16;
+			this.grammarEditorToolStripMenuItem.Name = "grammarEditorToolStripMenuItem";
+			this.grammarEditorToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+			this.grammarEditorToolStripMenuItem.Text = "Grammar Editor";
+			this.grammarEditorToolStripMenuItem.Click += new System.EventHandler(this.OnClickGrammarEditorMenuItem);
+			// 
+			// phoneticsEditorToolStripMenuItem
+			// 
+			this.phoneticsEditorToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.PhonetXEditor_16;
+			this.phoneticsEditorToolStripMenuItem.Name = "phoneticsEditorToolStripMenuItem";
+			this.phoneticsEditorToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+			this.phoneticsEditorToolStripMenuItem.Text = "Phonetics Editor";
+			this.phoneticsEditorToolStripMenuItem.Click += new System.EventHandler(this.OnClickPhoneticsEditorMenuItem);
+			// 
+			// regexLibraryEditorToolStripMenuItem
+			// 
+			this.regexLibraryEditorToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.RegexlibEditor_16;
+			this.regexLibraryEditorToolStripMenuItem.Name = "regexLibraryEditorToolStripMenuItem";
+			this.regexLibraryEditorToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+			this.regexLibraryEditorToolStripMenuItem.Text = "Regex Library Editor";
+			this.regexLibraryEditorToolStripMenuItem.Click += new System.EventHandler(this.OnClickRegexLibEditorMenuItem);
+			// 
+			// schemeBuilderToolStripMenuItem
+			// 
+			this.schemeBuilderToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.SchemeBuilder_16;
+			this.schemeBuilderToolStripMenuItem.Name = "schemeBuilderToolStripMenuItem";
+			this.schemeBuilderToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+			this.schemeBuilderToolStripMenuItem.Text = "Scheme Builder";
+			this.schemeBuilderToolStripMenuItem.Click += new System.EventHandler(this.OnClickSchemeBuilderMenuItem);
+			// 
+			// vocabulToolStripMenuItem
+			// 
+			this.vocabulToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.VocabularyEditor_16;
+			this.vocabulToolStripMenuItem.Name = "vocabulToolStripMenuItem";
+			this.vocabulToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+			this.vocabulToolStripMenuItem.Text = "Vocabulary Editor";
+			this.vocabulToolStripMenuItem.Click += new System.EventHandler(this.OnClickVocabularyMenuItem);
+			// 
+			// toolStripSeparator4
+			// 
+			this.toolStripSeparator4.Name = "toolStripSeparator4";
+			this.toolStripSeparator4.Size = new System.Drawing.Size(239, 6);
+			// 
+			// mergeToolToolStripMenuItem
+			// 
+			this.mergeToolToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.cmtgui_16;
+			this.mergeToolToolStripMenuItem.Name = "mergeToolToolStripMenuItem";
+			this.mergeToolToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.F1)));
+			this.mergeToolToolStripMenuItem.Size = new System.Drawing.Size(242, 22);
+			this.mergeToolToolStripMenuItem.Text = "QKB Merge Tool";
+			this.mergeToolToolStripMenuItem.Click += new System.EventHandler(this.OnClickMergeToolMenuItem);
+			// 
+			// diffViewerToolStripMenuItem
+			// 
+			this.diffViewerToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.qkbmt_viewer_16;
+			this.diffViewerToolStripMenuItem.Name = "diffViewerToolStripMenuItem";
+			this.diffViewerToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.F2)));
+			this.diffViewerToolStripMenuItem.Size = new System.Drawing.Size(242, 22);
+			this.diffViewerToolStripMenuItem.Text = "QKB Difference Viewer";
+			this.diffViewerToolStripMenuItem.Click += new System.EventHandler(this.OnClickDiffViewerMenuItem);
+			// 
+			// toolStripSeparator10
+			// 
+			this.toolStripSeparator10.Name = "toolStripSeparator10";
+			this.toolStripSeparator10.Size = new System.Drawing.Size(239, 6);
+			// 
+			// optionsToolStripMenuItem
+			// 
+			this.optionsToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.Options16;
+			this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
+			this.optionsToolStripMenuItem.Size = new System.Drawing.Size(242, 22);
+			this.optionsToolStripMenuItem.Text = "Options...";
+			this.optionsToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuToolsOptions);
+			// 
+			// helpToolStripMenuItem
+			// 
+			this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpTopicsToolStripMenuItem,
+            this.qKBHelpToolStripMenuItem,
+            this.toolStripSeparator5,
+            this.aboutToolStripMenuItem});
+			this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+			this.helpToolStripMenuItem.Size = new System.Drawing.Size(40, 20);
+			this.helpToolStripMenuItem.Text = "Help";
+			// 
+			// helpTopicsToolStripMenuItem
+			// 
+			this.helpTopicsToolStripMenuItem.Image = global::FendeVel.CustMan.Properties.Resources.help;
+			this.helpTopicsToolStripMenuItem.Name = "helpTopicsToolStripMenuItem";
+			this.helpTopicsToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
+			this.helpTopicsToolStripMenuItem.Size = new System.Drawing.Size(181, 22);
+			this.helpTopicsToolStripMenuItem.Text = "Help Topics";
+			this.helpTopicsToolStripMenuItem.Click += new System.EventHandler(this.OnClickToolbarButtonHelp);
+			// 
+			// qKBHelpToolStripMenuItem
+			// 
+			this.qKBHelpToolStripMenuItem.Name = "qKBHelpToolStripMenuItem";
+			this.qKBHelpToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F2;
+			this.qKBHelpToolStripMenuItem.Size = new System.Drawing.Size(181, 22);
+			this.qKBHelpToolStripMenuItem.Text = "QKB Help Topics";
+			this.qKBHelpToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuHelpQKB);
+			// 
+			// toolStripSeparator5
+			// 
+			this.toolStripSeparator5.Name = "toolStripSeparator5";
+			this.toolStripSeparator5.Size = new System.Drawing.Size(178, 6);
+			// 
+			// aboutToolStripMenuItem
+			// 
+			this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+			this.aboutToolStripMenuItem.Size = new System.Drawing.Size(181, 22);
+			this.aboutToolStripMenuItem.Text = "About Customize...";
+			this.aboutToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuHelpAbout);
+			// 
+			// statusStrip1
+			// 
+			this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripStatusLabel2,
+            this.toolStripProgressBar1});
+			this.statusStrip1.Location = new System.Drawing.Point(0, 567);
+			this.statusStrip1.Name = "statusStrip1";
+			this.statusStrip1.Size = new System.Drawing.Size(632, 22);
+			this.statusStrip1.TabIndex = 1;
+			this.statusStrip1.Text = "statusStrip1";
+			// 
+			// toolStripStatusLabel2
+			// 
+			this.toolStripStatusLabel2.Name = "toolStripStatusLabel2";
+			this.toolStripStatusLabel2.Size = new System.Drawing.Size(515, 17);
+			this.toolStripStatusLabel2.Spring = true;
+			this.toolStripStatusLabel2.Text = "Ready";
+			this.toolStripStatusLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// toolStripProgressBar1
+			// 
+			this.toolStripProgressBar1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.toolStripProgressBar1.Name = "toolStripProgressBar1";
+			this.toolStripProgressBar1.Size = new System.Drawing.Size(100, 16);
+			this.toolStripProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Continuous;
+			// 
+			// toolStrip1
+			// 
+			this.toolStrip1.Dock = System.Windows.Forms.DockStyle.None;
+			this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripButtonOpen,
+            this.toolStripButtonSave,
+            this.toolStripButtonReload,
+            this.toolStripSeparator1,
+            this.toolStripButtonHelp});
+			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+			this.toolStrip1.Name = "toolStrip1";
+			this.toolStrip1.Size = new System.Drawing.Size(632, 25);
+			this.toolStrip1.Stretch = true;
+			this.toolStrip1.TabIndex = 3;
+			this.toolStrip1.Text = "toolStrip1";
+			// 
+			// toolStripButtonOpen
+			// 
+			this.toolStripButtonOpen.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonOpen.Image = global::FendeVel.CustMan.Properties.Resources.FolderOpen;
+			this.toolStripButtonOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripButtonOpen.Name = "toolStripButtonOpen";
+			this.toolStripButtonOpen.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonOpen.Text = "Open a Quality Knowledge Base";
+			this.toolStripButtonOpen.Click += new System.EventHandler(this.OnClickToolbarButtonOpen);
+			// 
+			// toolStripButtonSave
+			// 
+			this.toolStripButtonSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonSave.Image = global::FendeVel.CustMan.Properties.Resources.Save;
+			this.toolStripButtonSave.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripButtonSave.Name = "toolStripButtonSave";
+			this.toolStripButtonSave.Size = new System.Drawing.Size(23, 22);
+			this.toolStripButtonSave.Text = "Save";
+			this.toolStripButtonSave.Click += new System.EventHandler(this.OnClickToolbarButtonSave);
+			// 
+			// toolStripButtonReload
+			// 
+			this.toolStripButtonReload.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonReload.Image = global::FendeVel.CustMan.Properties.Resources.Refresh;
+			this.toolStripButtonReload.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripButtonReload.Name = "toolStripButtonReload";
+			this.toolStripButtonReload.Size = new System.Drawing.Size(23, 22);
+			this.toolStripButtonReload.Text = "Reload";
+			this.toolStripButtonReload.ToolTipText = "Reload the QKB";
+			this.toolStripButtonReload.Click += new System.EventHandler(this.OnClicktoolbarButtonReload);
+			// 
+			// toolStripSeparator1
+			// 
+			this.toolStripSeparator1.Name = "toolStripSeparator1";
+			this.toolStripSeparator1.Size = new System.Drawing.Size(6, 25);
+			// 
+			// toolStripButtonHelp
+			// 
+			this.toolStripButtonHelp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonHelp.Image = global::FendeVel.CustMan.Properties.Resources.help;
+			this.toolStripButtonHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripButtonHelp.Name = "toolStripButtonHelp";
+			this.toolStripButtonHelp.Size = new System.Drawing.Size(23, 22);
+			this.toolStripButtonHelp.Text = "Help";
+			this.toolStripButtonHelp.Click += new System.EventHandler(this.OnClickToolbarButtonHelp);
+			// 
+			// toolStripContainer2
+			// 
+			// 
+			// toolStripContainer2.ContentPanel
+			// 
+			this.toolStripContainer2.ContentPanel.Size = new System.Drawing.Size(632, 518);
+			this.toolStripContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.toolStripContainer2.Location = new System.Drawing.Point(0, 24);
+			this.toolStripContainer2.Name = "toolStripContainer2";
+			this.toolStripContainer2.Size = new System.Drawing.Size(632, 543);
+			this.toolStripContainer2.TabIndex = 5;
+			this.toolStripContainer2.Text = "toolStripContainer2";
+			// 
+			// toolStripContainer2.TopToolStripPanel
+			// 
+			this.toolStripContainer2.TopToolStripPanel.Controls.Add(this.toolStrip1);
+			// 
+			// timerStartup
+			// 
+			this.timerStartup.Interval = 1000;
+			this.timerStartup.Tick += new System.EventHandler(this.OnTickTimerStartup);
+			// 
+			// zoomInToolStripMenuItem
+			// 
+			this.zoomInToolStripMenuItem.Name = "zoomInToolStripMenuItem";
+			this.zoomInToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+Plus";
+			this.zoomInToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Oemplus)));
+			this.zoomInToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.zoomInToolStripMenuItem.Text = "Zoom In";
+			this.zoomInToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuZoomIn);
+			// 
+			// zoomOutToolStripMenuItem
+			// 
+			this.zoomOutToolStripMenuItem.Name = "zoomOutToolStripMenuItem";
+			this.zoomOutToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+Minus";
+			this.zoomOutToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.OemMinus)));
+			this.zoomOutToolStripMenuItem.Size = new System.Drawing.Size(209, 22);
+			this.zoomOutToolStripMenuItem.Text = "Zoom Out";
+			this.zoomOutToolStripMenuItem.Click += new System.EventHandler(this.OnClickMenuZoomOut);
+			// 
+			// toolStripSeparator9
+			// 
+			this.toolStripSeparator9.Name = "toolStripSeparator9";
+			this.toolStripSeparator9.Size = new System.Drawing.Size(206, 6);
+			// 
+			// MainForm
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(632, 589);
+			this.Controls.Add(this.toolStripContainer2);
+			this.Controls.Add(this.statusStrip1);
+			this.Controls.Add(this.menuStrip1);
+			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.MainMenuStrip = this.menuStrip1;
+			this.Name = "MainForm";
+			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+			this.Deactivate += new System.EventHandler(this.OnFocusDeactivate);
+			this.Load += new System.EventHandler(this.OnFormLoad);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
+			this.menuStrip1.ResumeLayout(false);
+			this.menuStrip1.PerformLayout();
+			this.statusStrip1.ResumeLayout(false);
+			this.statusStrip1.PerformLayout();
+			this.toolStrip1.ResumeLayout(false);
+			this.toolStrip1.PerformLayout();
+			this.toolStripContainer2.TopToolStripPanel.ResumeLayout(false);
+			this.toolStripContainer2.TopToolStripPanel.PerformLayout();
+			this.toolStripContainer2.ResumeLayout(false);
+			this.toolStripContainer2.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 
-			this.toolStripStatusLabel2.Text = status;
-		}
-		#endregion Main form status bar methods
-
-		private void OnBeforeSelectionChangedDTDView(object o, CancelEventArgs e)
-		{
-			if (propertiesview.CheckUnsavedChanges() || notesview.CheckUnsavedChanges())
-			{
-				e.Cancel = true;
-			}
-		}
-
-		private void OnSelectionChangedDTDView(object o)
-		{
-			this.Cursor = Cursors.WaitCursor;
-
-			try
-			{
-				diagramview.Fill(o);
-				propertiesview.Fill(o, false);
-				testview.Fill(o);
-				notesview.Fill(o);
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_During_Exec, ex);
-			}
-
-			this.Cursor = Cursors.Default;
-		}
-
-		private void RearrangeDiagramView(object o, EventArgs e)
-		{
-			this.Cursor = Cursors.WaitCursor;
-			
-			if (propertiesview.CheckUnsavedChanges() || notesview.CheckUnsavedChanges())
-			{
-				diagramview.SetSelection(diagramview.GetLastSelectedNode());
-				this.Cursor = Cursors.Default;
-				return;
-			}
-
-			diagramview.OnClickToolbarLayout(o, e);
-
-            FendeVel.BlueFusionPP.DefNode node = diagramview.GetCurrentSelectedNode();
-			propertiesview.Fill(node, false);
-			testview.Fill(node);
-			notesview.Fill(node);
-
-			this.Cursor = Cursors.Default;
-		}
-
-		private void OnSelectionChangedDiagramView(object o)
-		{
-			this.Cursor = Cursors.WaitCursor;
-
-			try
-			{
-				if (propertiesview.CheckUnsavedChanges() || notesview.CheckUnsavedChanges())
-				{
-					diagramview.SetSelection(diagramview.GetLastSelectedNode());
-					this.Cursor = Cursors.Default;
-					return;
-				}
-
-				if (o == null)
-				{
-					dtdview.SaveOffSelection();
-					dtdview.ReturnSelection();
-					this.Cursor = Cursors.Default;
-					return;
-				}
-
-                FendeVel.BlueFusionPP.DefNode node = diagramview.GetCurrentSelectedNode();
-
-				if (node != null)
-				{
-					if (diagramview.SetSelection(node))
-					{
-						propertiesview.Fill(node, false);
-						testview.Fill(node);
-						notesview.Fill(node);
-					}
-				}
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_During_Exec, ex);
-			}
-			this.Cursor = Cursors.Default;
-		}
-		
-		private void OnObjectChangedPropertiesView(object o)
-		{
-			this.Cursor = Cursors.WaitCursor;
-			#region Elements' Gender Code Special Case 
-			if (o.GetType().BaseType.Equals(typeof(FendeVel.BlueFusionPP.DefNode)))
-			{
-				FendeVel.BlueFusionPP.Group group;
-				FendeVel.BlueFusionPP.DefNode dn = (FendeVel.BlueFusionPP.DefNode)o;
-
-				group = dn.GetGroup();
-				if (null != group)
-				{								
-					while (null != group.GetGroup())
-					{
-						group = group.GetGroup();
-					}
-				
-					if (group.GetType().Equals(typeof(FendeVel.BlueFusionPP.GroupTokenGender)))
-					{
-						FendeVel.BlueFusionPP.Definition prdef = dn.GetDefinition();
-						dtdview.RefreshObject(prdef);
-						propertiesview.Fill(o, false);
-						testview.Fill(o);
-						diagramview.Fill(prdef);
-						this.Cursor = Cursors.Default;
-						return;
-					}
-				}
-			}
-			#endregion
-			dtdview.RefreshObject(o);
-			propertiesview.Fill(o, false);
-			testview.Fill(o);
-			diagramview.Redraw();
-			this.Cursor = Cursors.Default;
-		}
-
-		private void OnPropertiesObjectDirty(object o)
-		{
-			dtdview.RefreshObject(o);
-			ChangesToSave(true);
-		}
-		
-		private void OnDefinitionReloadPropertiesView(object o)
-		{
-			this.Cursor = Cursors.WaitCursor;
-			
-			diagramview.SaveIndexOfSelectedNode();
-			diagramview.Fill(o);
-
-            FendeVel.BlueFusionPP.DefNode node = diagramview.GetCurrentSelectedNode();
-			if (node != null && diagramview.SetSelection(node))
-			{
-				OnSelectionChangedDiagramView(node);
-			}
-			else
-			{
-				diagramview.SetSelectedNodeAtSavedIndex();
-				node = diagramview.GetCurrentSelectedNode();
-				if (node != null && diagramview.SetSelection(node))
-				{
-					OnSelectionChangedDiagramView(node);
-				}
-				else
-				{
-					propertiesview.Fill(o, false);	
-					testview.Fill(o);
-					notesview.Fill(null);
-				}
-			}
-
-			this.Cursor = Cursors.Default;
-			OnDiagramViewFindUsageSearchInvalid(null, null);
-		}
-
-		private void OnPropertiesAllowParsedInputChanged(object sender, EventArgs e)
-		{
-			testview.UpdateParsedInputTabDisplay();
-		}
-
-		private void OnObjectChangedNotesView(object o)
-		{
-			diagramview.Redraw();
-			ChangesToSave(true);
-		}
-
-		private void OnDiagramViewFindUsageSearchInvalid(object sender, EventArgs e)
-		{
-			if (filesview.IsFindUsageActive())
-			{
-				DialogResult dr = FendeVel.Windows.Forms.PopupMessageBox.YesNoQuestion(Properties.Resources.Prompt_ResultsChanged);
-				if (dr == DialogResult.No)
-				{
-					return;
-				}
-				filesview.ReloadFindUsage();
-			}
-		}
-
-		private void OnFilesViewNavigateToNode(object o)
-		{		
-			FendeVel.BlueFusionPP.UserOfFileLoaded defToFind = (FendeVel.BlueFusionPP.UserOfFileLoaded)o;
-			
-			dtdview.EnsureAncestorsShown();
-			if (!dtdview.SelectDefinition(defToFind))
-			{
-				PopupMessageBox.Warning(Properties.Resources.Failed_OpenDefinition);
-				return;
-			}
-
-            FendeVel.BlueFusionPP.DefNode viewableNode = diagramview.SelectNode(defToFind);
-			if (null == viewableNode)
-			{
-				PopupMessageBox.Warning(Properties.Resources.Failed_OpenNode);
-				return;
-			}
-			OnSelectionChangedDiagramView(viewableNode);
-		}
-
-		private void OnShowProperties(object sender, EventArgs e)
-		{
-			if (false == propertiesWindowToolStripMenuItem.Checked)
-			{
-				dockingmanager.ShowContent(propertiescontent);
-			}
-			propertiescontent.BringToFront();
-		}
-
-		private void OnEditDefinition(object o)
-		{
-            PropertiesFormBase.EditDefinitionArgs args = (PropertiesFormBase.EditDefinitionArgs)o;
-            
-            dtdview.EnsureAncestorsShown();
-			if (!dtdview.SelectDefinition(args.DefinitionName, args.DefinitionType, args.BaseLocale))
-			{
-				PopupMessageBox.Warning(Properties.Resources.Failed_EditDefinition);
-			}
-		}
-
-        private void OnZoomFactorChanged(object sender, EventArgs e)
-        {
-            zoomInToolStripMenuItem.Enabled = diagramview.CanZoomIn();
-            zoomOutToolStripMenuItem.Enabled = diagramview.CanZoomOut();
-        }
-
-		#region Menu click events
-		private void OnClickMenuFileExit(object sender, EventArgs e)
-		{
-			//Exit the current session
-			this.Close();
-		}
-
-		private void OnClickMenuViewDataTypesWindow(object sender, EventArgs e)
-		{
-            if (null == dockingmanager)
-			{
-				return;
-			}
-
-			dataTypesWindowToolStripMenuItem.Checked = !dataTypesWindowToolStripMenuItem.Checked;
-			
-			if (dataTypesWindowToolStripMenuItem.Checked)
-			{
-				dockingmanager.ShowContent(dtdcontent);
-			}
-			else
-			{
-				dockingmanager.HideContent(dtdcontent);
-			}
-		}
-
-		private void OnClickMenuViewFilesWindow(object sender, EventArgs e)
-		{
-			if (null == dockingmanager)
-			{
-				return;
-			}
-
-			filesWindowToolStripMenuItem.Checked = !filesWindowToolStripMenuItem.Checked;
-			
-			if (filesWindowToolStripMenuItem.Checked)
-			{
-				dockingmanager.ShowContent(filescontent);
-			}
-			else
-			{
-				dockingmanager.HideContent(filescontent);
-			}
-		}
-
-		private void OnClickMenuViewPropertiesWindow(object sender, EventArgs e)
-		{
-			if (null == dockingmanager)
-			{
-				return;
-			}
-
-			propertiesWindowToolStripMenuItem.Checked = !propertiesWindowToolStripMenuItem.Checked;
-			
-			if (propertiesWindowToolStripMenuItem.Checked)
-			{
-				dockingmanager.ShowContent(propertiescontent);
-			}
-			else
-			{
-				dockingmanager.HideContent(propertiescontent);
-			}
-		}
-
-		private void OnClickMenuViewTestWindow(object sender, EventArgs e)
-		{
-			if (null == dockingmanager)
-			{
-				return;
-			}
-
-			testWindowToolStripMenuItem.Checked = !testWindowToolStripMenuItem.Checked;
-			
-			if (testWindowToolStripMenuItem.Checked)
-			{
-				dockingmanager.ShowContent(testcontent);
-			}
-			else
-			{
-				dockingmanager.HideContent(testcontent);
-			}
-		}
-
-		private void OnClickMenuViewNotesWindow(object sender, EventArgs e)
-		{
-			if (null == dockingmanager)
-			{
-				return;
-			}
-
-			notesWindowToolStripMenuItem.Checked = !notesWindowToolStripMenuItem.Checked;
-			
-			if (notesWindowToolStripMenuItem.Checked)
-			{
-				dockingmanager.ShowContent(notescontent);
-			}
-			else
-			{
-				dockingmanager.HideContent(notescontent);
-			}
-		}
-
-		private void OnClickMenuViewErrorLogWindow(object sender, EventArgs e)
-		{
-			if (null == dockingmanager)
-			{
-				return;
-			}
-
-			errorLogWindowToolStripMenuItem.Checked = !errorLogWindowToolStripMenuItem.Checked;
-
-			if (errorLogWindowToolStripMenuItem.Checked)
-			{
-				dockingmanager.ShowContent(errorlogcontent);
-			}
-			else
-			{
-				dockingmanager.HideContent(errorlogcontent);
-			}
-		}
-
-		private void OnClickMenuViewReturnDefault(object sender, EventArgs e)
-		{
-			ReturnToDefaultDocking();
-		}
-
-		private void OnClickMenuViewGridOptions(object sender, EventArgs e)
-		{
-			if (null == diagramview)
-			{
-				return;
-			}
-			diagramview.SetOptions();
-		}
-
-		private void OnClickMenuToolsOptions(object sender, EventArgs e)
-		{
-			OptionsForm form = new OptionsForm();
-
-			DialogResult dlr = form.ShowDialog(this);
-
-			if(DialogResult.OK != dlr)
-			{
-				return;
-			}
-
-			this.Cursor = Cursors.WaitCursor;
-
-			FendeVel.BlueFusionPP.DefNode node = diagramview.GetCurrentSelectedNode();
-			propertiesview.Fill(node, true);
-			testview.Fill(node);
-
-			this.Cursor = Cursors.Default;
-		}
-
-		private void OnClickMenuHelpAbout(object sender, EventArgs e)
-		{
-			AboutForm form = new AboutForm();
-			form.ShowDialog(this);
-		}
-
-		private void OnClickMenuHelpQKB(object sender, EventArgs e)
-		{
-            string qkbpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-			if (qkbpath.Length == 0)
-			{
-				// attempt to get default path
-				qkbpath = Unity.DotNetCurVer.DFCurVer.ReadUserAppConfigSetting("QKB", "Path");
-				if (qkbpath.Length == 0)
-				{
-					qkbpath = Unity.DotNetCurVer.DFCurVer.ReadSystemAppConfigSetting("QKB", "Path");
-					if (qkbpath.Length == 0)
-					{
-						PopupMessageBox.Warning(Properties.Resources.Failed_RetrievingPath);
-						return;
-					}
-				}
-			}
-			qkbpath = qkbpath.TrimEnd(new char[] { '\\', '/' });
-			string htmlfile = "";
-			string htmlname = "qltykb1000.html";
-
-			string metapath = Path.Combine(qkbpath, "inst.meta");
-			if (File.Exists(metapath))
-			{
-				try
-				{
-					using (StreamReader sr = new StreamReader(metapath))
-					{
-						string line;
-						while ((line = sr.ReadLine()) != null)
-						{
-							if (line.StartsWith("HELP_LOCATION", StringComparison.CurrentCultureIgnoreCase))
-							{
-								int eqat = line.IndexOf('=');
-								if (eqat != -1)
-								{
-									htmlfile = line.Substring(eqat + 1);
-									htmlfile = htmlfile.Trim();
-									htmlfile = htmlfile.TrimEnd(new char[] { '\\', '/' });
-								}
-							}
-							else if (line.StartsWith("HELP_NAME", StringComparison.CurrentCultureIgnoreCase))
-							{
-								int eqat = line.IndexOf('=');
-								if (eqat != -1)
-								{
-	                                htmlname = line.Substring(eqat + 1);
-	                                htmlname = htmlname.Trim();
-								}
-							}
-						}
-						if (!string.IsNullOrEmpty(htmlfile))
-						{
-							htmlfile = Path.Combine(qkbpath, htmlfile, htmlname);
-						}
-					}
-				}
-				catch (Exception) { }
-				if (string.IsNullOrEmpty(htmlfile))
-				{
-					PopupMessageBox.Warning(Properties.Resources.Failed_HTMLFile_Loc);
-					return;
-				}
-			}
-			
-			if (string.IsNullOrEmpty(htmlfile))
-			{
-				htmlfile = Path.Combine(qkbpath, "doc", "html", "qltykb1000.html");
-				if (!File.Exists(htmlfile))
-				{
-					htmlfile = Path.Combine(qkbpath, "Help", "QKB", "qltykb1000.html");
-					if (!File.Exists(htmlfile))
-					{
-						string failedhtm = string.Format(Properties.Resources.Failed_HTMLFile,htmlfile);
-						PopupMessageBox.Warning(failedhtm);
-						return;
-					}
-				}
-			}
-			
-			try
-			{
-				Process process = new Process();
-				process.StartInfo.FileName = htmlfile;
-				process.StartInfo.Verb = "Open";
-				process.Start(); 
-			}
-			catch (Win32Exception wexc)
-			{
-				if (wexc.NativeErrorCode == 2)
-				{
-					PopupMessageBox.Error(Properties.Resources.Failed_LaunchingViewerPath, wexc);
-				}
-				else if (wexc.NativeErrorCode == 5)
-				{
-					PopupMessageBox.Error(Properties.Resources.Failed_LaunchingViewerPermissions, wexc);
-				}
-			}
-		}
-
-		private void OnClickMenuFileImport(object sender, EventArgs e)
-		{
-			bool proceed = CheckForUnsavedChanges(CheckUnsavedReason.Import);
-			if (!proceed)
-			{
-				return;
-			}
-
-			this.Cursor = Cursors.WaitCursor;
-			FendeVel.CustMan.Wizard.ImportWizardForm iwform = new FendeVel.CustMan.Wizard.ImportWizardForm(FendeVel.BlueFusionPP.Qkb.Instance(false));
-			iwform.ShowDialog(this);
-			this.Cursor = Cursors.Default;
-			if (!iwform.ImportCompleted)
-			{
-				DialogResult retst = PopupMessageBox.YesNoQuestion(Properties.Resources.Import_Error);
-				if (retst == DialogResult.Yes)
-				{
-					// remove created files
-					if (null != iwform.Files)
-					{
-						foreach (string file in iwform.Files)
-						{
-							File.Delete(file);
-						}
-					}
-
-					// Reload the QKB
-					ReloadQKB();
-
-					this.Cursor = Cursors.Default;
-					return;
-				}
-			}
-
-			//Reload the filesview object
-			string qkbpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-			filesview.ThreadSafeLoad(qkbpath);
-			OnCompletedThreadedQKBLoad(null, null);
-
-			// Let the user know that changes must be saved to make them permanent
-			ChangesToSave(true);
-
-			this.Cursor = Cursors.Default;
-		}
-
-		private void OnClickMenuFileExport(object sender, EventArgs e)
-		{
-			this.Cursor = Cursors.WaitCursor;
-			FendeVel.CustMan.Wizard.ExportWizardForm ewform = new FendeVel.CustMan.Wizard.ExportWizardForm(FendeVel.BlueFusionPP.Qkb.Instance(false), fi);
-			ewform.ShowDialog(this);
-			this.Cursor = Cursors.Default;
-		}
-
-        private void OnClickMenuZoomIn(object sender, EventArgs e)
-        {
-            this.diagramview.ZoomIn();
-        }
-
-        private void OnClickMenuZoomOut(object sender, EventArgs e)
-        {
-            this.diagramview.ZoomOut();
-        }
-		#endregion
-	
-		#region Load/Save forms user settings
-		private void LoadUserSettings()
-		{
-			testview.LoadUserSettings();
-			dtdview.LoadUserSettings();
-			diagramview.LoadUserSettings();
-
-            zoomInToolStripMenuItem.Enabled = diagramview.CanZoomIn();
-            zoomOutToolStripMenuItem.Enabled = diagramview.CanZoomOut();
-        }
-
-		private void SaveUserSettings()
-		{
-			if (testview != null)
-			{
-				testview.SaveUserSettings();
-			}
-
-			if (dtdview != null)
-			{
-				dtdview.SaveUserSettings();
-			}
-
-			if (diagramview != null)
-			{
-				diagramview.SaveUserSettings();
-			}
 		}
 		#endregion
-
-		#region ToolStrip Button Handlers
-		private void OnClickToolbarButtonOpen(object sender, EventArgs e)
-		{
-			QkbOpen(null);
-		}
-
-		private void QkbOpen(string path)
-		{
-			this.Cursor = Cursors.WaitCursor;
-
-			#region init
-			string qkbpath = path;
-			if (path == null)
-			{
-				qkbpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-			}
-			string locales = SettingDictionary.GetLocalesPerQkb(path);
-			if (locales == null)
-			{
-				locales = "";
-			}
-			bool show = ((path == null) || (path.Length == 0) || (locales == null) || (locales.Length == 0));
-			#endregion
-
-			#region ask user, if needed
-			if (show)
-			{
-				if (locales.Length == 0)
-				{
-					locales = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.Locales);
-				}
-				OpenQKBForm open = new OpenQKBForm(Application.ProductName, Properties.Resources.CustMan, qkbpath, locales, false);
-				open.ShowLocked = true;
-				DialogResult diares = open.ShowDialog(this);
-				this.Cursor = Cursors.Default;
-
-				if ((open.OpenPath == null) || (open.OpenLocales == null) || (DialogResult.OK != diares))
-				{
-					return;
-				}
-
-				if (!CheckForUnsavedChanges(CheckUnsavedReason.Open))
-				{
-					return;
-				}
-
-				qkbpath = open.OpenPath;
-				locales = open.OpenLocales;
-			}
-			#endregion
-
-			SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath, qkbpath);
-			SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.Locales, locales);
-			SettingDictionary.UpdateLocalesPerQkb(qkbpath, locales);
-			LoadQKBandVault();
-		}
-		
-		private void OnClickToolbarButtonSave(object sender, EventArgs e)
-		{
-			try
-			{
-				if (propertiesview.CheckUnsavedChanges() || notesview.CheckUnsavedChanges())
-				{
-					return;
-				}
-
-				FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-				bool aboutToBeCoverted = qkb.MustConvertOnSave();
-				if (aboutToBeCoverted)
-				{
-					if(System.Windows.Forms.DialogResult.No == FendeVel.Windows.Forms.PopupMessageBox.YesNoQuestion(Properties.Resources.ConvertOnSave))
-					{
-						return;
-					}
-				}
-				this.Cursor = Cursors.WaitCursor;
-				qkb.Save();
-				qkb.ClearDirtyFlags();
-                dtdview.ClearIndicators();
-				ChangesToSave(false);
-				this.Cursor = Cursors.Default;
-				if (aboutToBeCoverted)
-				{
-					OnClicktoolbarButtonReload(sender, e);
-				}
-			}
-			catch (FendeVel.BlueFusionPP.BFExceptionSingle bexc)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_Saving_QKB, bexc);
-				this.Cursor = Cursors.Default;
-				return;
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error(Properties.Resources.Failed_Saving_QKB, ex);
-				this.Cursor = Cursors.Default;
-				return;
-			}
-
-			this.Cursor = Cursors.Default;
-		}
-
-		private void OnClicktoolbarButtonReload(object sender, EventArgs e)
-		{
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			if (!qkb.HasLoadedLocales())
-			{
-				return;
-			}
-
-			bool proceed = CheckForUnsavedChanges(CheckUnsavedReason.Reload);
-			if (!proceed)
-			{
-				return;
-			}
-
-			ReloadQKB();
-		}
-
-		private void ReloadQKB()
-		{
-			dtdview.SaveTreeState();
-			dtdview.SaveOffSelection();
-			diagramview.SaveSelectedNodeContext();
-			UnloadQKBandVault();
-			LoadQKBandVault();
-		}
-
-		private void OnClickToolbarButtonHelp(object sender, EventArgs e)
-		{
-            base.OnKeyDown(new KeyEventArgs(Keys.F1));
-		}
-		#endregion
-		#region ToolStrip Utility
-		private void SetToolStripMenusAndButtons(bool enabled)
-		{
-			if (false == enabled)
-			{
-				ChangesToSave(false);
-			}
-			this.toolStripButtonOpen.Enabled = enabled;
-			this.openToolStripMenuItem.Enabled = enabled;
-			this.toolStripButtonReload.Enabled = enabled;
-			this.reloadToolStripMenuItem.Enabled = enabled;
-            this.exportToolStripMenuItem.Enabled = enabled;
-            this.importToolStripMenuItem.Enabled = enabled;
-		}
-		#endregion
-
-		#region External/utilities
-		private void OnClickPDQEMenuItem(object sender, EventArgs e)
-		{
-			if (!this.CheckForUnsavedChanges(CheckUnsavedReason.PDQE))
-			{
-				return;
-			}
-			UnloadBeforeExternalToolLaunch();
-
-			// Pass the authentication server credentials on to the launched editor
-            string authinfo = string.Empty;
-            if (!string.IsNullOrEmpty(AuthServerUserID))
-            {
-                StringBuilder sb = new StringBuilder("-ASUSER \"");
-                sb.Append(FendeVel.Unity.DotNetBaseCpp.DfUtil.EncryptString(AuthServerUserID));
-                sb.Append("\" -ASPWD \"");
-                sb.Append(FendeVel.Unity.DotNetBaseCpp.DfUtil.EncryptString(AuthServerPassword));
-                sb.Append("\"");
-                authinfo = sb.ToString();
-            }
-
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.ParseDefinitionQuickEditor, authinfo);
-		}
-
-		private void OnClickMergeToolMenuItem(object sender, EventArgs e)
-		{
-			UnloadBeforeExternalToolLaunch();
-
-			string qkb = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.MergeTool, qkb);
-		}
-
-		private void OnClickDiffViewerMenuItem(object sender, EventArgs e)
-		{
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.DiffViewer, string.Empty);
-		}
-
-		protected override void OnKeyPress(KeyPressEventArgs e)
-		{
-			base.OnKeyPress(e);
-		}
-
-		private bool SearchMenusForShortcut(ToolStripItemCollection menus, Keys input)
-		{
-			foreach (ToolStripItem item in menus)
-			{
-				if (item.GetType().Equals(typeof(ToolStripMenuItem)))
-				{
-					ToolStripMenuItem menu = (ToolStripMenuItem)item;
-					if (menu.ShortcutKeys == input)
-					{
-						item.PerformClick();
-						return true;
-					}
-					else if(SearchMenusForShortcut(menu.DropDownItems, input))
-					{
-						return true;
-					}
-				}
-			}
-			return false;
-		}
-
-		protected override void OnKeyDown(KeyEventArgs e)
-		{
-			e.Handled = SearchMenusForShortcut(this.menuStrip1.Items, e.KeyData);
-			if (e.KeyData != Keys.F1)
-			{
-				base.OnKeyDown(e);
-			}
-		}
-
-		private void OnClickGrammarEditorMenuItem(object sender, EventArgs e)
-		{
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.GrammarEditor, String.Empty, qkb.HasLoadedLocales());
-		}
-
-		private void OnClickVocabularyMenuItem(object sender, EventArgs e)
-		{
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.VocabularyEditor, String.Empty, qkb.HasLoadedLocales());
-		}
-
-		private void OnClickRegexLibEditorMenuItem(object sender, EventArgs e)
-		{
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.RegexLibEditor, String.Empty, qkb.HasLoadedLocales());
-		}
-
-		private void OnClickPhoneticsEditorMenuItem(object sender, EventArgs e)
-		{
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.PhoneticsEditor, String.Empty, qkb.HasLoadedLocales());
-		}
-
-		private void OnClickChopTableEditorMenuItem(object sender, EventArgs e)
-		{
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.ChopTableEditor, String.Empty, qkb.HasLoadedLocales());
-		}
-
-		private void OnClickSchemeBuilderMenuItem(object sender, EventArgs e)
-		{
-            FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			externaltools.LaunchToolApplication(ExternalTools.ToolApplication.SchemeBuilderEditor, String.Empty, qkb.HasLoadedLocales());
-		}
-
-		private void UnloadBeforeExternalToolLaunch()
-		{
-			ClearViews();
-
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-			if (!qkb.HasLoadedLocales())
-			{
-                SettingDictionary.WriteRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath, string.Empty);
-			}
-
-			// Don't disturb these lines (we need to restore the QKB just as it was).
-			UnloadQKBandVault();
-			externaltools.ApplicationFinished += new EventHandler(RestoreAfterExternalToolLaunchMainThreaded);
-		}
-		
-        private void RestoreAfterExternalToolLaunchMainThreaded(object sender, EventArgs e)
-		{
-			externaltools.ApplicationFinished -= new EventHandler(RestoreAfterExternalToolLaunchMainThreaded);
-			System.Threading.Thread.Sleep(4000);
-
-			base.Invoke(new EventHandler(RestoreAfterExternalToolLaunchMain), 
-				new object[] { this, new EventArgs() });
-		}
-		
-		private void RestoreAfterExternalToolLaunchMain(object sender, EventArgs e)
-		{
-			externaltools.ApplicationFinished -= new EventHandler(RestoreAfterExternalToolLaunchMain);
-			FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(true);
-			string qkbpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-
-			// Check if the user as selected a loadable locale, if not skip right to the bottom
-			if (qkbpath == string.Empty)
-			{
-				this.OnCompletedThreadedQKBLoad(this, null);
-				return;
-			}
-
-			LoadQKBandVault();
-		}
-
-		private void OnVaultFileChanged(FendeVel.BlueFusionPP.VaultFile vf, System.IO.WatcherChangeTypes wct, DateTime dt)
-		{
-			// Return control to main thread
-            base.Invoke(new System.EventHandler(VaultFileUpdateBegin), new object[] { this, new EventArgs() });
-
-			// Reload the files list in thread
-			string qkbpath = SettingDictionary.ReadRegistry(SettingDictionary.Section.Application, SettingDictionary.SettingKey.LastQKBPath);
-			filesview.ThreadSafeLoad(qkbpath);
-
-			// Reload the QKB files list in main thread
-            base.Invoke(new FendeVel.BlueFusionPP.VaultFileEventHandler(VaultFileUpdateComplete), new object[] { vf, wct, DateTime.Now });
-		}
-
-		private void VaultFileUpdateBegin(object sender, EventArgs e)
-		{
-            timerStartup.Enabled = true;
-            toolStripProgressBar1.Visible = true;
-            SetStatus(Properties.Resources.Splash_LoadingFiles);
-		}
-
-		private void VaultFileUpdateComplete(FendeVel.BlueFusionPP.VaultFile vf, System.IO.WatcherChangeTypes wct, DateTime dt)
-		{
-			try
-			{
-				filesview.Fill();
-				
-				diagramview.Redraw();
-				dtdview.UpdateIcons();
-				propertiesview.RefreshFiles();
-
-                timerStartup.Enabled = false;
-                toolStripProgressBar1.Visible = false;
-                SetStatus(Properties.Resources.Splash_Ready);	
-
-				if (wct == System.IO.WatcherChangeTypes.Created)
-				{
-					// created file has no effect on anything, will wait for it to be changed, but notify if in-use
-					return; // added for easy visual
-				}
-				
-				FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-
-				if (wct == System.IO.WatcherChangeTypes.Deleted)
-				{
-					if (qkb.LibraryIsLoaded(vf.ShortFile)) // if not in-use, do nothing
-					{
-						PopupMessageBox.InfoModeless(string.Format(Properties.Resources.FileMonitor_FileDeleted, vf.ShortFile));
-					}
-					return; // added for easy visual
-				}
-
-				if (wct == System.IO.WatcherChangeTypes.Renamed)
-				{
-					if (qkb.LibraryIsLoaded(vf.ShortFile)) // if not in-use, do nothing
-					{
-						PopupMessageBox.InfoModeless(string.Format(Properties.Resources.FileMonitor_FileChanged, vf.ShortFile));
-					}
-	
-					return; // added for easy visual
-				}
-
-				if (wct == System.IO.WatcherChangeTypes.Changed)
-				{
-					if (qkb.LibraryIsLoaded(vf.ShortFile)) // if not in-use, do nothing
-					{		
-						filesview.OpenFindUsageForm(vf, FendeVel.CustMan.FindForm.FindOperation.Changed);
-					}
-					return; // added for easy visual
-				}
-			}
-			catch (FendeVel.BlueFusionPP.BFExceptionSingle bexc)
-			{
-				PopupMessageBox.Error("Failure during import", bexc);
-			}
-			catch (Exception ex)
-			{
-				PopupMessageBox.Error("Failure during import", ex);
-			}
-		}
-		#endregion
-
 	}
 }
