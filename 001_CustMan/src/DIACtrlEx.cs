@@ -257,35 +257,35 @@ namespace FendeVel.CustMan
             //
             //if group used, we should expand all child nodes of current group.
             //
-            bool exapnd = true;
+            bool expand = true;
 
 
             if (defnode.GetType().Equals(typeof(GroupExtraction)))
             {
-                exapnd = ((GroupExtraction)defnode).GetUsed();
+                expand = ((GroupExtraction)defnode).GetUsed();
             }
             else if (defnode.GetType().Equals(typeof(GroupTokenGender)))
             {
-                exapnd = ((GroupTokenGender)defnode).GetUsed();
+                expand = ((GroupTokenGender)defnode).GetUsed();
             }
             else if (defnode.GetType().Equals(typeof(GroupTokenMatch)))
             {
-                exapnd = ((GroupTokenMatch)defnode).GetUsed();
+                expand = ((GroupTokenMatch)defnode).GetUsed();
             }
             else if (defnode.GetType().Equals(typeof(GroupTokenMatchCat)))
             {
-                exapnd = ((GroupTokenMatchCat)defnode).GetUsed();
+                expand = ((GroupTokenMatchCat)defnode).GetUsed();
             }
             else if (defnode.GetType().Equals(typeof(GroupTokenStandardization)))
             {
-                exapnd = ((GroupTokenStandardization)defnode).GetUsed();
+                expand = ((GroupTokenStandardization)defnode).GetUsed();
             }
             else if (defnode.GetType().Equals(typeof(GroupWordAnalysis)))
             {
-                exapnd = ((GroupWordAnalysis)defnode).GetUsed();
+                expand = ((GroupWordAnalysis)defnode).GetUsed();
             }
 
-            if (exapnd == true)
+            if (expand == true)
             {
                 List<DefNode> nodeList = defnode.GetNodes();
                 int i = 0;
@@ -326,7 +326,7 @@ namespace FendeVel.CustMan
                 iNode.CreateLink(groupnode, false);
             }
 
-            if (!exapnd)
+            if (!expand)
                 groupnode.Collapse();
 
             return groupnode;
@@ -1025,8 +1025,8 @@ namespace FendeVel.CustMan
                 Definition def = dNode.GetDefinition();
                 if (dNode.GetType().Equals(typeof(Note)))
                 {
-                    Note newNote = (Note)dNode;
-                    def.RemoveNote(newNote);
+                    Note note = (Note)dNode;
+                    def.RemoveNote(note);
 
                     cNode.Remove(false);
                     this.NodeMoved(node, false);
@@ -1195,12 +1195,12 @@ namespace FendeVel.CustMan
 
         public void SetOptions()
         {
-            bool gridShown = this.axDIACtrl1.GetEnabled("Grid");
+            bool gridSnap = this.axDIACtrl1.GetEnabled("Grid");
             int gridSize = this.axDIACtrl1.GetValue("GridSize");
             bool gridVisible = this.axDIACtrl1.GetVisible("Grid");
             string gridStyle = this.axDIACtrl1.GetStyle("Grid");
 
-            DiagramOptionsForm form = new DiagramOptionsForm(gridShown, gridSize, gridVisible, gridStyle);
+            DiagramOptionsForm form = new DiagramOptionsForm(gridSnap, gridSize, gridVisible, gridStyle);
             if (form.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -1243,15 +1243,15 @@ namespace FendeVel.CustMan
 
         public List<DIACtrlObject> GetParents(DIACtrlObject ctrlnode)
         {
-            List<DIACtrlObject> children = new List<DIACtrlObject>();
+            List<DIACtrlObject> parents = new List<DIACtrlObject>();
             DIALib.DIALinks dialinks = ctrlnode.DIANode.GetLinks("InLink");
             foreach (DIALib.DIALink dialink in dialinks)
             {
                 DIANode dianode = dialink.GetTailNode();
                 DIACtrlObject ctrlnode2 = this.mapping.GetCtrlByDIA(dianode);
-                children.Add(ctrlnode2);
+                parents.Add(ctrlnode2);
             }
-            return children;
+            return parents;
         }
 
         public int GetIndexOfDefNode(DefNode defNode)

@@ -36,9 +36,9 @@ namespace FendeVel.CustMan
                 DIALinks inlks = this.dianode.GetLinks("InLink");
                 foreach (DIALink l in inlks)
                 {
-                    DIANode owner = l.GetTailNode();
+                    DIANode prev = l.GetTailNode();
                     this.diactrl.DeleteLink(l);
-                    this.diactrl.CreateLink(owner, othernode.dianode);
+                    this.diactrl.CreateLink(prev, othernode.dianode);
                 }
             }
             if (outlinks)
@@ -46,9 +46,9 @@ namespace FendeVel.CustMan
                 DIALinks outlks = this.dianode.GetLinks("OutLink");
                 foreach (DIALink l in outlks)
                 {
-                    DIANode owner = l.GetHeadNode();
+                    DIANode next = l.GetHeadNode();
                     this.diactrl.DeleteLink(l);
-                    this.diactrl.CreateLink(othernode.dianode, owner);
+                    this.diactrl.CreateLink(othernode.dianode, next);
                 }
             }
 

@@ -652,15 +652,15 @@ namespace FendeVel.CustMan
                 return;
             }
 
-            Crownwood.DotNetMagic.Controls.Node parentofparent = null;
+            Crownwood.DotNetMagic.Controls.Node parentnode = null;
             Crownwood.DotNetMagic.Controls.Node parent = null;
             int deletedpos = node.Index - 1;
             string text;
 
             if (node.Tag.GetType().Equals(typeof(BlueFusionPP.Datatype)))
             {
-                parentofparent = node.Parent;
-                parent = parentofparent;
+                parentnode = node.Parent;
+                parent = parentnode;
 
                 BlueFusionPP.Datatype datatype = (BlueFusionPP.Datatype)node.Tag;
                 BlueFusionPP.Locale locale = datatype.GetLocale();
@@ -695,8 +695,8 @@ namespace FendeVel.CustMan
             }
             else if (node.Tag.GetType().BaseType.Equals(typeof(BlueFusionPP.Definition)))
             {
-                parentofparent = node.Parent;
-                parent = parentofparent.Parent;
+                parentnode = node.Parent;
+                parent = parentnode.Parent;
 
                 BlueFusionPP.Definition definition = (BlueFusionPP.Definition)node.Tag;
                 BlueFusionPP.Datatype datatype = definition.GetDatatype();
@@ -742,7 +742,7 @@ namespace FendeVel.CustMan
 
             if (deletedpos >= 0)
             {
-                this.treeControl1.SelectedNode = parentofparent.Nodes[deletedpos];
+                this.treeControl1.SelectedNode = parentnode.Nodes[deletedpos];
             }
             else
             {
@@ -812,8 +812,8 @@ namespace FendeVel.CustMan
                 }
                 catch (BlueFusionPP.BFExceptionSingle ex)
                 {
-                    string text2 = string.Format(Properties.Resources.DTDView_FailedDefinitionCopy, old.GetName());
-                    Windows.Forms.PopupMessageBox.Error(text2, ex);
+                    string text = string.Format(Properties.Resources.DTDView_FailedDefinitionCopy, old.GetName());
+                    Windows.Forms.PopupMessageBox.Error(text, ex);
                     return;
                 }
 
@@ -1123,8 +1123,8 @@ namespace FendeVel.CustMan
             {
                 if (null != searchnode.Tag && searchnode.Tag.GetType().Equals(localeType))
                 {
-                    BlueFusionPP.Locale node = (BlueFusionPP.Locale)searchnode.Tag;
-                    if (node.Equals(searchtag))
+                    BlueFusionPP.Locale locale = (BlueFusionPP.Locale)searchnode.Tag;
+                    if (locale.Equals(searchtag))
                     {
                         return searchnode;
                     }
@@ -1142,8 +1142,8 @@ namespace FendeVel.CustMan
             {
                 if (null != searchnode.Tag && searchnode.Tag.GetType().Equals(datatypeType))
                 {
-                    BlueFusionPP.Datatype node = (BlueFusionPP.Datatype)searchnode.Tag;
-                    if (node.Equals(searchtag))
+                    BlueFusionPP.Datatype datatype = (BlueFusionPP.Datatype)searchnode.Tag;
+                    if (datatype.Equals(searchtag))
                     {
                         foundnodes.Add(searchnode);
                     }
@@ -1161,8 +1161,8 @@ namespace FendeVel.CustMan
             {
                 if (null != searchnode.Tag && searchnode.Tag.GetType().BaseType.Equals(definitionType))
                 {
-                    BlueFusionPP.Definition node = (BlueFusionPP.Definition)searchnode.Tag;
-                    if (node.Equals(searchtag))
+                    BlueFusionPP.Definition definition = (BlueFusionPP.Definition)searchnode.Tag;
+                    if (definition.Equals(searchtag))
                     {
                         foundnodes.Add(searchnode);
                     }

@@ -1141,7 +1141,7 @@ namespace FendeVel.CustMan
 
 				Vault v = Vault.Instance();
 				string name = string.Empty;
-				string ext = string.Empty;
+				string path = string.Empty;
 
 				if(libfiles.Count > 0)
 				{
@@ -1152,11 +1152,11 @@ namespace FendeVel.CustMan
 
 					if (libfiles[0].Length > 0)
 					{
-						err = v.GetInfoFromShortFilename(libfiles[0], ref ext, ref name);
+						err = v.GetInfoFromShortFilename(libfiles[0], ref path, ref name);
 						if (err == 0)
 						{
 							this.contextMenuItemEditFileName.Text = name;
-							this.contextMenuItemEditFileName.Tag = ext;
+							this.contextMenuItemEditFileName.Tag = path;
 							found = true;
 						}
 						else
@@ -1178,11 +1178,11 @@ namespace FendeVel.CustMan
 						if (libfiles[i].Length > 0)
 						{
 							ToolStripMenuItem tsMenuTemp = new ToolStripMenuItem();
-							err = v.GetInfoFromShortFilename(libfiles[i], ref ext, ref name);
+							err = v.GetInfoFromShortFilename(libfiles[i], ref path, ref name);
 							if (err == 0)
 							{
 								tsMenuTemp.Text = name;
-								tsMenuTemp.Tag = ext;
+								tsMenuTemp.Tag = path;
 
 								tsMenuTemp.Click += new EventHandler(
 									this.contextMenuItemEditFileName_Click);
@@ -1688,30 +1688,30 @@ namespace FendeVel.CustMan
 		{
 			ToolStripMenuItem tsFileMenu = (ToolStripMenuItem)sender;
 			String LibToEditName = tsFileMenu.Tag.ToString();
-			String kind = LibToEditName + ".";	// the vault's path ends in the file's extension
+			String dottedpath = LibToEditName + ".";	// the vault's path ends in the file's extension
 			ExternalTools t = new ExternalTools();
 
-			if (kind.Contains(".chp."))
+			if (dottedpath.Contains(".chp."))
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.ChopTableEditor, LibToEditName);
 			}
-			else if (kind.Contains(".gmr."))
+			else if (dottedpath.Contains(".gmr."))
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.GrammarEditor, LibToEditName);
 			}
-			else if (kind.Contains(".vcb."))
+			else if (dottedpath.Contains(".vcb."))
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.VocabularyEditor, LibToEditName);
 			}
-			else if (kind.Contains(".rgx."))  // RGX
+			else if (dottedpath.Contains(".rgx."))  // RGX
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.RegexLibEditor, LibToEditName);
 			}
-			else if (kind.Contains(".phx."))  // PHX
+			else if (dottedpath.Contains(".phx."))  // PHX
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.PhoneticsEditor, LibToEditName);
 			}
-			else if (kind.Contains(".sch.")) // SCH
+			else if (dottedpath.Contains(".sch.")) // SCH
 			{
 				t.LaunchToolApplication(ExternalTools.ToolApplication.SchemeBuilderEditor, LibToEditName);
 			}

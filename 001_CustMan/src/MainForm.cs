@@ -263,9 +263,9 @@ namespace FendeVel.CustMan
 			}
 
 			StringBuilder dirty = new StringBuilder();
-			foreach (string lode in dirtyLocales)
+			foreach (string desc in dirtyLocales)
 			{
-				dirty.Append(lode);
+				dirty.Append(desc);
 				dirty.Append(Environment.NewLine);
 			}
 
@@ -1832,8 +1832,8 @@ namespace FendeVel.CustMan
 				}
 
 				FendeVel.BlueFusionPP.Qkb qkb = FendeVel.BlueFusionPP.Qkb.Instance(false);
-				bool aboutToBeCoverted = qkb.MustConvertOnSave();
-				if (aboutToBeCoverted)
+				bool aboutToBeConverted = qkb.MustConvertOnSave();
+				if (aboutToBeConverted)
 				{
 					if(System.Windows.Forms.DialogResult.No == FendeVel.Windows.Forms.PopupMessageBox.YesNoQuestion(Properties.Resources.ConvertOnSave))
 					{
@@ -1846,7 +1846,7 @@ namespace FendeVel.CustMan
                 dtdview.ClearIndicators();
 				ChangesToSave(false);
 				this.Cursor = Cursors.Default;
-				if (aboutToBeCoverted)
+				if (aboutToBeConverted)
 				{
 					OnClicktoolbarButtonReload(sender, e);
 				}

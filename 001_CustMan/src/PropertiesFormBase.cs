@@ -382,10 +382,10 @@ namespace FendeVel.CustMan
 		{
 			LoadLibsArgs args = (LoadLibsArgs)e.Argument;
 
-			int rometf = SettingDictionary.ReadRegistryInt(
+			int filesfilter = SettingDictionary.ReadRegistryInt(
 				SettingDictionary.Section.Application,
 				SettingDictionary.SettingKey.QKBFilesFilter);
-			VaultFileFilter vff = (VaultFileFilter)rometf;
+			VaultFileFilter vff = (VaultFileFilter)filesfilter;
 
 			PropertiesFormBase.mut.WaitOne();
 			try
@@ -542,10 +542,10 @@ namespace FendeVel.CustMan
 		/// </summary>
 		protected void CheckSelectedLibLocale(ComboBox cb, DefNode node, string current)
 		{
-			bool i_warnme = SettingDictionary.ReadRegistryBool(
+			bool dontwarn = SettingDictionary.ReadRegistryBool(
 			SettingDictionary.Section.Application,
 			SettingDictionary.SettingKey.DontWarnLibFromOtherLocale);
-			if (i_warnme)
+			if (dontwarn)
 			{
 				return;
 			}
@@ -579,13 +579,13 @@ namespace FendeVel.CustMan
 			{
 				FendeVel.Windows.Forms.PopupMessageBox.InfoDontShow(
 					Properties.Resources.PropertiesView_LibFromOtherLocale,
-					ref i_warnme);
+					ref dontwarn);
 			}
 
 			SettingDictionary.WriteRegistryBool(
 				SettingDictionary.Section.Application,
 				SettingDictionary.SettingKey.DontWarnLibFromOtherLocale,
-				i_warnme);
+				dontwarn);
 		}
 
 		public int GetWorkerCount()
@@ -605,8 +605,8 @@ namespace FendeVel.CustMan
 			bool showunknown)
 		{
 			cb.Items.Clear();
-			string[] ills = new string[strings.Count];
-			strings.CopyTo(ills, 0);
+			string[] items = new string[strings.Count];
+			strings.CopyTo(items, 0);
 
 			if (showunknown || defaultsel.Length == 0)
 			{
@@ -614,7 +614,7 @@ namespace FendeVel.CustMan
 				cb.SelectedIndex = index;
 			}
 
-			cb.Items.AddRange(ills);
+			cb.Items.AddRange(items);
 			if (strings.Contains(defaultsel))
 			{
 				cb.SelectedItem = defaultsel;
@@ -919,8 +919,8 @@ namespace FendeVel.CustMan
 			{
 				cb.Items.Add(Properties.Resources.TreeItem_None);
 			}
-			AbbrevDesc[] ills = strings.GetArray();
-			cb.Items.AddRange(ills);
+			AbbrevDesc[] abbrevs = strings.GetArray();
+			cb.Items.AddRange(abbrevs);
 
 			string display = SettingDictionary.ReadRegistry(
 				SettingDictionary.Section.Application,

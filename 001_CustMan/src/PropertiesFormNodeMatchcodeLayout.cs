@@ -191,18 +191,18 @@ namespace FendeVel.CustMan
 			{
 				foreach ( StartEndPair sep in kvp.Value )
 				{
-					uint pos_min = sep.GetLow();
-					uint pos_max = sep.GetHigh();
-					if ( pos_min == 95 && pos_max == 100)			AddPanel ( kvp.Key, sep, tlp1, lengthmax, shownumeric );
-					else if ( pos_min == 90 && pos_max == 95)		AddPanel ( kvp.Key, sep, tlp2, lengthmax, shownumeric );
-					else if ( pos_min == 85 && pos_max == 90)		AddPanel ( kvp.Key, sep, tlp3, lengthmax, shownumeric );
-					else if ( pos_min == 80 && pos_max == 85)		AddPanel ( kvp.Key, sep, tlp4, lengthmax, shownumeric );
-					else if ( pos_min == 75 && pos_max == 80)		AddPanel ( kvp.Key, sep, tlp5, lengthmax, shownumeric );
-					else if ( pos_min == 70 && pos_max == 75)		AddPanel ( kvp.Key, sep, tlp6, lengthmax, shownumeric );
-					else if ( pos_min == 65 && pos_max == 70)		AddPanel ( kvp.Key, sep, tlp7, lengthmax, shownumeric );
-					else if ( pos_min == 60 && pos_max == 65)		AddPanel ( kvp.Key, sep, tlp8, lengthmax, shownumeric );
-					else if ( pos_min == 55 && pos_max == 60)		AddPanel ( kvp.Key, sep, tlp9, lengthmax, shownumeric );
-					else if ( pos_min == 50 && pos_max == 55)		AddPanel ( kvp.Key, sep, tlp10, lengthmax, shownumeric );
+					uint low = sep.GetLow();
+					uint high = sep.GetHigh();
+					if ( low == 95 && high == 100)			AddPanel ( kvp.Key, sep, tlp1, lengthmax, shownumeric );
+					else if ( low == 90 && high == 95)		AddPanel ( kvp.Key, sep, tlp2, lengthmax, shownumeric );
+					else if ( low == 85 && high == 90)		AddPanel ( kvp.Key, sep, tlp3, lengthmax, shownumeric );
+					else if ( low == 80 && high == 85)		AddPanel ( kvp.Key, sep, tlp4, lengthmax, shownumeric );
+					else if ( low == 75 && high == 80)		AddPanel ( kvp.Key, sep, tlp5, lengthmax, shownumeric );
+					else if ( low == 70 && high == 75)		AddPanel ( kvp.Key, sep, tlp6, lengthmax, shownumeric );
+					else if ( low == 65 && high == 70)		AddPanel ( kvp.Key, sep, tlp7, lengthmax, shownumeric );
+					else if ( low == 60 && high == 65)		AddPanel ( kvp.Key, sep, tlp8, lengthmax, shownumeric );
+					else if ( low == 55 && high == 60)		AddPanel ( kvp.Key, sep, tlp9, lengthmax, shownumeric );
+					else if ( low == 50 && high == 55)		AddPanel ( kvp.Key, sep, tlp10, lengthmax, shownumeric );
 				}
 			}
 			this.ResumeLayout();
@@ -232,12 +232,12 @@ namespace FendeVel.CustMan
 				{
 					StartEndPair pos_pair = (StartEndPair)panel.Tag;
 					
-					uint x = 0;
-					uint y = 0;
-					panel.GetRange( ref x, ref y);
-					pos_pair.Set(x,y);
+					uint min = 0;
+					uint max = 0;
+					panel.GetRange( ref min, ref max);
+					pos_pair.Set(min,max);
 
-					AddRange (tp.Text, panel.Token, y, x );
+					AddRange (tp.Text, panel.Token, max, min );
 				}
 			}
 			CheckRanges();
@@ -246,9 +246,9 @@ namespace FendeVel.CustMan
 		#endregion
 
 		#region AddPanel
-		private void AddPanel(string sens, StartEndPair sep, TableLayoutPanel tlp, uint length, bool shownumeric )
+		private void AddPanel(string token, StartEndPair sep, TableLayoutPanel tlp, uint length, bool shownumeric )
 		{
-			PropertiesFormNodeMatchcodeLayoutPanel p = new PropertiesFormNodeMatchcodeLayoutPanel ( sens, sep.GetStart(), sep.GetEnd(), length, shownumeric, isreadonly );
+			PropertiesFormNodeMatchcodeLayoutPanel p = new PropertiesFormNodeMatchcodeLayoutPanel ( token, sep.GetStart(), sep.GetEnd(), length, shownumeric, isreadonly );
 			p.TopLevel = false;
 			p.Dock = DockStyle.Fill;
 			p.Show();
@@ -281,8 +281,8 @@ namespace FendeVel.CustMan
 		// code here checks overlapping ranges
 		private void CheckRanges()
 		{
-			bool Shown = SettingDictionary.ReadRegistryBool(SettingDictionary.Section.Application, SettingDictionary.SettingKey.DontWarnOverlappingMatchcodes );
-			if ( true == Shown )
+			bool dontWarn = SettingDictionary.ReadRegistryBool(SettingDictionary.Section.Application, SettingDictionary.SettingKey.DontWarnOverlappingMatchcodes );
+			if ( true == dontWarn )
 			{
 				return;
 			}
@@ -319,10 +319,10 @@ namespace FendeVel.CustMan
 					sb.Append (str);
 					sb.Append ("\r\n");
 				}
-                Windows.Forms.PopupMessageBox.InfoDontShow(sb.ToString(), ref Shown);
+                Windows.Forms.PopupMessageBox.InfoDontShow(sb.ToString(), ref dontWarn);
 			}
 
-			SettingDictionary.WriteRegistryBool(SettingDictionary.Section.Application, SettingDictionary.SettingKey.DontWarnOverlappingMatchcodes, Shown );
+			SettingDictionary.WriteRegistryBool(SettingDictionary.Section.Application, SettingDictionary.SettingKey.DontWarnOverlappingMatchcodes, dontWarn );
 		}
 
 		public class TokenRangeList : List<TokenRange>

@@ -353,7 +353,7 @@ namespace FendeVel.CustMan
 			ValidateChanges();
 		}
 
-		private void OnKeyPressListViewMapping(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void OnKeyUpListViewMapping(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Delete)
 			{
@@ -863,7 +863,7 @@ namespace FendeVel.CustMan
 			this.listViewMapping.UseCompatibleStateImageBehavior = false;
 			this.listViewMapping.View = System.Windows.Forms.View.Details;
 			this.listViewMapping.SelectedIndexChanged += new System.EventHandler(this.OnSelectedIndexChangedMappingList);
-			this.listViewMapping.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyPressListViewMapping);
+			this.listViewMapping.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUpListViewMapping);
 			// 
 			// columnHeader1
 			// 

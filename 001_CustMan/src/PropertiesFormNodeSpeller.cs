@@ -118,8 +118,8 @@ namespace FendeVel.CustMan
 		/// <summary>Validates all changes to the form.</summary>
 		public override void ValidateChanges()
 		{
-			string k = GetSelectedLibShortFile(comboBoxSchemeKnown);
-			if (k == string.Empty)
+			string libKnown = GetSelectedLibShortFile(comboBoxSchemeKnown);
+			if (libKnown == string.Empty)
 			{
 				this.OnValidationFailed(Resources.Speller_MissingKnownList);
 				return;
@@ -133,7 +133,7 @@ namespace FendeVel.CustMan
 		{
 			/* libraries */
 			CheckSelectedLibLocale(comboBoxSchemeKnown, node, node.LibraryKnownList());
-			string k = GetSelectedLibShortFile(comboBoxSchemeKnown);
+			string libKnown = GetSelectedLibShortFile(comboBoxSchemeKnown);
 			/* sensitivity */
 			int low = rangeBarSensitivity.RangeMinimum;
 			int high = rangeBarSensitivity.RangeMaximum;
@@ -141,7 +141,7 @@ namespace FendeVel.CustMan
 			bool disablephon = checkBoxDisablePhonetics.Checked;
 			bool iscaseinsens = checkBoxCaseInsensitive.Checked;
 
-			node.Set(mLibPhon, k, mSelectedPreset, low, high, disablephon, iscaseinsens);
+			node.Set(mLibPhon, libKnown, mSelectedPreset, low, high, disablephon, iscaseinsens);
 
 			foreach (SpellerPreset presetType in Enum.GetValues(typeof(SpellerPreset)))
 			{

@@ -442,7 +442,7 @@ namespace FendeVel.CustMan
             this.listViewPatternTokens.TabIndex = 0;
             this.listViewPatternTokens.UseCompatibleStateImageBehavior = false;
             this.listViewPatternTokens.View = System.Windows.Forms.View.Details;
-            this.listViewPatternTokens.SelectedIndexChanged += new System.EventHandler(this.OnSelectedIndexChangedPattenTokens);
+            this.listViewPatternTokens.SelectedIndexChanged += new System.EventHandler(this.OnSelectedIndexChangedPatternTokens);
             // 
             // columnHeaderPatternToken_Token
             // 
@@ -1053,7 +1053,7 @@ namespace FendeVel.CustMan
 			OnFormResize( null, null );	// Fix any layout problems
 		}
 
-		private void OnSelectedIndexChangedPattenTokens(object sender, System.EventArgs e)
+		private void OnSelectedIndexChangedPatternTokens(object sender, System.EventArgs e)
 		{
 			listViewPatternCategories.Items.Clear();
 

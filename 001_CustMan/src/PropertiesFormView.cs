@@ -552,8 +552,8 @@ namespace FendeVel.CustMan
 			Definition def = null;
 			if (t.BaseType.Equals(typeof(DefNode)))
 			{
-				DefNode temp = (DefNode)o;
-				def = temp.GetDefinition();
+				DefNode def_node = (DefNode)o;
+				def = def_node.GetDefinition();
 			}
 			
 			if (def == null) return true;
@@ -586,9 +586,9 @@ namespace FendeVel.CustMan
 				Datatype dt = def.GetDatatype();
 				dt.SetDirty(true);
 				this.OnObjectDirty(dt);
-				Locale locale1 = def.GetLocale();
-				locale1.SetDirty(true);
-				this.OnObjectDirty(locale1);
+				Locale locale = def.GetLocale();
+				locale.SetDirty(true);
+				this.OnObjectDirty(locale);
 			}
 			else if (t.BaseType.Equals(typeof(Group)))
 			{
@@ -599,9 +599,9 @@ namespace FendeVel.CustMan
 				Datatype dt = def.GetDatatype();
 				dt.SetDirty(true);
 				this.OnObjectDirty(dt);
-				Locale locale1 = def.GetLocale();
-				locale1.SetDirty(true);
-				this.OnObjectDirty(locale1);
+				Locale locale = def.GetLocale();
+				locale.SetDirty(true);
+				this.OnObjectDirty(locale);
 			}
 			else if (t.BaseType.Equals(typeof(Definition)))
 			{
@@ -611,18 +611,18 @@ namespace FendeVel.CustMan
 				Datatype dt = def.GetDatatype();
 				dt.SetDirty(true);
 				this.OnObjectDirty(dt);
-				Locale locale1 = def.GetLocale();
-				locale1.SetDirty(true);
-				this.OnObjectDirty(locale1);
+				Locale locale = def.GetLocale();
+				locale.SetDirty(true);
+				this.OnObjectDirty(locale);
 			}
 			else if (t.Equals(typeof(Datatype)))
 			{
 				Datatype dt = (Datatype)(o);
 				dt.SetDirty(true);
 				this.OnObjectDirty(dt);
-				Locale locale1 = dt.GetLocale();
-				locale1.SetDirty(true);
-				this.OnObjectDirty(locale1);
+				Locale locale = dt.GetLocale();
+				locale.SetDirty(true);
+				this.OnObjectDirty(locale);
 			}
 		}
 

@@ -90,8 +90,8 @@ namespace FendeVel.CustMan
             string[] qkbKeys = localesLoadedPerQKB.Split(';');
             foreach (string qkbKey in qkbKeys)
             {
-                string key1 = ReadRegistry(Section.Application, qkbKey);
-                string[] v = key1.Split(';');
+                string entry = ReadRegistry(Section.Application, qkbKey);
+                string[] v = entry.Split(';');
                 if (v.Length >= 2)
                 {
                     string qkbPath = v[0];
@@ -129,8 +129,8 @@ namespace FendeVel.CustMan
             string[] qkbKeys = localesLoadedPerQKB.Split(';');
             foreach (string qkbKey in qkbKeys)
             {
-                string key1 = ReadRegistry(Section.Application, qkbKey);
-                string[] v = key1.Split(';');
+                string entry = ReadRegistry(Section.Application, qkbKey);
+                string[] v = entry.Split(';');
                 if (v.Length >= 2)
                 {
                     string qkbPath = v[0];

@@ -77,7 +77,7 @@ namespace FendeVel.CustMan
         public override void SetReadOnly()
         {
             this.buttonOpenSchemePhon.Enabled = false;
-            this.checkBoxNoCorrectNumWords.Enabled = false;
+            this.checkBoxCorrectNumWords.Enabled = false;
 
             this.numericUpDownMinScore.ReadOnly = true;
             this.numericUpDownUncorrectedScore.ReadOnly = true;
@@ -418,7 +418,7 @@ namespace FendeVel.CustMan
             mLoadComplete = false;
             NodeSpellerPresetParams setting = mPresetValues[mSelectedPreset];
             // Preset params
-            checkBoxNoCorrectNumWords.Checked = setting.correctNumWords;
+            checkBoxCorrectNumWords.Checked = setting.correctNumWords;
             numericUpDownMinScore.Value = (decimal)setting.minScore;
             numericUpDownUncorrectedScore.Value = (decimal)setting.unknownScore;
             numericUpDownFreqWeight.Value = (decimal)setting.freqWeight;
@@ -502,7 +502,7 @@ namespace FendeVel.CustMan
         }
         private void GetPresetParamControls(SpellerPreset p)
         {
-            mPresetValues[p].correctNumWords = checkBoxNoCorrectNumWords.Checked;
+            mPresetValues[p].correctNumWords = checkBoxCorrectNumWords.Checked;
             mPresetValues[p].minScore = (double)numericUpDownMinScore.Value;
             mPresetValues[p].unknownScore = (double)numericUpDownUncorrectedScore.Value;
             mPresetValues[p].freqWeight = (double)numericUpDownFreqWeight.Value;
@@ -551,7 +551,7 @@ namespace FendeVel.CustMan
             this.numericUpDownMaxSuggTotal = new System.Windows.Forms.NumericUpDown();
             this.label13 = new System.Windows.Forms.Label();
             this.numericUpDownMinScore = new System.Windows.Forms.NumericUpDown();
-            this.checkBoxNoCorrectNumWords = new System.Windows.Forms.CheckBox();
+            this.checkBoxCorrectNumWords = new System.Windows.Forms.CheckBox();
             this.label6 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.numericUpDownMaxSuggPerWord = new System.Windows.Forms.NumericUpDown();
@@ -737,18 +737,18 @@ namespace FendeVel.CustMan
             this.numericUpDownMinScore.TabIndex = 104;
             this.numericUpDownMinScore.ValueChanged += new System.EventHandler(this.numericUpDownMinScore_ValueChanged);
             // 
-            // checkBoxNoCorrectNumWords
+            // checkBoxCorrectNumWords
             // 
-            this.checkBoxNoCorrectNumWords.AutoSize = true;
-            this.checkBoxNoCorrectNumWords.Checked = true;
-            this.checkBoxNoCorrectNumWords.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxNoCorrectNumWords.Location = new System.Drawing.Point(17, 177);
-            this.checkBoxNoCorrectNumWords.Name = "checkBoxNoCorrectNumWords";
-            this.checkBoxNoCorrectNumWords.Size = new System.Drawing.Size(237, 17);
-            this.checkBoxNoCorrectNumWords.TabIndex = 107;
-            this.checkBoxNoCorrectNumWords.Text = "Make suggestions for words containing digits";
-            this.checkBoxNoCorrectNumWords.UseVisualStyleBackColor = true;
-            this.checkBoxNoCorrectNumWords.CheckedChanged += new System.EventHandler(this.checkBoxAcceptNumWords_CheckedChanged);
+            this.checkBoxCorrectNumWords.AutoSize = true;
+            this.checkBoxCorrectNumWords.Checked = true;
+            this.checkBoxCorrectNumWords.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.checkBoxCorrectNumWords.Location = new System.Drawing.Point(17, 177);
+            this.checkBoxCorrectNumWords.Name = "checkBoxCorrectNumWords";
+            this.checkBoxCorrectNumWords.Size = new System.Drawing.Size(237, 17);
+            this.checkBoxCorrectNumWords.TabIndex = 107;
+            this.checkBoxCorrectNumWords.Text = "Make suggestions for words containing digits";
+            this.checkBoxCorrectNumWords.UseVisualStyleBackColor = true;
+            this.checkBoxCorrectNumWords.CheckedChanged += new System.EventHandler(this.checkBoxAcceptNumWords_CheckedChanged);
             // 
             // label6
             // 
@@ -869,7 +869,7 @@ namespace FendeVel.CustMan
             this.tabSuggestions.Controls.Add(this.numericUpDownMaxSuggPerWord);
             this.tabSuggestions.Controls.Add(this.label5);
             this.tabSuggestions.Controls.Add(this.label6);
-            this.tabSuggestions.Controls.Add(this.checkBoxNoCorrectNumWords);
+            this.tabSuggestions.Controls.Add(this.checkBoxCorrectNumWords);
             this.tabSuggestions.Controls.Add(this.numericUpDownFreqWeight);
             this.tabSuggestions.Controls.Add(this.numericUpDownMinScore);
             this.tabSuggestions.Controls.Add(this.label3);
@@ -1525,7 +1525,7 @@ namespace FendeVel.CustMan
         private NumericUpDown numericUpDownMaxSuggTotal;
         private Label label13;
         private NumericUpDown numericUpDownMinScore;
-        private CheckBox checkBoxNoCorrectNumWords;
+        private CheckBox checkBoxCorrectNumWords;
         private Label label6;
         private Label label5;
         private NumericUpDown numericUpDownMaxSuggPerWord;

@@ -1152,9 +1152,9 @@ namespace FendeVel.CustMan
 
         private void ImportUnparsedData()
         {
-            WizardMainForm winezard = new WizardMainForm();
-            winezard.WizardTitle = Properties.Resources.TestView_ImportWizard_Title;
-            winezard.HelpFileID = "dfU_Cstm_11000.html";
+            WizardMainForm wizard = new WizardMainForm();
+            wizard.WizardTitle = Properties.Resources.TestView_ImportWizard_Title;
+            wizard.HelpFileID = "dfU_Cstm_11000.html";
 
             WizardInfo wizInfo = new WizardInfo();
 
@@ -1167,19 +1167,19 @@ namespace FendeVel.CustMan
             WizardDataSetQueryPage wizDataSetQueryPage = new WizardDataSetQueryPage(wizInfo, archengine);
             WizardInputFieldPage wizInputFieldPage = new WizardInputFieldPage(wizInfo, archengine);
 
-            winezard.PropertyPages.Add(wizInputTypePage);
-            winezard.PropertyPages.Add(wizDataSourcePage);
-            winezard.PropertyPages.Add(wizSQLQueryPage);
-            winezard.PropertyPages.Add(wizTextFilePage);
-            winezard.PropertyPages.Add(wizFixedWidthPage);
-            winezard.PropertyPages.Add(wizDataSetPage);
-            winezard.PropertyPages.Add(wizDataSetQueryPage);
-            winezard.PropertyPages.Add(wizInputFieldPage);
+            wizard.PropertyPages.Add(wizInputTypePage);
+            wizard.PropertyPages.Add(wizDataSourcePage);
+            wizard.PropertyPages.Add(wizSQLQueryPage);
+            wizard.PropertyPages.Add(wizTextFilePage);
+            wizard.PropertyPages.Add(wizFixedWidthPage);
+            wizard.PropertyPages.Add(wizDataSetPage);
+            wizard.PropertyPages.Add(wizDataSetQueryPage);
+            wizard.PropertyPages.Add(wizInputFieldPage);
 
             bool success = true;
             string message = string.Empty;
 
-            DialogResult result = winezard.ShowDialog(this);
+            DialogResult result = wizard.ShowDialog(this);
             if (result != DialogResult.OK)
             {
                 return;
@@ -1353,15 +1353,15 @@ namespace FendeVel.CustMan
         private void ImportParsedData(Definition def)
         {
             // Create a wizard for getting field names out of File, DataSource, or Query
-            WizardMainForm winezard = new WizardMainForm();
-            winezard.WizardTitle = Properties.Resources.TestView_ImportWizard_Title;
-            winezard.HelpFileID = "dfU_Cstm_11000.html";
+            WizardMainForm wizard = new WizardMainForm();
+            wizard.WizardTitle = Properties.Resources.TestView_ImportWizard_Title;
+            wizard.HelpFileID = "dfU_Cstm_11000.html";
 
             // Create the list of columns this is so we can map the input columns to the destination columns.
-            StringCollection destinnationfieldcollection = new StringCollection();
+            StringCollection destinationfieldcollection = new StringCollection();
             foreach (Token t in def.GetDatatype().GetTokens())
             {
-                destinnationfieldcollection.Add(t.GetName());
+                destinationfieldcollection.Add(t.GetName());
             }
 
             WizardInfo wizInfo = new WizardInfo();
@@ -1373,18 +1373,18 @@ namespace FendeVel.CustMan
             WizardFixedWidthFilePage wizFixedWidthPage = new WizardFixedWidthFilePage(wizInfo);
             WizardDataSetPage wizDataSetPage = new WizardDataSetPage(wizInfo, archengine);
             WizardDataSetQueryPage wizDataSetQueryPage = new WizardDataSetQueryPage(wizInfo, archengine);
-            WizardMultipleInputFieldPage wizInputFieldPage = new WizardMultipleInputFieldPage(wizInfo, archengine, destinnationfieldcollection);
+            WizardMultipleInputFieldPage wizInputFieldPage = new WizardMultipleInputFieldPage(wizInfo, archengine, destinationfieldcollection);
 
-            winezard.PropertyPages.Add(wizInputTypePage);
-            winezard.PropertyPages.Add(wizDataSourcePage);
-            winezard.PropertyPages.Add(wizSQLQueryPage);
-            winezard.PropertyPages.Add(wizTextFilePage);
-            winezard.PropertyPages.Add(wizFixedWidthPage);
-            winezard.PropertyPages.Add(wizDataSetPage);
-            winezard.PropertyPages.Add(wizDataSetQueryPage);
-            winezard.PropertyPages.Add(wizInputFieldPage);
+            wizard.PropertyPages.Add(wizInputTypePage);
+            wizard.PropertyPages.Add(wizDataSourcePage);
+            wizard.PropertyPages.Add(wizSQLQueryPage);
+            wizard.PropertyPages.Add(wizTextFilePage);
+            wizard.PropertyPages.Add(wizFixedWidthPage);
+            wizard.PropertyPages.Add(wizDataSetPage);
+            wizard.PropertyPages.Add(wizDataSetQueryPage);
+            wizard.PropertyPages.Add(wizInputFieldPage);
 
-            DialogResult result = winezard.ShowDialog(this);
+            DialogResult result = wizard.ShowDialog(this);
             if (result != DialogResult.OK)
             {
                 return;
