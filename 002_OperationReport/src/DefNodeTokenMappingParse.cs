@@ -87,10 +87,10 @@ namespace FendeVel.BlueFusionPP
       return maps;
     }
 
-    public void SetNoSolutionTokens(List<NoSolutionTokenMapStruct> tokens2)
+    public void SetNoSolutionTokens(List<NoSolutionTokenMapStruct> tokens)
     {
       List<string[]> rows = new List<string[]>();
-      foreach (NoSolutionTokenMapStruct map in tokens2)
+      foreach (NoSolutionTokenMapStruct map in tokens)
       {
         List<string> row = new List<string> { map.GetToken() };
         foreach (CategoryMaxWords category in map.GetArray())
@@ -103,20 +103,20 @@ namespace FendeVel.BlueFusionPP
       SetRows("nosolutiontokens", rows);
     }
 
-    public void AddNoSolutionToken(string li)
+    public void AddNoSolutionToken(string token)
     {
       List<string[]> rows = GetRows("nosolutiontokens");
-      if (rows.Find(r => r[0] == li) == null)
+      if (rows.Find(r => r[0] == token) == null)
       {
-        rows.Add(new string[] { li });
+        rows.Add(new string[] { token });
         SetRows("nosolutiontokens", rows);
       }
     }
 
-    public void RemoveNoSolutionToken(string li)
+    public void RemoveNoSolutionToken(string token)
     {
       List<string[]> rows = GetRows("nosolutiontokens");
-      if (rows.RemoveAll(r => r[0] == li) > 0)
+      if (rows.RemoveAll(r => r[0] == token) > 0)
         SetRows("nosolutiontokens", rows);
     }
 

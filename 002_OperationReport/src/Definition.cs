@@ -139,9 +139,9 @@ namespace FendeVel.BlueFusionPP
       return (Note)Wrap(n);
     }
 
-    public void RemoveNote(Note newNote)
+    public void RemoveNote(Note note)
     {
-      m_pDefinition.Notes.Remove(newNote.Data());
+      m_pDefinition.Notes.Remove(note.Data());
       m_pDefinition.Changed();
     }
 

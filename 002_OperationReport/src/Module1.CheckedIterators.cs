@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedHandle(std.StdDiCursor* left, std.StdDiCursor* right)
+	internal unsafe static bool NotEqualsTaggedHandle(std.StdDiCursor* left, std.StdDiCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -38,7 +38,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedCursor(std.KnownWordCursor* left, std.KnownWordCursor* right)
+	internal unsafe static bool NotEqualsTaggedCursor(std.KnownWordCursor* left, std.KnownWordCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -49,7 +49,7 @@ internal partial class Module1
 		return *(uint*)((nint)left + 4) != *(uint*)((nint)right + 4);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedToken(std.SpellerQueryCursor* left, std.SpellerQueryCursor* right)
+	internal unsafe static bool NotEqualsTaggedToken(std.SpellerQueryCursor* left, std.SpellerQueryCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -84,7 +84,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedSlot(std.MultiOutputCursor* left, std.MultiOutputCursor* right)
+	internal unsafe static bool NotEqualsTaggedSlot(std.MultiOutputCursor* left, std.MultiOutputCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -119,7 +119,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedFlag(std.MatchcodeCursor* left, std.MatchcodeCursor* right)
+	internal unsafe static bool NotEqualsTaggedFlag(std.MatchcodeCursor* left, std.MatchcodeCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -154,7 +154,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedMarker(std.EntityCursor* left, std.EntityCursor* right)
+	internal unsafe static bool NotEqualsTaggedMarker(std.EntityCursor* left, std.EntityCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -165,7 +165,7 @@ internal partial class Module1
 		return *(uint*)((nint)left + 4) != *(uint*)((nint)right + 4);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedNode(std.PatternSolutionCursor* left, std.PatternSolutionCursor* right)
+	internal unsafe static bool NotEqualsTaggedNode(std.PatternSolutionCursor* left, std.PatternSolutionCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -200,7 +200,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedEntry(std.IterationCursor* left, std.IterationCursor* right)
+	internal unsafe static bool NotEqualsTaggedEntry(std.IterationCursor* left, std.IterationCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -235,7 +235,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedBlock(std.PatternGuessCursor* left, std.PatternGuessCursor* right)
+	internal unsafe static bool NotEqualsTaggedBlock(std.PatternGuessCursor* left, std.PatternGuessCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -246,7 +246,7 @@ internal partial class Module1
 		return *(uint*)((nint)left + 4) != *(uint*)((nint)right + 4);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedRecord(std.PhraseGuessCursor* left, std.PhraseGuessCursor* right)
+	internal unsafe static bool NotEqualsTaggedRecord(std.PhraseGuessCursor* left, std.PhraseGuessCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -281,7 +281,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTokenPairBound(std.TokenPairBound* left, std.TokenPairBound* right)
+	internal unsafe static bool NotEqualsTokenPairBound(std.TokenPairBound* left, std.TokenPairBound* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -316,7 +316,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedSymbol(std.NgramCursor* left, std.NgramCursor* right)
+	internal unsafe static bool NotEqualsTaggedSymbol(std.NgramCursor* left, std.NgramCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -426,7 +426,7 @@ internal partial class Module1
 		return iterator;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsByteBufferIterator(std.ByteBuffer.const_iterator* left, std.ByteBuffer.const_iterator* right)
+	internal unsafe static bool NotEqualsByteBufferIterator(std.ByteBuffer.const_iterator* left, std.ByteBuffer.const_iterator* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -461,7 +461,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedRun(std.StartEndCursor* left, std.StartEndCursor* right)
+	internal unsafe static bool NotEqualsTaggedRun(std.StartEndCursor* left, std.StartEndCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -496,7 +496,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedTrail(std.SearchState* left, std.SearchState* right)
+	internal unsafe static bool NotEqualsTaggedTrail(std.SearchState* left, std.SearchState* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -531,7 +531,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTokenMapBound(std.NoSolutionCursor* left, std.NoSolutionCursor* right)
+	internal unsafe static bool NotEqualsTokenMapBound(std.NoSolutionCursor* left, std.NoSolutionCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -566,7 +566,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTokenMapStructBound(std.TokenMapCursor* left, std.TokenMapCursor* right)
+	internal unsafe static bool NotEqualsTokenMapStructBound(std.TokenMapCursor* left, std.TokenMapCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -584,7 +584,7 @@ internal partial class Module1
 		return iterator;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsByteStreamIterator(std.ByteStream.const_iterator* left, std.ByteStream.const_iterator* right)
+	internal unsafe static bool NotEqualsByteStreamIterator(std.ByteStream.const_iterator* left, std.ByteStream.const_iterator* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -602,7 +602,7 @@ internal partial class Module1
 		return iterator;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsValueListIterator(std.HashMap.const_iterator* left, std.HashMap.const_iterator* right)
+	internal unsafe static bool NotEqualsValueListIterator(std.HashMap.const_iterator* left, std.HashMap.const_iterator* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -637,7 +637,7 @@ internal partial class Module1
 		return bound;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTaggedCondition(std.ConditionCursor* left, std.ConditionCursor* right)
+	internal unsafe static bool NotEqualsTaggedCondition(std.ConditionCursor* left, std.ConditionCursor* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
@@ -653,7 +653,7 @@ internal partial class Module1
 		return iterator;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsNodeListConstIterator(std.HashContainer.const_iterator* left, std.HashContainer.const_iterator* right)
+	internal unsafe static bool NotEqualsNodeListConstIterator(std.HashContainer.const_iterator* left, std.HashContainer.const_iterator* right)
 	{
 		uint result = *(uint*)left;
 		int num = (result != 0u && result == *(uint*)right) ? 1 : 0;
