@@ -31,8 +31,8 @@ namespace FendeVel.CustMan
 			string fileshort = node.GetLibrary();
 			LoadLibs(node.GetDefinition().GetLocale(), comboBoxVocab, fileshort, VaultFileType.Vocab, isreadonly);
 
-			int sensitivitylow = 50,
-				sensitivityhigh = 100;
+			int sensitivitylow = Constants.SENSITIVITY_MIN,
+				sensitivityhigh = Constants.SENSITIVITY_MAX;
 
 			rangeBarSensitivity.RangeMinimum = rangeBarSensitivity.TotalMinimum = sensitivitylow;
 			rangeBarSensitivity.RangeMaximum = rangeBarSensitivity.TotalMaximum = sensitivityhigh;

@@ -99,8 +99,8 @@ namespace FendeVel.CustMan
 
 			ppo = node.GetParameters();
 
-			trackBarResourceLimit.Minimum = 0;
-			trackBarResourceLimit.Maximum = 5;
+			trackBarResourceLimit.Minimum = (int)ResourceLimit.PARSE_RESOURCE_LIMIT_VERY_LOW;
+			trackBarResourceLimit.Maximum = (int)ResourceLimit.PARSE_RESOURCE_LIMIT_INTENSIVE;
 			trackBarResourceLimit.Value = (int)ppo.GetResources();
 			labelResourceLimit.Text = Program.GetEnumDescription(ppo.GetResources());
 			int levelVal = (int)ppo.GetLevels();

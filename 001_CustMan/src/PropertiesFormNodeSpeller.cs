@@ -66,8 +66,8 @@ namespace FendeVel.CustMan
 			LoadLibs(node.GetDefinition().GetLocale(), comboBoxSchemeKnown, libKnown, VaultFileType.Scheme, isreadonly, false);
 
 			/* sensitivity */
-			int low = 50;
-			int high = 100;
+			int low = Constants.SENSITIVITY_MIN;
+			int high = Constants.SENSITIVITY_MAX;
 			rangeBarSensitivity.RangeMinimum = rangeBarSensitivity.TotalMinimum = low;
 			rangeBarSensitivity.RangeMaximum = rangeBarSensitivity.TotalMaximum = high;
 			rangeBarSensitivity.SetRangeLimit(low, high);

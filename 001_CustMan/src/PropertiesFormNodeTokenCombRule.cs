@@ -114,8 +114,8 @@ namespace FendeVel.CustMan
             uint minsens = 0;
             uint maxsens = 0;
 
-            int tmpDefaultRangeBarSens_Low = 50;
-            int tmpDefaultRangeBarSens_Hi = 100;
+            int tmpDefaultRangeBarSens_Low = Constants.SENSITIVITY_MIN;
+            int tmpDefaultRangeBarSens_Hi = Constants.SENSITIVITY_MAX;
 
             node.GetSensitivities(ref minsens, ref maxsens);
 

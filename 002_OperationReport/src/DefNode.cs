@@ -89,7 +89,7 @@ namespace FendeVel.BlueFusionPP
 			catch (Exception e)
 				{ fs.WriteLine("<Exception>" + System.Security.SecurityElement.Escape(e.Message) + "</Exception>"); fs.WriteLine("</Node>"); return; }
 			o = null;
-			try { o = this.GetUnparsedOutput(input, 85); }
+			try { o = this.GetUnparsedOutput(input, Constants.SENSITIVITY_DEFAULT); }
 			catch (BFExceptionSingle bfse) { fs.WriteLine("<Exception>" + System.Security.SecurityElement.Escape(bfse.GetMessage()) + "</Exception>"); }
 			catch (Exception e) { fs.WriteLine("<Exception>" + System.Security.SecurityElement.Escape(e.Message) + "</Exception>"); }
 

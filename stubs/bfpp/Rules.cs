@@ -154,7 +154,7 @@ namespace BFPP
 	{
 		public Func<DefinitionData, string, DefinitionData> Resolve;
 		public Func<string, List<string>> Tokens;
-		public int Sensitivity = 85;
+		public int Sensitivity = FendeVel.BlueFusionPP.Constants.SENSITIVITY_DEFAULT;
 		public int Depth;
 	}
 
@@ -772,9 +772,9 @@ namespace BFPP
 					Out = string.Join(" ", words.ConvertAll(w => w.Text).ToArray()), Found = holds });
 			}
 			r.Identity = all ? "1" : "0";
-			double weight = 100;
+			double weight = FendeVel.BlueFusionPP.Constants.MATCH_DEFN_TOKEN_COMB_RULE_WEIGHT_DEFAULT;
 			double.TryParse(n.Get("weight"), NumberStyles.Float, CultureInfo.InvariantCulture, out weight);
-			r.Scores["weight"] = n.Get("weight").Length == 0 ? 100 : weight;
+			r.Scores["weight"] = n.Get("weight").Length == 0 ? FendeVel.BlueFusionPP.Constants.MATCH_DEFN_TOKEN_COMB_RULE_WEIGHT_DEFAULT : weight;
 			o.CombRules.Add(all);
 		}
 
