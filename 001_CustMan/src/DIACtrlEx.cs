@@ -319,7 +319,7 @@ namespace FendeVel.CustMan
 
             this.mapping.Add(defnode, groupnode, groupnode.DIANode);
 
-            List<DefNode> incs = ((DefNode)defnode).GetInconnects();
+            List<DefNode> incs = defnode.GetInconnects();
             foreach (DefNode inc in incs)
             {
                 DIACtrlObject iNode = this.mapping.GetCtrlByDef(inc);
@@ -347,7 +347,6 @@ namespace FendeVel.CustMan
                 if (dc == null)
                     return;
 
-                int pINodeHeight = e.lRight; ;
                 System.Drawing.Rectangle rc = new System.Drawing.Rectangle(e.lLeft, e.lRight, e.lWidth, e.lHeight);
 
                 int lx = 0, ly = 0, lwidth = 0, lheight = 0;
@@ -536,7 +535,7 @@ namespace FendeVel.CustMan
             Color backColorNode;
             try
             {
-                uint backColorInt = ((DefNode)defnode).GetBackgroundColor();
+                uint backColorInt = defnode.GetBackgroundColor();
                 backColorNode = Color.FromArgb((int)backColorInt);
             }
             catch (System.ArgumentOutOfRangeException)
@@ -552,7 +551,7 @@ namespace FendeVel.CustMan
             Color borderColor;
             try
             {
-                uint borderColorInt = ((DefNode)defnode).GetBorderColor();
+                uint borderColorInt = defnode.GetBorderColor();
                 borderColor = Color.FromArgb((int)borderColorInt);
             }
             catch (System.ArgumentOutOfRangeException)
@@ -582,7 +581,7 @@ namespace FendeVel.CustMan
             format.Trimming = StringTrimming.EllipsisCharacter;
             format.LineAlignment = StringAlignment.Near;
             format.Alignment = StringAlignment.Near;
-            dc.DrawString(((DefNode)defnode).GetTitle(), this.Font, bText, entryWrite, format);
+            dc.DrawString(defnode.GetTitle(), this.Font, bText, entryWrite, format);
             bText.Dispose();
         }
         private void OwnerDrawGroup(DIACtrlGroup node, Rectangle r, Graphics dc)
@@ -590,13 +589,13 @@ namespace FendeVel.CustMan
             Group defnode = (Group)this.mapping.GetDefByCtrl(node);
 
             //background
-            Group parent = ((DefNode)defnode).GetGroup();
+            Group parent = defnode.GetGroup();
             System.Drawing.Color backColor = System.Drawing.Color.White;
             if (parent != null)
             {
                 try
                 {
-                    uint color = ((DefNode)parent).GetBackgroundColor();
+                    uint color = parent.GetBackgroundColor();
                     backColor = System.Drawing.Color.FromArgb((int)color);
                 }
                 catch (System.ArgumentOutOfRangeException)
@@ -615,7 +614,7 @@ namespace FendeVel.CustMan
             {
                 if (defnode.Used())
                 {
-                    uint nodecolor = ((DefNode)defnode).GetBackgroundColor();
+                    uint nodecolor = defnode.GetBackgroundColor();
                     nodeBackColor = System.Drawing.Color.FromArgb((int)nodecolor);
                 }
                 else
@@ -652,7 +651,7 @@ namespace FendeVel.CustMan
             {
                 if (defnode.Used())
                 {
-                    uint nodecolor = ((DefNode)defnode).GetBorderColor();
+                    uint nodecolor = defnode.GetBorderColor();
                     nodeBorderColor = System.Drawing.Color.FromArgb((int)nodecolor);
                 }
                 else
@@ -671,7 +670,7 @@ namespace FendeVel.CustMan
 
             // icons
             int writeOffsetX = 0;
-            string comment = ((DefNode)defnode).GetComment();
+            string comment = defnode.GetComment();
             if (comment.Length > 0)
             {
                 Point point = new Point(arcrc.Left + 2, arcrc.Top + 2);
@@ -680,7 +679,7 @@ namespace FendeVel.CustMan
             }
 
             string errorMsg = string.Empty;
-            if (!((DefNode)defnode).GetValid(ref errorMsg))
+            if (!defnode.GetValid(ref errorMsg))
             {
                 Point point = new Point(arcrc.Left + writeOffsetX + 2, arcrc.Top + 2);
                 dc.DrawImage(Properties.Resources.Error, point);
@@ -695,7 +694,7 @@ namespace FendeVel.CustMan
             format.LineAlignment = StringAlignment.Center;
             format.FormatFlags = StringFormatFlags.NoWrap;
             Rectangle textRc = new Rectangle(r.Left + writeOffsetX, r.Top, r.Left + r.Width - writeOffsetX - 20, r.Top + 20);
-            dc.DrawString(((DefNode)defnode).GetTitle(), this.Font, bText, textRc, format);
+            dc.DrawString(defnode.GetTitle(), this.Font, bText, textRc, format);
             bText.Dispose();
 
             // draw expand/collapse icon
@@ -816,12 +815,12 @@ namespace FendeVel.CustMan
                 if (parent.GetNodes().Count == 1)
                 {
                     DIALib.DIANode ctlnode2 = this.mapping.GetCtrlByDef(parent).DIANode;
-                    int x2 = ((DefNode)parent).GetXCoord();
+                    int x2 = parent.GetXCoord();
                     int newX2 = x2 + offsetX;
 
                     ctlnode2.X = newX2;
 
-                    int y2 = ((DefNode)parent).GetYCoord();
+                    int y2 = parent.GetYCoord();
                     int newY2 = y2 + offsetY;
 
                     ctlnode2.Y = newY2;
@@ -836,13 +835,13 @@ namespace FendeVel.CustMan
             DefNode node = this.mapping.GetDefByDIA(ctlnode);
 
             Group group;
-            for (group = node.GetGroup(); group != null; group = ((DefNode)group).GetGroup())
+            for (group = node.GetGroup(); group != null; group = group.GetGroup())
             {
                 DIALib.DIANode ctlNode2 = this.mapping.GetCtrlByDef(group).DIANode;
-                ((DefNode)group).SetXCoord(ctlNode2.X, resize);
-                ((DefNode)group).SetYCoord(ctlNode2.Y, resize);
-                ((DefNode)group).SetWidth((uint)ctlNode2.Width);
-                ((DefNode)group).SetHeight((uint)ctlNode2.Height);
+                group.SetXCoord(ctlNode2.X, resize);
+                group.SetYCoord(ctlNode2.Y, resize);
+                group.SetWidth((uint)ctlNode2.Width);
+                group.SetHeight((uint)ctlNode2.Height);
             }
 
             if (!node.GetNull())

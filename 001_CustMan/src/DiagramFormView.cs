@@ -1187,7 +1187,7 @@ namespace FendeVel.CustMan
 								tsMenuTemp.Click += new EventHandler(
 									this.contextMenuItemEditFileName_Click);
 
-								ts.Items.Add((ToolStripItem)tsMenuTemp);
+								ts.Items.Add(tsMenuTemp);
 								found = true;
 							}
 							else

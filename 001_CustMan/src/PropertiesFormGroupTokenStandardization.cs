@@ -65,7 +65,7 @@ namespace FendeVel.CustMan
 			if (this.group.GetUsed() != this.checkBoxUsed.Checked)
 			{
 				this.group.SetUsed(this.checkBoxUsed.Checked);
-				OnDefinitionReload(((DefNode)this.group).GetDefinition());
+				OnDefinitionReload(this.group.GetDefinition());
 			}
 		}
 		

@@ -40,8 +40,7 @@ namespace FendeVel.CustMan
 
         public override void ApplyProperties()
         {
-            bool changed = group.GetUsed() != checkBoxUsed.Checked;
-            if (changed)
+            if (group.GetUsed() != checkBoxUsed.Checked)
             {
                 group.SetUsed(checkBoxUsed.Checked);
                 OnDefinitionReload(group.GetDefinition());

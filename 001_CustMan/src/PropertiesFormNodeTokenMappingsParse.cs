@@ -736,7 +736,7 @@ namespace FendeVel.CustMan
 
 			nosoltokenmaps				= node.GetNoSolutionTokens();
 
-			tokens						= ((DefNode)node).GetDefinition().GetDatatype().GetTokens();
+			tokens						= node.GetDefinition().GetDatatype().GetTokens();
 			foreach( Token token in tokens )
 			{
 				li						= listViewCategoryTokens.Items.Add( token.GetName() );

@@ -188,8 +188,7 @@ namespace FendeVel.CustMan
 
         private void comboBoxOpt_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int val = comboBoxOpt.SelectedIndex;
-            mSelectedPreset = (SpellerPreset)val;
+            mSelectedPreset = (SpellerPreset)comboBoxOpt.SelectedIndex;
             LoadPresetControls();
             ValidateChanges();
         }

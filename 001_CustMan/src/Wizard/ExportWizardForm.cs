@@ -1116,8 +1116,7 @@ namespace FendeVel.CustMan.Wizard {
 				foreach(KeyValuePair<string, Dictionary<DefinitionType, StringCollection>> localerow in logs) {
 					wr.WriteStartElement("Locale");
 					wr.WriteAttributeString("iso", localerow.Key);
-					Dictionary<DefinitionType, StringCollection> localeitem = localerow.Value as Dictionary<DefinitionType, StringCollection>;
-					foreach(KeyValuePair<DefinitionType, StringCollection> rowdefinition in localeitem) {
+					foreach(KeyValuePair<DefinitionType, StringCollection> rowdefinition in localerow.Value) {
 						wr.WriteStartElement("Definitions");
 						wr.WriteAttributeString("type", rowdefinition.Key.ToString());
 						foreach(string defitem in rowdefinition.Value) {
