@@ -128,11 +128,11 @@ namespace CustMan.Tests
 		}
 	}
 
-	// Jobs 1 and 2 of the main window: they start the program themselves, before any MainForm.
+	// The start of the main window: these tests start the program themselves, before any MainForm.
 	public class MainWindowStartJobTests
 	{
 		[Fact]
-		public void Job01_StartRefusesWithoutLicenceAndOpensNoMainForm()
+		public void StartRefusesWithoutLicenceAndOpensNoMainForm()
 		{
 			string shown = null;
 			bool mainform = false;
@@ -151,7 +151,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job02_StartupModeActiveOpensTheConfiguredQkb()
+		public void StartupModeActiveOpensTheConfiguredQkb()
 		{
 			string qkb = Jobs.CopyQkb(Path.Combine(Jobs.Root, "001_CustMan", "SampleQKB")), config = DFCurVer.UserAppConfigFile;
 			Directory.CreateDirectory(Path.GetDirectoryName(config));
@@ -179,7 +179,7 @@ namespace CustMan.Tests
 		}
 	}
 
-	// Jobs 3 to 22 of the main window, each from its own menu item or button, on a copy of the sample QKB.
+	// The jobs of the main window, each from its own menu item or button, on a copy of the sample QKB.
 	public class MainWindowJobTests : IDisposable
 	{
 		private readonly string settings = Jobs.Settings();
@@ -262,7 +262,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job03_OpenLoadsTheQkbChosenInOpenQkbForm()
+		public void OpenLoadsTheQkbChosenInOpenQkbForm()
 		{
 			string other = Jobs.CopyQkb(gui.Sample.Path);
 			try
@@ -285,7 +285,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job04_SaveWritesTheChangeToQkbXml()
+		public void SaveWritesTheChangeToQkbXml()
 		{
 			CopyNameDatatype();
 			Assert.EndsWith("*", gui.Form.Text);
@@ -295,7 +295,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job05_ReloadDropsUnsavedChanges()
+		public void ReloadDropsUnsavedChanges()
 		{
 			CopyNameDatatype();
 			Click("reloadToolStripMenuItem", DialogResult.No);
@@ -305,7 +305,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job06_ImportAddsTheDataTypesOfAQkx()
+		public void ImportAddsTheDataTypesOfAQkx()
 		{
 			string file = Path.Combine(work, "names.qkx");
 			Export(file);
@@ -329,7 +329,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job07_ExportWritesAQkxWithMetadata()
+		public void ExportWritesAQkxWithMetadata()
 		{
 			string file = Path.Combine(work, "names.qkx");
 			Assert.StartsWith(Path.GetTempPath(), Export(file)); // no working folder is set: the user's temp folder
@@ -345,7 +345,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job08_ExitAsksAboutUnsavedChangesAndCancelKeepsTheWindow()
+		public void ExitAsksAboutUnsavedChangesAndCancelKeepsTheWindow()
 		{
 			CopyNameDatatype();
 			Click("exitToolStripMenuItem", DialogResult.Cancel);
@@ -354,7 +354,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job09_ViewMenuHidesAndShowsEachDockedWindow()
+		public void ViewMenuHidesAndShowsEachDockedWindow()
 		{
 			string[,] windows = { { "dataTypesWindowToolStripMenuItem", "dtdcontent" }, { "errorLogWindowToolStripMenuItem", "errorlogcontent" }, { "filesWindowToolStripMenuItem", "filescontent" },
 				{ "notesWindowToolStripMenuItem", "notescontent" }, { "propertiesWindowToolStripMenuItem", "propertiescontent" }, { "testWindowToolStripMenuItem", "testcontent" } };
@@ -371,7 +371,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job10_ReturnToDefaultDockingShowsEveryWindowAgain()
+		public void ReturnToDefaultDockingShowsEveryWindowAgain()
 		{
 			gui.Click("filesWindowToolStripMenuItem");
 			gui.Click("testWindowToolStripMenuItem");
@@ -383,7 +383,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job11_ZoomInAndOutChangeTheDiagramZoom()
+		public void ZoomInAndOutChangeTheDiagramZoom()
 		{
 			object dia = Jobs.Get<object>(gui.Field<DiagramFormView>("diagramview"), "diaCtrlEx1");
 			Control ax = Jobs.Get<Control>(dia, "axDIACtrl1");
@@ -397,7 +397,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job12_GridOptionsSetTheDiagramGrid()
+		public void GridOptionsSetTheDiagramGrid()
 		{
 			Click("gridOptionsToolStripMenuItem", DialogResult.OK, f =>
 			{
@@ -415,7 +415,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job13_ParseDefinitionQuickEditorGetsTheCredentialsAndTheQkbComesBack()
+		public void ParseDefinitionQuickEditorGetsTheCredentialsAndTheQkbComesBack()
 		{
 			gui.Form.AuthServerUserID = "user";
 			gui.Form.AuthServerPassword = "secret";
@@ -431,7 +431,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job14_EachLibraryEditorStartsOnTheLoadedQkb()
+		public void EachLibraryEditorStartsOnTheLoadedQkb()
 		{
 			string[] items = { "chopTableEditorToolStripMenuItem", "grammarEditorToolStripMenuItem", "phoneticsEditorToolStripMenuItem",
 				"regexLibraryEditorToolStripMenuItem", "schemeBuilderToolStripMenuItem", "vocabulToolStripMenuItem" };
@@ -441,7 +441,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job15_MergeToolGetsTheQkbAndTheQkbComesBack()
+		public void MergeToolGetsTheQkbAndTheQkbComesBack()
 		{
 			Click("mergeToolToolStripMenuItem", DialogResult.No);
 			Assert.Equal(gui.Sample.Path, Log(1)[0]);
@@ -455,14 +455,14 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job16_DifferenceViewerStarts()
+		public void DifferenceViewerStarts()
 		{
 			gui.Click("diffViewerToolStripMenuItem");
 			Assert.Equal(new[] { "" }, Log(1));
 		}
 
 		[Fact]
-		public void Job17_OptionsFormWritesItsSettings()
+		public void OptionsFormWritesItsSettings()
 		{
 			Click("optionsToolStripMenuItem", DialogResult.OK, f =>
 			{
@@ -477,7 +477,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job18_HelpTopicsOpensTheProductHelpPage()
+		public void HelpTopicsOpensTheProductHelpPage()
 		{
 			string text = null;
 			Click("toolStripButtonHelp", DialogResult.OK, f => text = f.Controls.OfType<TextBox>().Single().Text);
@@ -486,7 +486,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job19_QkbHelpOpensThePageThatInstMetaNames()
+		public void QkbHelpOpensThePageThatInstMetaNames()
 		{
 			string page = Path.Combine(gui.Sample.Path, "help", "qltykb1000.html");
 			Jobs.LoggingPage(page);
@@ -495,7 +495,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job20_AboutShowsTheProductAndTheEngineVersion()
+		public void AboutShowsTheProductAndTheEngineVersion()
 		{
 			string product = null, engine = null;
 			Click("aboutToolStripMenuItem", DialogResult.OK, f =>
@@ -509,7 +509,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job21_ChangedLibraryFileListsTheDefinitionsThatUseIt()
+		public void ChangedLibraryFileListsTheDefinitionsThatUseIt()
 		{
 			string file = Path.Combine(gui.Sample.Path, "scheme", "enusa_case.sch");
 			File.AppendAllText(file, "\n");
@@ -520,7 +520,7 @@ namespace CustMan.Tests
 		}
 
 		[Fact]
-		public void Job22_Version40QkbIsUpgradedOnLoad()
+		public void Version40QkbIsUpgradedOnLoad()
 		{
 			string qkb = gui.Sample.Path;
 			File.WriteAllText(Path.Combine(qkb, "qltykb.xml"), "<qkb/>");

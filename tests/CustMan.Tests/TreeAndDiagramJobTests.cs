@@ -12,7 +12,7 @@ using Xunit;
 
 namespace CustMan.Tests
 {
-	// Jobs 23-43: the Data Types tree (DTDFormView) and the diagram (DiagramFormView, DIACtrlEx over the DIA stand-in),
+	// The jobs of the Data Types tree (DTDFormView) and the diagram (DiagramFormView, DIACtrlEx over the DIA stand-in),
 	// each driven through the view's own buttons, menu items, mouse and dialogs, on a copy of the sample QKB.
 	public class TreeAndDiagramJobTests : IDisposable
 	{
@@ -195,7 +195,7 @@ namespace CustMan.Tests
 
 		private bool Dirty { get { return gui.Form.Text.Contains("*"); } }
 
-		// 23: selecting a definition in the tree fills the diagram and the Properties view; selecting the locale empties the diagram
+		// Selecting a definition in the tree fills the diagram and the Properties view; selecting the locale empties the diagram
 		[Fact]
 		public void BrowsingTheTreeDrivesTheOtherViews()
 		{
@@ -209,7 +209,7 @@ namespace CustMan.Tests
 			Assert.Equal(0, Ex.mapping.GetNodeCount());
 		}
 
-		// 24: New Data Type opens PropertiesFormDatatype in a popup; the tokens are typed a line each; Enter in the name (OK) adds the data type to the locale and the tree
+		// New Data Type opens PropertiesFormDatatype in a popup; the tokens are typed a line each; Enter in the name (OK) adds the data type to the locale and the tree
 		[Fact]
 		public void NewDataTypeAddsItToTheLocaleAndTree()
 		{
@@ -226,7 +226,7 @@ namespace CustMan.Tests
 			Assert.True(Dirty);
 		}
 
-		// 25: New Definition opens PropertiesFormDef with the selected data type; OK adds the definition under its type
+		// New Definition opens PropertiesFormDef with the selected data type; OK adds the definition under its type
 		[Fact]
 		public void NewDefinitionAddsItUnderItsDataTypeAndType()
 		{
@@ -243,7 +243,7 @@ namespace CustMan.Tests
 			Assert.Equal("Address", def.GetDatatype().GetName());
 		}
 
-		// 26: Create copy of a data type (deep, after the warning, its definitions named as copies) and of a definition
+		// Create copy of a data type (deep, after the warning, its definitions named as copies) and of a definition
 		[Fact]
 		public void CreateCopyCopiesDataTypesDeepAndDefinitions()
 		{
@@ -261,7 +261,7 @@ namespace CustMan.Tests
 			Assert.Equal(Part(copy, "Phonetics").GetTitle(), "Phonetics");
 		}
 
-		// 27: Create Copy (Data Type only) copies the data type and its tokens, without definitions
+		// Create Copy (Data Type only) copies the data type and its tokens, without definitions
 		[Fact]
 		public void CreateCopyDataTypeOnlyLeavesTheDefinitionsOut()
 		{
@@ -273,7 +273,7 @@ namespace CustMan.Tests
 			Assert.Empty(Node(Enusa, "Copy of Name").Nodes.Cast<Node>());
 		}
 
-		// 28: Delete removes a definition after the question; a definition that another one uses can't be deleted, by the button or the key
+		// Delete removes a definition after the question; a definition that another one uses can't be deleted, by the button or the key
 		[Fact]
 		public void DeleteRemovesADefinitionButRefusesOneInUse()
 		{
@@ -287,7 +287,7 @@ namespace CustMan.Tests
 			Assert.NotNull(Node(Enusa, "Name", "Parse", "Name"));
 		}
 
-		// 29: the toggle shows the parent locale English above English (United States), and hides it again
+		// The toggle shows the parent locale English above English (United States), and hides it again
 		[Fact]
 		public void ShowHideAncestorsTogglesTheParentLocale()
 		{
@@ -298,7 +298,7 @@ namespace CustMan.Tests
 			Assert.Equal(new[] { Enusa }, Tree.Nodes.Cast<Node>().Select(n => n.Text));
 		}
 
-		// 30: Deprecate usage asks for a reason (GenericEntryForm) and marks the definition; Remove deprecation clears it
+		// Deprecate usage asks for a reason (GenericEntryForm) and marks the definition; Remove deprecation clears it
 		[Fact]
 		public void DeprecateAndApproveADefinition()
 		{
@@ -314,7 +314,7 @@ namespace CustMan.Tests
 			Assert.DoesNotContain("Use Name Match", Tree.SelectedNode.Tooltip);
 		}
 
-		// 31: Find selects the next node whose text holds the search string: the button, then F3
+		// Find selects the next node whose text holds the search string: the button, then F3
 		[Fact]
 		public void FindSelectsTheNextMatchingNode()
 		{
@@ -327,7 +327,7 @@ namespace CustMan.Tests
 			Assert.Equal("Gender", Tree.SelectedNode.Text);
 		}
 
-		// 32: the context item Properties brings the Properties window forward
+		// The context item Properties brings the Properties window forward
 		[Fact]
 		public void PropertiesMenuItemShowsThePropertiesWindow()
 		{
@@ -337,9 +337,9 @@ namespace CustMan.Tests
 			Assert.True(gui.Field<Form>("propertiesview").Visible);
 		}
 
-		// 33 (the hidden definition report) is not tested: it writes C:\temp\report.xml and starts Internet Explorer.
+		// The hidden definition report is not tested: it writes C:\temp\report.xml and starts Internet Explorer.
 
-		// 34: a definition's nodes, groups and notes become diagram objects at their places, drawn in their colours;
+		// A definition's nodes, groups and notes become diagram objects at their places, drawn in their colours;
 		// clicking a node selects it for the other views and a double click shows Properties
 		[Fact]
 		public void DiagramShowsTheDefinitionAndSelectsNodes()
@@ -364,7 +364,7 @@ namespace CustMan.Tests
 			Assert.True(gui.Field<Form>("propertiesview").Visible);
 		}
 
-		// 35: Add note, then a click on the diagram, adds a note there
+		// Add note, then a click on the diagram, adds a note there
 		[Fact]
 		public void AddNotePlacesANoteWhereClicked()
 		{
@@ -380,7 +380,7 @@ namespace CustMan.Tests
 			Assert.True(Dirty);
 		}
 
-		// 36: the grid button shows and hides the diagram's grid
+		// The grid button shows and hides the diagram's grid
 		[Fact]
 		public void GridButtonTogglesTheGrid()
 		{
@@ -391,7 +391,7 @@ namespace CustMan.Tests
 			Assert.False(Ax.GetVisible("Grid"));
 		}
 
-		// 37: while the diagram is held, a dragged node goes back and the definition keeps its place
+		// While the diagram is held, a dragged node goes back and the definition keeps its place
 		[Fact]
 		public void HoldKeepsNodesInPlace()
 		{
@@ -406,7 +406,7 @@ namespace CustMan.Tests
 			Assert.Equal(new[] { 80, 80 }, new[] { top.GetXCoord(), Dia(top).X });
 		}
 
-		// 38: Layout (after its question) returns moved nodes to the default layout
+		// Layout (after its question) returns moved nodes to the default layout
 		[Fact]
 		public void LayoutReturnsNodesToTheDefaultLayout()
 		{
@@ -423,7 +423,7 @@ namespace CustMan.Tests
 			Assert.True(Dirty);
 		}
 
-		// 39: dragging a node moves it and resizing a group resizes it, in the definition too
+		// Dragging a node moves it and resizing a group resizes it, in the definition too
 		[Fact]
 		public void MovingAndResizingReachTheDefinition()
 		{
@@ -436,7 +436,7 @@ namespace CustMan.Tests
 			Assert.Equal(new uint[] { 170, 150 }, new[] { group.GetWidth(), group.GetHeight() });
 		}
 
-		// 40: a node's context menu inserts a new node after it, moves that down and up in its group and removes it; so does the Delete key
+		// A node's context menu inserts a new node after it, moves that down and up in its group and removes it; so does the Delete key
 		[Fact]
 		public void NodeContextMovesInsertsAndRemoves()
 		{
@@ -467,7 +467,7 @@ namespace CustMan.Tests
 			Assert.True(Dirty);
 		}
 
-		// 40: a node's Color... opens NodeColorForm; Default and OK give the node its default colours
+		// A node's Color... opens NodeColorForm; Default and OK give the node its default colours
 		[Fact]
 		public void NodeContextColorSetsTheColours()
 		{
@@ -480,7 +480,7 @@ namespace CustMan.Tests
 			Assert.Equal(trim.GetDefaultBorderColor(def.GetDefinitionTypeAsString()), trim.GetBorderColor());
 		}
 
-		// 41: Edit ▸ <library file> starts the file's editor with the file
+		// Edit ▸ <library file> starts the file's editor with the file
 		[Fact]
 		public void NodeContextEditStartsTheLibraryEditor()
 		{
@@ -497,7 +497,7 @@ namespace CustMan.Tests
 			File.Delete(log);
 		}
 
-		// 42: a group's context menu inserts a new node, collapses and expands the group and sets its colours
+		// A group's context menu inserts a new node, collapses and expands the group and sets its colours
 		[Fact]
 		public void GroupContextInsertsCollapsesAndColours()
 		{
@@ -518,7 +518,7 @@ namespace CustMan.Tests
 			Assert.Equal(group.GetDefaultBackgroundColor(def.GetDefinitionTypeAsString()), group.GetBackgroundColor());
 		}
 
-		// 43: a note's context menu removes it from the definition and the diagram
+		// A note's context menu removes it from the definition and the diagram
 		[Fact]
 		public void NoteContextRemovesTheNote()
 		{

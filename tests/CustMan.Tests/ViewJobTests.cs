@@ -10,7 +10,7 @@ using Xunit;
 
 namespace CustMan.Tests
 {
-	// Jobs 44 to 65: the Properties, Test, Files, Notes and Error Log windows of MainForm, on a copy of the sample QKB.
+	// The jobs of the Properties, Test, Files, Notes and Error Log windows of MainForm, on a copy of the sample QKB.
 	public class ViewJobTests : IDisposable
 	{
 		// Jumps to a definition show the ancestor locales, which MainForm keeps for the next session: put back as found.
@@ -231,7 +231,7 @@ namespace CustMan.Tests
 			return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
 		}
 
-		[Fact] // 44
+		[Fact]
 		public void PropertiesApplyWritesTheEditedSettingAndSaveKeepsIt()
 		{
 			Group group = (Group)Select("Name Match", DefinitionType.DEFINITION_MATCH, "Token match");
@@ -244,7 +244,7 @@ namespace CustMan.Tests
 			Assert.Equal("0", Saved("Name Match", "Token match").Elements("setting").First(e => (string)e.Attribute("name") == "used").Value);
 		}
 
-		[Fact] // 45
+		[Fact]
 		public void LibraryComboListsTheLocaleSchemesAndAppliesThePickedOne()
 		{
 			DefNode node = Select("Address Extraction", DefinitionType.DEFINITION_EXTRACTION, "Street types");
@@ -256,7 +256,7 @@ namespace CustMan.Tests
 			Assert.Equal("enusa_case.sch", node.GetLibrary());
 		}
 
-		[Fact] // 46
+		[Fact]
 		public void EditButtonOpensTheNodesGrammarInTheGrammarEditor()
 		{
 			string log = ExternalTool();
@@ -265,7 +265,7 @@ namespace CustMan.Tests
 			Assert.Contains(Path.Combine(gui.Sample.Path, "grammar", "enusa_address.gmr"), WaitForLog(log));
 		}
 
-		[Fact] // 47
+		[Fact]
 		public void SpellerAdvancedOptionsPickAPresetThatApplyWrites()
 		{
 			DefNodeSpeller speller = (DefNodeSpeller)Select("Name Match", DefinitionType.DEFINITION_MATCH, "Correct names");
@@ -283,7 +283,7 @@ namespace CustMan.Tests
 			Assert.Equal(SpellerPreset.SPELLER_PRESET_HIGH, speller.SelectedPreset());
 		}
 
-		[Fact] // 48
+		[Fact]
 		public void TokenMappingsExcludeACategoryAndAddAPatternCategory()
 		{
 			DefNodeTokenMappingParse mappings = (DefNodeTokenMappingParse)Select("Name", DefinitionType.DEFINITION_PARSE, "Map to tokens");
@@ -304,7 +304,7 @@ namespace CustMan.Tests
 			Assert.Contains(mappings.GetTokens(), t => t.GetToken() == tokens.Items[0].Text && t.GetArray().Contains("GIVEN"));
 		}
 
-		[Fact] // 49
+		[Fact]
 		public void TokenCombRuleGetsAConditionFromTheConditionDialog()
 		{
 			DefNodeTokenCombRule rule = (DefNodeTokenCombRule)Select("Name Match", DefinitionType.DEFINITION_MATCH, "Given + Family");
@@ -321,7 +321,7 @@ namespace CustMan.Tests
 			Assert.Contains(rule.Conditions(), c => c.token == "Family Name" && c.negate);
 		}
 
-		[Fact] // 50
+		[Fact]
 		public void GenderValueAddedThroughItsDialogIsApplied()
 		{
 			DefNodeDefinitionGender gender = (DefNodeDefinitionGender)Select("Gender", DefinitionType.DEFINITION_GENDER, "Gender");
@@ -335,7 +335,7 @@ namespace CustMan.Tests
 			Assert.Contains(gender.GetGenderValues().GetList(), v => v.GetName() == "N" && v.GetDescription() == "Neutral");
 		}
 
-		[Fact] // 51
+		[Fact]
 		public void MatchcodeLayoutRangeOfATokenIsApplied()
 		{
 			DefNodeMatchcodeLayout layout = (DefNodeMatchcodeLayout)Select("Name Match", DefinitionType.DEFINITION_MATCH, "Match code layout");
@@ -348,7 +348,7 @@ namespace CustMan.Tests
 			Assert.Equal(7u, layout.Positions()[token][0].GetEnd());
 		}
 
-		[Fact] // 52
+		[Fact]
 		public void EditOfAnEmbeddedTokenizeDefinitionSelectsItInTheTree()
 		{
 			Select("Name Match", DefinitionType.DEFINITION_MATCH, "Tokenize name");
@@ -359,7 +359,7 @@ namespace CustMan.Tests
 			Assert.Equal(DefinitionType.DEFINITION_PARSE, selected.GetDefinitionType());
 		}
 
-		[Fact] // 53
+		[Fact]
 		public void AllowParsedInputShowsTheParsedTabWithTheTokenColumns()
 		{
 			Select("Proper (Name)", DefinitionType.DEFINITION_CASE, "Tokenize name");
@@ -372,7 +372,7 @@ namespace CustMan.Tests
 			Assert.Equal(new[] { "Prefix", "Given Name", "Middle Name", "Family Name", "Suffix" }, Get<DataGridView>(Tests, "dataGridViewParsed").Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
 		}
 
-		[Fact] // 54
+		[Fact]
 		public void TestWindowRunsTheTypedValueThroughTheSelectedNode()
 		{
 			Select("Name", DefinitionType.DEFINITION_PARSE, "Words");
@@ -380,7 +380,7 @@ namespace CustMan.Tests
 			Assert.Equal(new[] { "ANN", "LEE" }, Column(TestUnparsed("ann lee"), 0));
 		}
 
-		[Fact] // 55
+		[Fact]
 		public void TestWindowRunsParsedInputOneValuePerToken()
 		{
 			Select("Name Standard", DefinitionType.DEFINITION_STANDARDIZATION, "Join tokens");
@@ -395,7 +395,7 @@ namespace CustMan.Tests
 			Assert.Contains("JOHN SMITH", Column(Results(), 0));
 		}
 
-		[Fact] // 56
+		[Fact]
 		public void ImportTestValuesFromADelimitedTextFileThroughTheWizard()
 		{
 			string csv = Path.GetTempFileName();
@@ -418,7 +418,7 @@ namespace CustMan.Tests
 			Assert.Equal(new[] { "John Smith", "Lee, Ann" }, grid.Rows.Cast<DataGridViewRow>().Skip(before - 1).Select(r => r.Cells[0].Value as string).Where(v => v != null));
 		}
 
-		[Fact] // 57
+		[Fact]
 		public void TestValuesAreKeptInTheTestingConfigFileForTheNextSession()
 		{
 			string home = Environment.GetEnvironmentVariable("HOME");
@@ -455,7 +455,7 @@ namespace CustMan.Tests
 			Get<ContextMenuStrip>(Files, "contextMenuStrip2").Close();
 		}
 
-		[Fact] // 58
+		[Fact]
 		public void FilesWindowListsTheLibrariesByGroupWithTheirDetails()
 		{
 			TreeView tree = Get<TreeView>(Files, "treeView1");
@@ -468,7 +468,7 @@ namespace CustMan.Tests
 			Assert.Equal(File.GetLastWriteTime(Path.Combine(gui.Sample.Path, "grammar", "enusa_address.gmr")).ToString(Res.DTDTree_DatePattern), details.Items[3].SubItems[1].Text);
 		}
 
-		[Fact] // 59
+		[Fact]
 		public void FilesWindowOpensAFileInItsEditorByDoubleClickOrMenu()
 		{
 			string log = ExternalTool();
@@ -483,7 +483,7 @@ namespace CustMan.Tests
 			Assert.Contains(Path.Combine(gui.Sample.Path, "phonetx", "en_names.phx"), WaitForLog(log));
 		}
 
-		[Fact] // 60
+		[Fact]
 		public void FindUsageListsTheDefinitionsAndNavigatesToTheNode()
 		{
 			Get<ToolStripButton>(gui.Field<DTDFormView>("dtdview"), "toolStripButtonShowHideAncestors").PerformClick(); // the tree is not built anew on the way
@@ -505,7 +505,7 @@ namespace CustMan.Tests
 			find.Close();
 		}
 
-		[Fact] // 61
+		[Fact]
 		public void DeleteOfAFileInUseWarnsAndRemovesItWhenConfirmed()
 		{
 			TreeNode node = FileNode("en_names.phx");
@@ -515,7 +515,7 @@ namespace CustMan.Tests
 			Assert.Null(node.TreeView);
 		}
 
-		[Fact] // 62
+		[Fact]
 		public void CopyAFileToAnExternalFolder()
 		{
 			string outside = Path.Combine(Path.GetTempPath(), "custman-out-" + Guid.NewGuid().ToString("N"));
@@ -531,7 +531,7 @@ namespace CustMan.Tests
 			Directory.Delete(outside, true);
 		}
 
-		[Fact] // 63
+		[Fact]
 		public void CopyAFileInFromAnExternalLocation()
 		{
 			string outside = Path.Combine(Path.GetTempPath(), "enusa_extra.vcb");
@@ -550,7 +550,7 @@ namespace CustMan.Tests
 			Assert.NotNull(FileNode("enusa_extra.vcb"));
 		}
 
-		[Fact] // 64
+		[Fact]
 		public void NotesWindowSavesTheCommentOfTheSelectedNode()
 		{
 			NotesFormView notes = gui.Field<NotesFormView>("notesview");
@@ -569,7 +569,7 @@ namespace CustMan.Tests
 			Assert.EndsWith("*", gui.Form.Text);
 		}
 
-		[Fact] // 65
+		[Fact]
 		public void ErrorLogShowsSuccessThenTheLoadErrorsOfAReload()
 		{
 			TextBox log = Get<TextBox>(gui.Field<ErrorLogFormView>("errorlogview"), "textBoxLog");
