@@ -742,11 +742,11 @@ namespace FendeVel.CustMan
 				li						= listViewCategoryTokens.Items.Add( token.GetName() );
 
 				found					= false;
-				foreach ( NoSolutionTokenMapStruct nosoltokenmap2 in nosoltokenmaps )
+				foreach ( NoSolutionTokenMapStruct nosoltokenmap in nosoltokenmaps )
 				{
-					if ( string.Compare( nosoltokenmap2.GetToken(), token.GetName(), true ) == 0 )
+					if ( string.Compare( nosoltokenmap.GetToken(), token.GetName(), true ) == 0 )
 					{
-						li.Tag			= nosoltokenmap2.GetArray();
+						li.Tag			= nosoltokenmap.GetArray();
 						found			= true;
 					}
 				}
@@ -766,15 +766,15 @@ namespace FendeVel.CustMan
 			base.LoadColumnWidths(listViewCategoryCategories);
 
 			string						defaulttoken;
-			StringCollection			tokens2;
+			StringCollection			tokennames;
 
 			defaulttoken				= node.GetDefaultToken();
-			tokens2						= new StringCollection();
+			tokennames						= new StringCollection();
 			foreach( Token token in tokens )
 			{
-				tokens2.Add( token.GetName() );
+				tokennames.Add( token.GetName() );
 			}
-			LoadStringsCombo( comboBoxDefaultToken, defaulttoken, tokens2, false );
+			LoadStringsCombo( comboBoxDefaultToken, defaulttoken, tokennames, false );
 			
 			listBoxExcluded.Items.Clear();
 			listBoxAvailable.Items.Clear();
@@ -935,10 +935,10 @@ namespace FendeVel.CustMan
 
 			node.SetTokens( tokens );
 
-			List<NoSolutionTokenMapStruct>		tokens2;
-			NoSolutionTokenMapStruct			tmap2;
+			List<NoSolutionTokenMapStruct>		nosoltokenmaps;
+			NoSolutionTokenMapStruct			nosoltokenmap;
 
-			tokens2								= new List<NoSolutionTokenMapStruct>();
+			nosoltokenmaps								= new List<NoSolutionTokenMapStruct>();
 			foreach ( System.Windows.Forms.ListViewItem li in listViewCategoryTokens.Items )
 			{
 				string							tok;
@@ -949,8 +949,8 @@ namespace FendeVel.CustMan
 
 				if ( cat.Count > 0 )
 				{
-					tmap2						= new NoSolutionTokenMapStruct( tok, cat );
-					tokens2.Add( tmap2 );
+					nosoltokenmap						= new NoSolutionTokenMapStruct( tok, cat );
+					nosoltokenmaps.Add( nosoltokenmap );
 
 					node.AddNoSolutionToken( li.Text );
 				}
@@ -960,7 +960,7 @@ namespace FendeVel.CustMan
 				}
 			}
 
-			node.SetNoSolutionTokens( tokens2 );
+			node.SetNoSolutionTokens( nosoltokenmaps );
 
 			// Now do excluded categories
 

@@ -905,21 +905,21 @@ namespace FendeVel.CustMan.Wizard
                         item.Text += ": " + locale.Reason;
                     }
 
-                    foreach (KeyValuePair<DefinitionType, Dictionary<string, string>> def in locale.Defs)
+                    foreach (KeyValuePair<DefinitionType, Dictionary<string, string>> defs in locale.Defs)
                     {
-                        foreach (KeyValuePair<string, string> defs in def.Value)
+                        foreach (KeyValuePair<string, string> def in defs.Value)
                         {
                             TreeListViewItem subitem = item.Items.Add(string.Empty);
-                            if (def.Key == DefinitionType.DEFINITION_NONE)
+                            if (defs.Key == DefinitionType.DEFINITION_NONE)
                             {
                                 subitem.SubItems.Add("Datatype");
                             }
                             else
                             {
-                                subitem.SubItems.Add(Program.GetEnumDescription(def.Key));
+                                subitem.SubItems.Add(Program.GetEnumDescription(defs.Key));
                             }
-                            subitem.SubItems.Add(defs.Key);
-                            subitem.SubItems.Add(defs.Value);
+                            subitem.SubItems.Add(def.Key);
+                            subitem.SubItems.Add(def.Value);
                         }
                     }
                 }
