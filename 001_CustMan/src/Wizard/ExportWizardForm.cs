@@ -1020,6 +1020,7 @@ namespace FendeVel.CustMan.Wizard {
 				Dictionary<string, LibraryType> libs = null;
 				Dictionary<string, Dictionary<DefinitionType, StringCollection>> logs = null;
 				string qkbtype = string.Empty, qkbversion = string.Empty;
+				try {
 				qkb.Export(exportdir, ea.Datatypes, ea.Definitions, ref libs, ref logs, ref qkbtype, ref qkbversion);
 				
 				// Write metadata
@@ -1032,11 +1033,14 @@ namespace FendeVel.CustMan.Wizard {
 					zip.Save();
 				}
 			
+				}
+				finally {
 				// Remove export directory
 				try {Directory.Delete(exportdir, true);} catch {}
 				
 				// Restore current dir
 				Directory.SetCurrentDirectory(savecurrentdirectory);
+				}
 				
 				// Return values from this thread
 				ea.Libs = libs;
