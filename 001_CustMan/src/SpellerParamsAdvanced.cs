@@ -515,12 +515,12 @@ namespace FendeVel.CustMan
         {
             if (mLoadComplete && mSelectedPreset != SpellerPreset.SPELLER_PRESET_CUSTOM)
             {
-                if (!mCustomExists)
-                {
-                    // Create custom preset by saving current params
-                    GetPresetParamControls(SpellerPreset.SPELLER_PRESET_CUSTOM);
-                    mCustomExists = true;
-                }
+                // Create or replace custom preset by saving current params (in a copy, which only OK hands back)
+                mPresetValues = new Dictionary<SpellerPreset, NodeSpellerPresetParams>(mPresetValues);
+                mPresetValues[SpellerPreset.SPELLER_PRESET_CUSTOM] = new NodeSpellerPresetParams();
+                mPresetValues[SpellerPreset.SPELLER_PRESET_CUSTOM].passes.Add(new NodeSpellerPassParams());
+                GetPresetParamControls(SpellerPreset.SPELLER_PRESET_CUSTOM);
+                mCustomExists = true;
                 mSelectedPreset = SpellerPreset.SPELLER_PRESET_CUSTOM;
                 LoadComboBoxOpt();
             }

@@ -281,6 +281,25 @@ namespace CustMan.Tests
 			Assert.Equal(Res.SpellerPreset_High, Get<TextBox>(editor, "textBoxOpt").Text);
 			Apply();
 			Assert.Equal(SpellerPreset.SPELLER_PRESET_HIGH, speller.SelectedPreset());
+
+			// An edit on a preset while Custom exists becomes Custom with that edit
+			Modal(() => Press(Get<Button>(editor, "buttonEditOpt")), popup =>
+			{
+				SpellerParamsAdvancedForm advanced = Find<SpellerParamsAdvancedForm>(popup);
+				ComboBox preset = Get<ComboBox>(advanced, "comboBoxOpt");
+				NumericUpDown minWordLength = Get<NumericUpDown>(advanced, "numericUpDownMinWordLength");
+				minWordLength.Value = 5;
+				preset.SelectedIndex = (int)SpellerPreset.SPELLER_PRESET_HIGH;
+				minWordLength.Value = 6;
+				Assert.Equal((int)SpellerPreset.SPELLER_PRESET_CUSTOM, preset.SelectedIndex);
+				Assert.Equal(6, minWordLength.Value);
+				Press(Get<Button>(advanced, "buttonOK"));
+				return DialogResult.None;
+			});
+			Apply();
+			NodeSpellerPresetParams custom = new NodeSpellerPresetParams();
+			speller.GetPresetValues(SpellerPreset.SPELLER_PRESET_CUSTOM, ref custom);
+			Assert.Equal(6u, custom.minWordLength);
 		}
 
 		[Fact]
